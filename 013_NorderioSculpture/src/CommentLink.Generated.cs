@@ -1,0 +1,6 @@
+namespace Norderio.Sculpture
+{
+	partial class CommentLink
+	{
+	}
+}

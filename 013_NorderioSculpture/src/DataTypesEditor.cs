@@ -1,0 +1,11 @@
+namespace Norderio.Sculpture
+{
+    public class DataTypesEditor :ListEditor
+    {
+        protected override void FillValues()
+        {
+            // The list holds exactly the entries of DataTypes.Values.
+            AddKeyValueItems(DataTypes.Values);
+        }
+    }
+}
