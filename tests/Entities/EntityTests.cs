@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Xunit;
+
+namespace Sculpture.Tests.Entities
+{
+    /// <summary>
+    /// The entity base classes of the generated sample libraries (008, 011, 018), used without a database.
+    /// </summary>
+    public class EntityTests
+    {
+        #region 011 EntityFactory
+
+        [Fact]
+        public void EntityFactoryCreatesAnEntityByItsNameInAnyCase()
+        {
+            Norderio.Sculpture.DAAB.Entities.EntityBase entity = Norderio.Sculpture.DAAB.Entities.EntityFactory.CreateEntity("entitybase");
+            Assert.IsType<Norderio.Sculpture.DAAB.Entities.EntityBase>(entity);
+            Assert.Equal(Norderio.Sculpture.DAAB.Entities.EntityState.Added, entity.EntityState);
+        }
+
+        [Fact]
+        public void EntityFactoryRefusesEmptyAndUnknownNames()
+        {
+            Assert.Throws<ArgumentException>(() => Norderio.Sculpture.DAAB.Entities.EntityFactory.CreateEntity(""));
+            ArgumentException e = Assert.Throws<ArgumentException>(() => Norderio.Sculpture.DAAB.Entities.EntityFactory.CreateEntity("NoSuchEntity"));
+            Assert.Contains("'NoSuchEntity' can not be resolved", e.Message);
+        }
+
+        #endregion
+
+        #region 018 Benutzer
+
+        private static global::Entities.Benutzer NewBenutzer()
+        {
+            // Without a linked record, Copy resets idx to Guid.Empty (the association setters write it).
+            return global::Entities.Benutzer.CreateBenutzer(Guid.Empty, "P1", "Muster", "Max", "max", "secret");
+        }
+
+        [Fact]
+        public void BenutzerCopyAndCloneEqualTheOriginalAsNewRecords()
+        {
+            global::Entities.Benutzer b = NewBenutzer();
+            global::Entities.Benutzer copy = b.Copy();
+            global::Entities.Benutzer clone = (global::Entities.Benutzer)b.Clone();
+
+            Assert.NotSame(b, copy);
+            Assert.True(b.Equals(copy));
+            Assert.True(b.Equals(clone));
+            Assert.Equal(global::Entities.EntityState.Added, copy.EntityState);
+
+            copy.Vorname = "Moritz";
+            Assert.False(b.Equals(copy));
+        }
+
+        [Fact]
+        public void BenutzerSetterRaisesEventsAndMarksAnUnchangedRecordChanged()
+        {
+            global::Entities.Benutzer b = NewBenutzer();
+            b.EntityState = global::Entities.EntityState.Unchanged;
+            List<string> changed = new List<string>();
+            int changing = 0;
+            b.PropertyChanged += delegate(object s, PropertyChangedEventArgs e) { changed.Add(e.PropertyName); };
+            b.PropertyChanging += delegate(object s, PropertyChangingEventArgs e) { changing++; };
+
+            b.Name = "Muster";
+            Assert.Empty(changed);
+            Assert.Equal(global::Entities.EntityState.Unchanged, b.EntityState);
+
+            b.Name = "Meier";
+            Assert.Equal(new string[] { "Name" }, changed);
+            Assert.Equal(1, changing);
+            Assert.Equal(global::Entities.EntityState.Changed, b.EntityState);
+
+            b.SuspendEntityEvents = true;
+            b.Login = "meier";
+            Assert.Single(changed);
+            Assert.Equal("meier", b.Login);
+        }
+
+        #endregion
+
+        #region 008 Entity
+
+        private class Probe : Dravivo.Sculpture.Entities.Entity
+        {
+            public void Raise(string name) { OnPropertyChanged(name); }
+        }
+
+        [Fact]
+        public void DravivoEntityStartsAddedAndSuspendMutesItsEvents()
+        {
+            Probe p = new Probe();
+            Assert.Equal(Dravivo.Sculpture.Entities.EntityState.Added, p.EntityState);
+            Assert.False(p.HasDataChanged());
+
+            List<string> seen = new List<string>();
+            p.PropertyChanged += delegate(object s, PropertyChangedEventArgs e) { seen.Add(e.PropertyName); };
+            p.Raise("A");
+            p.SuspendEntityEvents = true;
+            p.Raise("B");
+            Assert.Equal(new string[] { "A" }, seen);
+        }
+
+        #endregion
+    }
+}
