@@ -45,7 +45,7 @@ namespace ElmeRia.DataAccess
         public virtual void Insert(PassengerLog passengerLog)
         {
             EntityTable.InsertOnSubmit(passengerLog);
-            passengerLog.EntityState = EntityState.New;
+            passengerLog.EntityState = EntityState.Added;
         }
 
         /// <param name="passengerLogList">List of PassengerLog to Insert</param>
@@ -54,7 +54,7 @@ namespace ElmeRia.DataAccess
             foreach (PassengerLog passengerLog in passengerLogList)
 			{
 				EntityTable.InsertOnSubmit(passengerLog);
-				passengerLog.EntityState = EntityState.New;
+				passengerLog.EntityState = EntityState.Added;
 			}
         }
 
@@ -62,7 +62,7 @@ namespace ElmeRia.DataAccess
         {
 			if (!EntityTable.Contains(passengerLog))
 				EntityTable.Attach(passengerLog);
-			passengerLog.EntityState = EntityState.New;
+			passengerLog.EntityState = EntityState.Added;
         }
 
         /// <param name="passengerLogList">List of PassengerLog to Update</param>
@@ -72,7 +72,7 @@ namespace ElmeRia.DataAccess
 			{
 				if (!EntityTable.Contains(passengerLog))
 					EntityTable.Attach(passengerLog);
-				passengerLog.EntityState = EntityState.New;
+				passengerLog.EntityState = EntityState.Added;
 			}
         }
 

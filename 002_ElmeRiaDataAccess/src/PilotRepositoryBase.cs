@@ -40,7 +40,7 @@ namespace ElmeRia.DataAccess
         public virtual void Insert(Pilot pilot)
         {
             EntityTable.InsertOnSubmit(pilot);
-            pilot.EntityState = EntityState.New;
+            pilot.EntityState = EntityState.Added;
         }
 
         /// <param name="pilotList">List of Pilot to Insert</param>
@@ -49,7 +49,7 @@ namespace ElmeRia.DataAccess
             foreach (Pilot pilot in pilotList)
 			{
 				EntityTable.InsertOnSubmit(pilot);
-				pilot.EntityState = EntityState.New;
+				pilot.EntityState = EntityState.Added;
 			}
         }
 
@@ -57,7 +57,7 @@ namespace ElmeRia.DataAccess
         {
 			if (!EntityTable.Contains(pilot))
 				EntityTable.Attach(pilot);
-			pilot.EntityState = EntityState.New;
+			pilot.EntityState = EntityState.Added;
         }
 
         /// <param name="pilotList">List of Pilot to Update</param>
@@ -67,7 +67,7 @@ namespace ElmeRia.DataAccess
 			{
 				if (!EntityTable.Contains(pilot))
 					EntityTable.Attach(pilot);
-				pilot.EntityState = EntityState.New;
+				pilot.EntityState = EntityState.Added;
 			}
         }
 

@@ -62,7 +62,7 @@ namespace Entities
 			return benutzer;
 		}
 
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="idx", Storage="_idx", DbType=" NOT NULL", IsPrimaryKey=true, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="idx", Storage="_idx", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=true, CanBeNull=false)]
 		public System.Guid idx
 		{
 			get
@@ -94,7 +94,7 @@ namespace Entities
 			}
 		}
 
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="PersNr", Storage="_PersNr", DbType=" NOT NULL", IsPrimaryKey=false, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="PersNr", Storage="_PersNr", DbType="VarChar NOT NULL", IsPrimaryKey=false, CanBeNull=false)]
 		public string PersNr
 		{
 			get
@@ -113,7 +113,7 @@ namespace Entities
 			}
 		}
 
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="Name", Storage="_Name", DbType=" NOT NULL", IsPrimaryKey=false, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="Name", Storage="_Name", DbType="VarChar NOT NULL", IsPrimaryKey=false, CanBeNull=false)]
 		public string Name
 		{
 			get
@@ -132,7 +132,7 @@ namespace Entities
 			}
 		}
 
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="Vorname", Storage="_Vorname", DbType="", IsPrimaryKey=false, CanBeNull=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="Vorname", Storage="_Vorname", DbType="VarChar", IsPrimaryKey=false, CanBeNull=true)]
 		public string Vorname
 		{
 			get
@@ -151,7 +151,7 @@ namespace Entities
 			}
 		}
 
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="Login", Storage="_Login", DbType=" NOT NULL", IsPrimaryKey=false, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="Login", Storage="_Login", DbType="VarChar NOT NULL", IsPrimaryKey=false, CanBeNull=false)]
 		public string Login
 		{
 			get
@@ -170,7 +170,7 @@ namespace Entities
 			}
 		}
 
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="Password", Storage="_Password", DbType=" NOT NULL", IsPrimaryKey=false, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="Password", Storage="_Password", DbType="VarChar NOT NULL", IsPrimaryKey=false, CanBeNull=false)]
 		public string Password
 		{
 			get

@@ -50,7 +50,7 @@ namespace Entities
         }
         #endregion
         #region Public Properties
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Name="idx", Storage="_idx", DbType=" NOT NULL", IsPrimaryKey=true, CanBeNull=false)]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Name="idx", Storage="_idx", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=true, CanBeNull=false)]
         public Guid idx
         {
             get
@@ -75,7 +75,7 @@ namespace Entities
             }
         }
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="BenutzerId", Storage="_BenutzerId", DbType=" NOT NULL", IsPrimaryKey=false, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="BenutzerId", Storage="_BenutzerId", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=false, CanBeNull=false)]
 		public Guid BenutzerId
 		{
 			get
@@ -98,7 +98,7 @@ namespace Entities
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="RechtId", Storage="_RechtId", DbType=" NOT NULL", IsPrimaryKey=false, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="RechtId", Storage="_RechtId", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=false, CanBeNull=false)]
 		public Guid RechtId
 		{
 			get

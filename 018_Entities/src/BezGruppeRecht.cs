@@ -54,7 +54,7 @@ namespace Entities
         }
         #endregion
         #region Public Properties
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Name="idx", Storage="_idx", DbType=" NOT NULL", IsPrimaryKey=true, CanBeNull=false)]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Name="idx", Storage="_idx", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=true, CanBeNull=false)]
         public Guid idx
         {
             get
@@ -82,7 +82,7 @@ namespace Entities
             }
         }
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="RechtId", Storage="_RechtId", DbType=" NOT NULL", IsPrimaryKey=false, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="RechtId", Storage="_RechtId", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=false, CanBeNull=false)]
 		public Guid RechtId
 		{
 			get
@@ -105,7 +105,7 @@ namespace Entities
 			}
 		}
         
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Name = "BenutzergruppeId", Storage = "_BenutzergruppeId", DbType = " NOT NULL", IsPrimaryKey = false, CanBeNull = false)]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Name = "BenutzergruppeId", Storage = "_BenutzergruppeId", DbType = "UniqueIdentifier NOT NULL", IsPrimaryKey = false, CanBeNull = false)]
         public Guid BenutzergruppeId
         {
             get

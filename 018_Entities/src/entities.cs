@@ -73,7 +73,7 @@ namespace Entities
 
 		#region Properties
 		
-		[Column(Name="idx", Storage="_idx", DbType=" NOT NULL" , IsPrimaryKey=true, CanBeNull=false)]
+		[Column(Name="idx", Storage="_idx", DbType="UniqueIdentifier NOT NULL" , IsPrimaryKey=true, CanBeNull=false)]
 		public Guid idx
 		{
 			get
@@ -106,7 +106,7 @@ namespace Entities
 			}
 		}
 
-		[Column(Name="Bezeichnung", Storage="_Bezeichnung", DbType=" NOT NULL" , IsPrimaryKey=false, CanBeNull=false)]
+		[Column(Name="Bezeichnung", Storage="_Bezeichnung", DbType="VarChar NOT NULL" , IsPrimaryKey=false, CanBeNull=false)]
 		public string  Bezeichnung
 		{
 			get
@@ -125,7 +125,7 @@ namespace Entities
 			}
 		}
 
-		[Column(Name="lesen", Storage="_lesen", DbType=" NOT NULL" , IsPrimaryKey=false, CanBeNull=false)]
+		[Column(Name="lesen", Storage="_lesen", DbType="Bit NOT NULL" , IsPrimaryKey=false, CanBeNull=false)]
 		public bool  lesen
 		{
 			get
@@ -144,7 +144,7 @@ namespace Entities
 			}
 		}
 
-		[Column(Name="schreiben", Storage="_schreiben", DbType=" NOT NULL" , IsPrimaryKey=false, CanBeNull=false)]
+		[Column(Name="schreiben", Storage="_schreiben", DbType="Bit NOT NULL" , IsPrimaryKey=false, CanBeNull=false)]
 		public bool  schreiben
 		{
 			get
@@ -163,7 +163,7 @@ namespace Entities
 			}
 		}
 
-		[Column(Name="löschen", Storage="_löschen", DbType=" NOT NULL" , IsPrimaryKey=false, CanBeNull=false)]
+		[Column(Name="löschen", Storage="_löschen", DbType="Bit NOT NULL" , IsPrimaryKey=false, CanBeNull=false)]
 		public bool  löschen
 		{
 			get
@@ -391,7 +391,7 @@ namespace Entities
 
 		#region Properties
 		
-		[Column(Name="idx", Storage="_idx", DbType=" NOT NULL" , IsPrimaryKey=true, CanBeNull=false)]
+		[Column(Name="idx", Storage="_idx", DbType="UniqueIdentifier NOT NULL" , IsPrimaryKey=true, CanBeNull=false)]
 		public Guid idx
 		{
 			get
@@ -410,7 +410,7 @@ namespace Entities
 			}
 		}
 
-		[Column(Name="BenutzerId", Storage="_BenutzerId", DbType=" NOT NULL" , IsPrimaryKey=false, CanBeNull=false)]
+		[Column(Name="BenutzerId", Storage="_BenutzerId", DbType="UniqueIdentifier NOT NULL" , IsPrimaryKey=false, CanBeNull=false)]
 		public Guid BenutzerId
 		{
 			get
@@ -429,7 +429,7 @@ namespace Entities
 			}
 		}
 
-		[Column(Name="BenutzergruppeId", Storage="_BenutzergruppeId", DbType=" NOT NULL" , IsPrimaryKey=false, CanBeNull=false)]
+		[Column(Name="BenutzergruppeId", Storage="_BenutzergruppeId", DbType="UniqueIdentifier NOT NULL" , IsPrimaryKey=false, CanBeNull=false)]
 		public Guid BenutzergruppeId
 		{
 			get
@@ -617,7 +617,7 @@ namespace Entities
 
 		#region Properties
 		
-		[Column(Name="idx", Storage="_idx", DbType=" NOT NULL" , IsPrimaryKey=true, CanBeNull=false)]
+		[Column(Name="idx", Storage="_idx", DbType="UniqueIdentifier NOT NULL" , IsPrimaryKey=true, CanBeNull=false)]
 		public Guid idx
 		{
 			get
@@ -644,7 +644,7 @@ namespace Entities
 			}
 		}
 
-		[Column(Name="Bezeichnung", Storage="_Bezeichnung", DbType=" NOT NULL" , IsPrimaryKey=false, CanBeNull=false)]
+		[Column(Name="Bezeichnung", Storage="_Bezeichnung", DbType="VarChar NOT NULL" , IsPrimaryKey=false, CanBeNull=false)]
 		public string  Bezeichnung
 		{
 			get

@@ -80,12 +80,52 @@ namespace WCFService {
     }
 
     /// <summary>
-    /// The concrete type WCF hosts; it adds nothing, so every call gets the base behaviour.
+    /// The concrete type WCF hosts; it answers the data operations through the repository and keeps the
+    /// base behaviour for the rights and group operations.
     /// </summary>
     public class BenutzerService : BenutzerServiceBase
     {
         public BenutzerService()
         {
+        }
+
+        public override Benutzers GetAll()
+        {
+            return new Benutzers(BenutzerTranslator.ToDataContractList(benutzerRepository.GetAll()));
+        }
+
+        public override Benutzer GetById(System.Guid idx)
+        {
+            return BenutzerTranslator.ToDataContract(benutzerRepository.GetById(idx));
+        }
+
+        public override Benutzers Find(string conditionstring)
+        {
+            return new Benutzers(BenutzerTranslator.ToDataContractList(benutzerRepository.Find(conditionstring)));
+        }
+
+        public override void Insert(Benutzer benutzer)
+        {
+            benutzerRepository.Insert(BenutzerTranslator.ToEntity(benutzer));
+            benutzerRepository.CommitChanges();
+        }
+
+        public override void Update(Benutzer benutzer)
+        {
+            Entities.Benutzer existing = benutzerRepository.GetById(benutzer.idx);
+            existing.PersNr = benutzer.PersNr;
+            existing.Name = benutzer.Name;
+            existing.Vorname = benutzer.Vorname;
+            existing.Login = benutzer.Login;
+            existing.Password = benutzer.Password;
+            benutzerRepository.Update(existing);
+            benutzerRepository.CommitChanges();
+        }
+
+        public override void Delete(Benutzer benutzer)
+        {
+            benutzerRepository.Delete(benutzerRepository.GetById(benutzer.idx));
+            benutzerRepository.CommitChanges();
         }
     }
 

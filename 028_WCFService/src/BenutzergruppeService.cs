@@ -63,6 +63,34 @@ public abstract class BenutzergruppeServiceBase : IBenutzergruppeService
 /// </summary>
 public class BenutzergruppeService : BenutzergruppeServiceBase
 {
-	
+	public override Benutzergruppes GetAll()
+	{
+		return new Benutzergruppes(BenutzergruppeTranslator.ToDataContractList(benutzergruppeRepository.GetAll()));
+	}
+
+	public override Benutzergruppes Find(string conditionstring)
+	{
+		return new Benutzergruppes(BenutzergruppeTranslator.ToDataContractList(benutzergruppeRepository.Find(conditionstring)));
+	}
+
+	public override void Insert(Benutzergruppe benutzergruppe)
+	{
+		benutzergruppeRepository.Insert(BenutzergruppeTranslator.ToEntity(benutzergruppe));
+		benutzergruppeRepository.CommitChanges();
+	}
+
+	public override void Update(Benutzergruppe benutzergruppe)
+	{
+		Entities.Benutzergruppe existing = benutzergruppeRepository.GetById(benutzergruppe.idx);
+		existing.Bezeichnung = benutzergruppe.Bezeichnung;
+		benutzergruppeRepository.Update(existing);
+		benutzergruppeRepository.CommitChanges();
+	}
+
+	public override void Delete(Benutzergruppe benutzergruppe)
+	{
+		benutzergruppeRepository.Delete(benutzergruppeRepository.GetById(benutzergruppe.idx));
+		benutzergruppeRepository.CommitChanges();
+	}
 }
 }

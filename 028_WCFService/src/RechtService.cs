@@ -63,6 +63,42 @@ public abstract class RechtServiceBase : IRechtService
 /// </summary>
 public class RechtService : RechtServiceBase
 {
-	
+	public override Rechts GetAll()
+	{
+		return new Rechts(RechtTranslator.ToDataContractList(rechtRepository.GetAll()));
+	}
+
+	public override Recht GetById(System.Guid idx)
+	{
+		return RechtTranslator.ToDataContract(rechtRepository.GetById(idx));
+	}
+
+	public override Rechts Find(string conditionstring)
+	{
+		return new Rechts(RechtTranslator.ToDataContractList(rechtRepository.Find(conditionstring)));
+	}
+
+	public override void Insert(Recht recht)
+	{
+		rechtRepository.Insert(RechtTranslator.ToEntity(recht));
+		rechtRepository.CommitChanges();
+	}
+
+	public override void Update(Recht recht)
+	{
+		Entities.Recht existing = rechtRepository.GetById(recht.idx);
+		existing.Bezeichnung = recht.Bezeichnung;
+		existing.lesen = recht.lesen;
+		existing.schreiben = recht.schreiben;
+		existing.löschen = recht.löschen;
+		rechtRepository.Update(existing);
+		rechtRepository.CommitChanges();
+	}
+
+	public override void Delete(Recht recht)
+	{
+		rechtRepository.Delete(rechtRepository.GetById(recht.idx));
+		rechtRepository.CommitChanges();
+	}
 }
 }

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.ServiceModel;
+using DataAccess;
+using Entities;
+using Sculpture.Tests.SqlServer;
+using Xunit;
+
+namespace Sculpture.Tests.Stacks
+{
+    /// <summary>
+    /// The users and rights stack (018 entities, 007 LINQ to SQL repositories, 028 services) against the SQL Server stand-in.
+    /// </summary>
+    [Collection("SqlServer")]
+    public class BenutzerStackTests
+    {
+        public BenutzerStackTests(SqlServerFixture db)
+        {
+            db.RunScript("DROP TABLE IF EXISTS Benutzer, Benutzergruppe, Recht, BezBenutzerGruppe, BezBenutzerRecht, BezGruppeRecht;"
+                + Stack.Script("007_DataAccess/sql/SculptureModel.sql"));
+            Stack.UseDatabase(typeof(BenutzerRepository), db.ConnectionString);
+        }
+
+        [Fact]
+        public void BenutzerRepositoryStagesGuidKeyedRowsUntilCommit()
+        {
+            BenutzerRepository repository = new BenutzerRepository();
+            Benutzer max = Benutzer.CreateBenutzer(Guid.NewGuid(), "P1", "Muster", "Max", "max", "geheim");
+            Benutzer eva = Benutzer.CreateBenutzer(Guid.NewGuid(), "P2", "Beispiel", null, "eva", "geheim");
+            repository.Insert(new List<Benutzer> { max, eva });
+            Assert.Empty(new BenutzerRepository().GetAll());
+            repository.CommitChanges();
+            Assert.True(max.Equals(new BenutzerRepository().GetById(max.idx)));
+            Assert.Equal(eva.idx, Assert.Single(new BenutzerRepository().Find("Login = 'eva'")).idx);
+
+            max.Vorname = "Maximilian";
+            repository.Update(max);
+            repository.Delete(eva);
+            repository.CommitChanges();
+            Assert.Equal("Maximilian", Assert.Single(new BenutzerRepository().GetAll()).Vorname);
+        }
+
+        [Fact]
+        public void RechtAndItsRelationRowsAreFoundByGuidAndDeletedByCondition()
+        {
+            RechtRepository rechte = new RechtRepository();
+            Recht lesen = Recht.CreateRecht(Guid.NewGuid(), "Lesen", true, false, false);
+            rechte.Insert(new List<Recht> { lesen, Recht.CreateRecht(Guid.NewGuid(), "Schreiben", false, true, false) });
+            rechte.CommitChanges();
+            Assert.Equal(lesen.idx, Assert.Single(new RechtRepository().Find("lesen = 1")).idx);
+
+            BezBenutzerRechtRepository links = new BezBenutzerRechtRepository();
+            Guid benutzerId = Guid.NewGuid();
+            links.Insert(BezBenutzerRecht.CreateBezBenutzerRecht(Guid.NewGuid(), benutzerId, lesen.idx));
+            links.CommitChanges();
+            Assert.Equal(benutzerId, Assert.Single(new BezBenutzerRechtRepository().Find("RechtId = '" + lesen.idx + "'")).BenutzerId);
+
+            links.Delete("BenutzerId = '" + benutzerId + "'");
+            links.CommitChanges();
+            Assert.Empty(new BezBenutzerRechtRepository().GetAll());
+        }
+
+        [Fact]
+        public void RechtServiceWritesThroughRepositoryAndTranslatorOverAChannel()
+        {
+            ServiceHost host;
+            WCFService.IRechtService service = Stack.Open<WCFService.IRechtService>(typeof(WCFService.RechtService), out host);
+            try
+            {
+                WCFService.Recht recht = new WCFService.Recht(Guid.NewGuid(), "Lesen", true, false, false);
+                service.Insert(recht);
+                recht.schreiben = true;
+                service.Update(recht);
+                Assert.True(recht.Equals(service.GetById(recht.idx)));
+                Assert.Equal(recht.idx, Assert.Single(service.Find("schreiben = 1")).idx);
+                service.Delete(recht);
+                Assert.Empty(service.GetAll());
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The 028 translators between the 018 entities and the data contracts.
+    /// </summary>
+    public class TranslatorTests
+    {
+        [Fact]
+        public void TranslatorsCarryEveryFieldBothWays()
+        {
+            Benutzer benutzer = Benutzer.CreateBenutzer(Guid.NewGuid(), "P1", "Muster", "Max", "max", "geheim");
+            Assert.True(benutzer.Equals(WCFService.BenutzerTranslator.ToEntity(WCFService.BenutzerTranslator.ToDataContract(benutzer))));
+            Recht recht = Recht.CreateRecht(Guid.NewGuid(), "Löschen", false, true, true);
+            List<Recht> back = WCFService.RechtTranslator.ToEntityList(WCFService.RechtTranslator.ToDataContractList(new List<Recht> { recht }));
+            Assert.True(recht.Equals(Assert.Single(back)));
+        }
+    }
+}
