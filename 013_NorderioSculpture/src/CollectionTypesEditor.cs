@@ -1,5 +1,6 @@
 using System.Windows.Forms.Design;
 using System.Windows.Forms;
+using Microsoft.Practices.ServiceFactory.RecipeFramework.Extensions.Editors;
 
 namespace Norderio.Sculpture
 {

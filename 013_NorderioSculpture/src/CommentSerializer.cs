@@ -232,7 +232,7 @@ namespace Norderio.Sculpture
 					Partition partition = element.Partition;
 					// The link is created against an unresolved moniker. The target element may
 					// appear later in the file, so resolution is deferred until the load ends.
-					new CommentLink(partition, new RoleAssignment(CommentLink.CommentDomainRoleId, element), new RoleAssignment(CommentLink.CommentConnectableElementDomainRoleId, connectableElementMoniker));
+					DomainRoleInfo.SetRolePlayerMoniker(new CommentLink(partition, new RoleAssignment(CommentLink.CommentDomainRoleId, element), RoleAssignment.CreatePlaceholderRoleAssignment(CommentLink.CommentConnectableElementDomainRoleId)), CommentLink.CommentConnectableElementDomainRoleId, connectableElementMoniker);
 					// A moniker element has no content the serializer needs, so the reader moves
 					// past it before the loop checks the next sibling.
 					SerializationUtilities.Skip(reader);

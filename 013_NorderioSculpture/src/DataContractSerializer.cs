@@ -288,7 +288,7 @@ namespace Norderio.Sculpture
 						// directly with both role players, and the entity end is a moniker that is
 						// resolved later by name. Nothing is left to read inside the element, so
 						// the reader skips it.
-						new EntityDataContractTranslator(element.Partition, new RoleAssignment[]{new RoleAssignment(EntityDataContractTranslator.DataContractDomainRoleId, element), new RoleAssignment(EntityDataContractTranslator.EntityDomainRoleId, newInstanceMoniker)});
+						DomainRoleInfo.SetRolePlayerMoniker(new EntityDataContractTranslator(element.Partition, new RoleAssignment[]{new RoleAssignment(EntityDataContractTranslator.DataContractDomainRoleId, element), RoleAssignment.CreatePlaceholderRoleAssignment(EntityDataContractTranslator.EntityDomainRoleId)}), EntityDataContractTranslator.EntityDomainRoleId, newInstanceMoniker);
 						SerializationUtilities.Skip(reader);
 					}
 					else

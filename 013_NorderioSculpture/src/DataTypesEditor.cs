@@ -1,3 +1,5 @@
+using Microsoft.Practices.ServiceFactory.RecipeFramework.Extensions.Editors;
+
 namespace Norderio.Sculpture
 {
     public class DataTypesEditor :ListEditor

@@ -517,7 +517,7 @@ namespace Norderio.Sculpture
 			// Validation is delegated to the model reached through the Entity end. A link without
 			// an entity, or whose entity has no SculptureModel, throws NullReferenceException
 			// here. The element type tag picks which registered validators run.
-			this.Entity.SculptureModel.ExecuteValidators(this, context, Norderio.Sculpture.SerializableTypes.ElementType.EntityDataContractTranslatorLink);
+			this.Entity.SculptureModel.ExecuteValidators(this, context, Norderio.Sculpture.SerializableTypes.ElementType.EntityDataContractTranslator);
 		}
 		#endregion
 	}

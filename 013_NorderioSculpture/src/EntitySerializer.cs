@@ -305,13 +305,13 @@ namespace Norderio.Sculpture
 						SculptureSerializationBehaviorSerializationMessages.ExpectingFullFormRelationship(serializationContext, reader, typeof(Association));
 						// Referenced form, need to fix up manually (this is an
 						// abbreviated form for the embedded usage, put the nodes into the store)
-						new Association(
+						DomainRoleInfo.SetRolePlayerMoniker(new Association(
 							element.Partition,
 							new RoleAssignment[] { 
 								new RoleAssignment(Association.SourceEntityDomainRoleId, element),
-								new RoleAssignment(Association.TargetEntityDomainRoleId, target),
+								RoleAssignment.CreatePlaceholderRoleAssignment(Association.TargetEntityDomainRoleId),
 							}
-						);
+						), Association.TargetEntityDomainRoleId, target);
 						// Absorb the node
 						SerializationUtilities.Skip(reader);
 					}

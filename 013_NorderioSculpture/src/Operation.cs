@@ -227,9 +227,9 @@ namespace Norderio.Sculpture
 		public virtual void Validate(global::Microsoft.VisualStudio.Modeling.Validation.ValidationContext context)
 		{
 			// Delegates to the model reached through Service. An operation with no owning service
-			// throws NullReferenceException here. The OperationNode tag selects the validators
+			// throws NullReferenceException here. The Operation tag selects the validators
 			// that apply.
-			this.Service.SculptureModel.ExecuteValidators(this, context, Norderio.Sculpture.SerializableTypes.ElementType.OperationNode);
+			this.Service.SculptureModel.ExecuteValidators(this, context, Norderio.Sculpture.SerializableTypes.ElementType.Operation);
 		}
 		#endregion
 	}

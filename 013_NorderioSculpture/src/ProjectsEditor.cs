@@ -4,6 +4,7 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using EnvDTE;
 using System.ComponentModel;
+using Microsoft.Practices.ServiceFactory.RecipeFramework.Extensions.Editors;
 
 
 namespace Norderio.Sculpture {

@@ -21,7 +21,7 @@ namespace Norderio.Sculpture
 	[DisplayNameResource("Norderio.Sculpture.SculptureDiagram.DisplayName", typeof(global::Norderio.Sculpture.SculptureDomainModel), "Norderio.Sculpture.GeneratedCode.DomainModelResx")]
 	[DescriptionResource("Norderio.Sculpture.SculptureDiagram.Description", typeof(global::Norderio.Sculpture.SculptureDomainModel), "Norderio.Sculpture.GeneratedCode.DomainModelResx")]
 	[CLSCompliant(true)]
-	public class SculptureDiagram : Diagram
+	public partial class SculptureDiagram : Diagram
 	{
 		/// <summary>
 		/// SculptureDiagram domain class Id.

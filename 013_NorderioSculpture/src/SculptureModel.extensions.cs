@@ -15,7 +15,6 @@ using SD = System.Diagnostics;
 namespace Norderio.Sculpture
 {
 	#region SculptureModel
-	[ValidationState(ValidationState.Enabled)]
 	public partial class SculptureModel
 	{
 		#region Variables

@@ -431,7 +431,7 @@ namespace Norderio.Sculpture
 						partition,
 						new Microsoft.VisualStudio.Modeling.RoleAssignment[]{
 Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(Association.SourceEntityDomainRoleId) , Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(Association.TargetEntityDomainRoleId) },
-						new Microsoft.VisualStudio.Modeling.PropertyAssignment(Microsoft.VisualStudio.Modeling.ElementFactory.IdPropertyAssignment, id)
+						new Microsoft.VisualStudio.Modeling.PropertyAssignment[] { new Microsoft.VisualStudio.Modeling.PropertyAssignment(Microsoft.VisualStudio.Modeling.ElementFactory.IdPropertyAssignment, id) }
 						);
 			}
 			catch (System.ArgumentNullException)

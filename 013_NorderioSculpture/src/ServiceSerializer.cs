@@ -270,7 +270,7 @@ namespace Norderio.Sculpture
 		/// </summary>
 		private static void ReadEntityServiceDependencyInstance(SerializationContext serializationContext, Service element, XmlReader reader)
 		{
-			List<EntityServiceDependency> list = DomainRoleInfo.GetElementLinks<EntityServiceDependency>(element, EntityServiceDependency.ServiceDomainRoleId);
+			IList<EntityServiceDependency> list = DomainRoleInfo.GetElementLinks<EntityServiceDependency>(element, EntityServiceDependency.ServiceDomainRoleId);
 			if (list.Count > 0)
 			{
 				SerializationUtilities.Skip(reader);
@@ -321,9 +321,9 @@ namespace Norderio.Sculpture
 					// and the unresolved moniker in the entity role. The moniker's Line and
 					// Column, set when it was created, let a later failure to resolve it point
 					// back into the file.
-					var roleAssignments = new RoleAssignment[] { new RoleAssignment(EntityServiceDependency.ServiceDomainRoleId, element), new RoleAssignment(EntityServiceDependency.EntityDomainRoleId, nmk) };
+					var roleAssignments = new RoleAssignment[] { new RoleAssignment(EntityServiceDependency.ServiceDomainRoleId, element), RoleAssignment.CreatePlaceholderRoleAssignment(EntityServiceDependency.EntityDomainRoleId) };
 					var propertyAssignments = new PropertyAssignment[] { };
-					new EntityServiceDependency(partition, roleAssignments, propertyAssignments);
+					DomainRoleInfo.SetRolePlayerMoniker(new EntityServiceDependency(partition, roleAssignments, propertyAssignments), EntityServiceDependency.EntityDomainRoleId, nmk);
 					SerializationUtilities.Skip(reader);
 					return;
 				}
