@@ -10,6 +10,7 @@ namespace Norderio.Sculpture.DAAB.Repository
     using System.Data.Common;
     using Microsoft.Practices.EnterpriseLibrary.Data;
     using Norderio.Sculpture.DAAB.Entities;
+    using Dravivo.Sculpture.Reprository;
     using System.Data;
     using System.Text;
 
@@ -402,7 +403,7 @@ namespace Norderio.Sculpture.DAAB.Repository
 
             if ((EntityState)entity.GetType().GetProperty("EntityState").GetValue(entity, null) == EntityState.Unchanged)
                 return;
-            else if ((EntityState)entity.GetType().GetProperty("EntityState").GetValue(entity, null) == EntityState.New)
+            else if ((EntityState)entity.GetType().GetProperty("EntityState").GetValue(entity, null) == EntityState.Added)
             {
                 string values = string.Empty;
                 string outputParams = string.Empty;
@@ -440,7 +441,7 @@ namespace Norderio.Sculpture.DAAB.Repository
                     }
                 }
             }
-            else if ((EntityState)entity.GetType().GetProperty("EntityState").GetValue(entity, null) == EntityState.Dirty)
+            else if ((EntityState)entity.GetType().GetProperty("EntityState").GetValue(entity, null) == EntityState.Changed)
             {
                 Collection<string> changedMembers = (Collection<string>)entity.GetType().GetMethod("ChangedProperties").Invoke(entity, null);
 
@@ -510,7 +511,7 @@ namespace Norderio.Sculpture.DAAB.Repository
                 {
                     if (member.IsIdentity)
                     {
-                        if ((EntityState)entity.GetType().GetProperty("EntityState").GetValue(entity, null) == EntityState.New)
+                        if ((EntityState)entity.GetType().GetProperty("EntityState").GetValue(entity, null) == EntityState.Added)
                         {
                             entity.GetType().GetProperty(member.Name).SetValue(entity, _dataBase.GetParameterValue(_RepositoryCommand, member.ColumnName), null);
                         }
@@ -535,10 +536,10 @@ namespace Norderio.Sculpture.DAAB.Repository
 
             if ((EntityState)entity.GetType().GetProperty("EntityState").GetValue(entity, null) == EntityState.Unchanged)
                 return;
-            else if ((EntityState)entity.GetType().GetProperty("EntityState").GetValue(entity, null) == EntityState.New ||
-                (EntityState)entity.GetType().GetProperty("EntityState").GetValue(entity, null) == EntityState.Dirty)
+            else if ((EntityState)entity.GetType().GetProperty("EntityState").GetValue(entity, null) == EntityState.Added ||
+                (EntityState)entity.GetType().GetProperty("EntityState").GetValue(entity, null) == EntityState.Changed)
             {
-                if ((EntityState)entity.GetType().GetProperty("EntityState").GetValue(entity, null) == EntityState.New)
+                if ((EntityState)entity.GetType().GetProperty("EntityState").GetValue(entity, null) == EntityState.Added)
                 {
                     _RepositoryCommand = _dataBase.GetStoredProcCommand("dbo." + SPName.Substring(0, SPName.IndexOf(',')));
 
@@ -581,6 +582,9 @@ namespace Norderio.Sculpture.DAAB.Repository
                                 _dataBase.AddInParameter(_RepositoryCommand, member.ColumnName,
                                     SculptureHelpers.GetGenericDBType(member.DbType), entity.GetType().GetProperty(member.Name).GetValue(entity, null));
                         }
+                        else
+                            _dataBase.AddInParameter(_RepositoryCommand, member.ColumnName,
+                                SculptureHelpers.GetGenericDBType(member.DbType), entity.GetType().GetProperty(member.Name).GetValue(entity, null));
                     }
                 }
             }
@@ -596,8 +600,8 @@ namespace Norderio.Sculpture.DAAB.Repository
                 {
                     if (member.IsIdentity)
                     {
-                        if ((EntityState)entity.GetType().GetProperty("EntityState").GetValue(entity, null) == EntityState.New)
-                            entity.GetType().GetProperty(member.Name).SetValue(entity, _dataBase.GetParameterValue(_RepositoryCommand, member.Name), null);
+                        if ((EntityState)entity.GetType().GetProperty("EntityState").GetValue(entity, null) == EntityState.Added)
+                            entity.GetType().GetProperty(member.Name).SetValue(entity, _dataBase.GetParameterValue(_RepositoryCommand, member.ColumnName), null);
                     }
                 }
             }

@@ -177,7 +177,9 @@ namespace SqlServerStandIn
             }
             try
             {
-                _db = new MySqlConnection(_mariaDbConnectionString);
+                MySqlConnectionStringBuilder settings = new MySqlConnectionStringBuilder(_mariaDbConnectionString);
+                settings.AllowUserVariables = true;
+                _db = new MySqlConnection(settings.ConnectionString);
                 _db.Open();
             }
             catch (Exception e)
@@ -237,12 +239,25 @@ namespace SqlServerStandIn
             }
             else
             {
+                // MariaDB takes OUT arguments only as user variables: each output parameter goes in and comes back through one.
                 List<string> names = new List<string>();
                 foreach (Parameter parameter in parameters)
                 {
-                    names.Add(parameter.Name);
+                    names.Add(parameter.Output ? "@_out" + parameter.Ordinal : parameter.Name);
+                    if (parameter.Output)
+                    {
+                        Scalar("SET @_out" + parameter.Ordinal + " = @value", parameter.Value);
+                    }
                 }
                 ok = Execute("CALL " + procedure + "(" + string.Join(", ", names.ToArray()) + ")", parameters, true);
+                foreach (Parameter parameter in parameters)
+                {
+                    if (ok && parameter.Output)
+                    {
+                        object value = Scalar("SELECT @_out" + parameter.Ordinal, null);
+                        parameter.Value = value is DBNull ? null : value;
+                    }
+                }
             }
             _w.Write((byte)0x79);
             _w.Write(ok ? 0 : -6);
@@ -261,6 +276,16 @@ namespace SqlServerStandIn
                 }
             }
             Done(0xFE, (ushort)(ok ? 0 : 2), 0, 0);
+        }
+
+        /// <summary>Runs one MariaDB statement with an optional @value parameter and returns its first value.</summary>
+        private object Scalar(string sql, object value)
+        {
+            using (MySqlCommand command = new MySqlCommand(sql, _db))
+            {
+                command.Parameters.AddWithValue("@value", value ?? DBNull.Value);
+                return command.ExecuteScalar();
+            }
         }
 
         private void TransactionRequest(byte[] m)
