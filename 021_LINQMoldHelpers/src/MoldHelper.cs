@@ -3,7 +3,6 @@ using Microsoft.VisualStudio.Modeling;
 using Norderio.Sculpture.SerializableTypes;
 using Norderio.Sculpture.CommonHelpers;
 using Norderio.Sculpture;
-using Norderio.Sculpture.DslDesign.Extension;
 
 namespace LINQMold.Helpers
 {

@@ -5,6 +5,7 @@ using Microsoft.VisualStudio.Modeling.Validation;
 using Microsoft.VisualStudio.Modeling;
 using Norderio.Sculpture.SerializableTypes;
 using Norderio.Sculpture;
+using Norderio.Sculpture.CommonHelpers;
 using MoldBase.Helpers;
 
 namespace MoldBase
@@ -29,9 +30,8 @@ namespace MoldBase
         //    any associated elements with changes
         public void PropertyChanged(ModelElement element, string propertyName, string oldValue, string newValue)
         {
-            // The renames below assume the changed property is the contract name; propertyName is
-            // not checked, so any monitored change whose old value matches a type name is
-            // propagated.
+            // Only a rename is propagated; other property changes leave references alone.
+            if (propertyName != "Name") return;
             DataContract dContract =element as DataContract;
 
 

@@ -16,11 +16,12 @@ namespace Norderio.Sculpture
 	public static class MoldLoader
 	{
 		/// <summary>
-		/// Where the build lays out the molds: molds/&lt;Name&gt;/&lt;Name&gt;.mold beside this assembly.
+		/// Where the build lays out the molds: molds/&lt;Name&gt;/&lt;Name&gt;.mold beside this assembly
+		/// (where it was loaded from, not a shadow copy).
 		/// </summary>
 		public static string MoldsFolder
 		{
-			get { return Path.Combine(Path.GetDirectoryName(typeof(MoldLoader).Assembly.Location), "molds"); }
+			get { return Path.Combine(Path.GetDirectoryName(new Uri(typeof(MoldLoader).Assembly.CodeBase).LocalPath), "molds"); }
 		}
 
 		/// <summary>

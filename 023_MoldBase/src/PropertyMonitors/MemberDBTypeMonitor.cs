@@ -46,7 +46,7 @@ namespace MoldBase.PropertyMonitors
         public void PropertyChanged(ModelElement element, string propertyName, string oldValue, string newValue)
         {
             Member member = element as Member;
-            if (propertyName == "DBType")
+            if (member != null && propertyName == "DBType")
             {
                 // The new type is read back from the member rather than taken from newValue, so
                 // the size matches what the member actually holds. Enum.Parse throws if that text

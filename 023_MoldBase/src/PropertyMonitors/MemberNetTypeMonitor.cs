@@ -45,7 +45,7 @@ namespace MoldBase.PropertyMonitors
         public void PropertyChanged(ModelElement element, string propertyName, string oldValue, string newValue)
         {
             Member member = element as Member;
-            if (propertyName == "Type")
+            if (member != null && propertyName == "Type")
             {
                 // The type is read back from the member rather than taken from newValue. ToString
                 // turns the SqlDbType into the enum name that DBType stores.

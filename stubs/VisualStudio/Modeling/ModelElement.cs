@@ -525,6 +525,12 @@ namespace Microsoft.VisualStudio.Modeling
 			get { return this.Items.Count; }
 		}
 
+		/// <summary>The first item the predicate matches, or null.</summary>
+		public T Find(Predicate<T> match)
+		{
+			return this.Items.Find(match);
+		}
+
 		public bool IsReadOnly
 		{
 			get { return false; }

@@ -1,5 +1,4 @@
 using Microsoft.Practices.RepositoryFactory.SchemaDiscovery;
-using Microsoft.Practices.Common;
 
 namespace Microsoft.Practices.RepositoryFactory.CustomPages.Validators
 {

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Microsoft.Practices.RepositoryFactory.SchemaDiscovery.ObjectModel.Base;
+using View = Microsoft.Practices.RepositoryFactory.SchemaDiscovery.ObjectModel.Base.View;
 
 namespace Microsoft.Practices.RepositoryFactory.CustomPages.UI
 {

@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.VisualStudio.Modeling;
+using Norderio.Sculpture;
+using Norderio.Sculpture.CommonHelpers;
+using Norderio.Sculpture.SerializableTypes;
+
+namespace MoldBase.Helpers
+{
+    /// <summary>
+    /// Reads and writes the base mold's properties on model elements.
+    /// </summary>
+    public static class MoldHelper
+    {
+        public const string MoldName = "MoldBase";
+
+        public static string GetPropertyValue(ModelElement element, string PropertyName)
+        {
+            List<Mold> molds = element.Store.ElementDirectory.FindElements<SculptureModel>()[0].Molds;
+            return ModelElementHelper.GetModelElementPropertyValue(molds, element, MoldName, PropertyName);
+        }
+
+        /// <summary>
+        /// Opens its own transaction, which nests in the one an editor control may already hold.
+        /// </summary>
+        public static void SetPropertyValue(ModelElement element, string PropertyName, string value)
+        {
+            List<Mold> molds = element.Store.ElementDirectory.FindElements<SculptureModel>()[0].Molds;
+            using (Transaction transaction = element.Store.TransactionManager.BeginTransaction())
+            {
+                ModelElementHelper.SetModelElementPropertyValue(molds, element, MoldName, PropertyName, value);
+                transaction.Commit();
+            }
+        }
+
+        /// <summary>
+        /// The value converted to T; an unset value gives T's default.
+        /// </summary>
+        public static T GetPropertyValue<T>(ModelElement element, string PropertyName)
+        {
+            string value = GetPropertyValue(element, PropertyName);
+            return value == null ? default(T) : (T)Convert.ChangeType(value, typeof(T));
+        }
+
+        public static void SetPropertyValue<T>(ModelElement element, string PropertyName, T value)
+        {
+            SetPropertyValue(element, PropertyName, value == null ? null : value.ToString());
+        }
+    }
+}
