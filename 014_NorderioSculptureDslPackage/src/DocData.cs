@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Diagrams;
+using Microsoft.VisualStudio.Modeling.Shell;
+
+namespace Norderio.Sculpture.DslPackage
+{
+	/// <summary>
+	/// Document data of a .sculpture file: the model and its diagram in one Store, with the molds the model names.
+	/// </summary>
+	internal class SculptureDocData : ModelingDocData
+	{
+		public SculptureDocData(IServiceProvider serviceProvider)
+			: base(serviceProvider)
+		{
+		}
+
+		protected override IList<Type> GetDomainModels()
+		{
+			return new Type[] { typeof(CoreDesignSurfaceDomainModel), typeof(SculptureDomainModel) };
+		}
+
+		/// <summary>
+		/// Loads the model and its diagram (the file name with ".diagram" added), then the model's molds.
+		/// </summary>
+		protected override void Load(string fileName)
+		{
+			SerializationResult serializationResult = new SerializationResult();
+			SculptureModel model = SculptureSerializationHelper.Instance.LoadModelAndDiagram(serializationResult, this.Store.DefaultPartition, fileName, this.Store.DefaultPartition, fileName + ".diagram", null, this.ValidationController);
+			ThrowIfFailed(serializationResult);
+			MoldLoader.LoadMolds(model, fileName);
+			this.RootElement = model;
+		}
+
+		protected override void Save(string fileName)
+		{
+			SerializationResult serializationResult = new SerializationResult();
+			SculptureDiagram diagram = this.Store.ElementDirectory.FindElements<SculptureDiagram>()[0];
+			SculptureSerializationHelper.Instance.SaveModelAndDiagram(serializationResult, (SculptureModel)this.RootElement, fileName, diagram, fileName + ".diagram");
+			ThrowIfFailed(serializationResult);
+		}
+
+		/// <summary>
+		/// A load or save that failed throws with the messages it gave.
+		/// </summary>
+		private static void ThrowIfFailed(SerializationResult serializationResult)
+		{
+			if (!serializationResult.Failed)
+				return;
+			List<string> messages = new List<string>();
+			foreach (SerializationMessage message in serializationResult)
+				messages.Add(message.ToString());
+			throw new InvalidOperationException(string.Join(Environment.NewLine, messages.ToArray()));
+		}
+	}
+}

@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using Microsoft.VisualStudio.Modeling;
+using Norderio.Sculpture;
+using Norderio.Sculpture.CommonHelpers;
+using Norderio.Sculpture.SerializableTypes;
+using VisualStudioHost;
+using Xunit;
+
+namespace Sculpture.Tests.Generation
+{
+    /// <summary>
+    /// Code generation from the sample model through its molds: the package's Generate command, run in the example host
+    /// into a copy of the sample solution folder (under MONO_IOMAP=all, as .ci/run sets, for the molds' '\' paths).
+    /// </summary>
+    public class GenerationTests : IDisposable
+    {
+        private static readonly string Samples = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(SourcePath()), "../../samples"));
+
+        private readonly string solution = Path.Combine(Path.GetTempPath(), "sculpture-" + Guid.NewGuid().ToString("N"));
+        private readonly StringWriter pane = new StringWriter();
+        private readonly Shell shell;
+        private readonly SculptureModel model;
+
+        public GenerationTests()
+        {
+            string sampleSolution = Path.Combine(Samples, "NorthwindSolution");
+            foreach (string file in Directory.GetFiles(sampleSolution, "*", SearchOption.AllDirectories))
+            {
+                string copy = solution + file.Substring(sampleSolution.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            shell = new Shell(solution, pane);
+            shell.LoadPackage(Assembly.Load("Norderio.Sculpture.DslPackage"));
+            model = (SculptureModel)shell.OpenDocument(Path.Combine(Samples, "Northwind.sculpture")).DocData.RootElement;
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(solution, true);
+        }
+
+        private static string SourcePath([CallerFilePath] string path = "")
+        {
+            return path;
+        }
+
+        private string Generate()
+        {
+            Assert.True(shell.RunCommand("GenerateEntitiesCommand"));
+            return pane.ToString();
+        }
+
+        private string Read(string file)
+        {
+            return File.ReadAllText(Path.Combine(solution, file));
+        }
+
+        [Fact]
+        public void Generating_the_sample_writes_each_template_for_its_elements_and_runs_the_post_generate_action()
+        {
+            string output = Generate();
+
+            string[] expected =
+            {
+                "Northwind.DataAccess/Mapping.Sculpture.xml", "Northwind.DataAccess/Northwind.sql", "Northwind.DataContracts/DataContractBase.cs",
+                "Northwind.Services/ICustomerService.cs", "Northwind.Services/IOrderService.cs", "Northwind.Services/IProductService.cs",
+                "Northwind.UI/MainWindow.Designer.cs", "Northwind.UI/MasterPage.Master", "Northwind.UI/app.config",
+            };
+            string[] entityFiles = { "Forms/{0}Form.Designer.cs", "Forms/{0}Form.cs", "Forms/{0}List.Designer.cs", "Pages/{0}/{0}Form.aspx", "Pages/{0}/{0}List.aspx" };
+            expected = expected.Concat(from entity in new[] { "Customer", "Order", "Product" } from file in entityFiles select "Northwind.UI/" + string.Format(file, entity)).ToArray();
+            string[] written = Directory.GetFiles(solution, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith(".csproj")).Select(f => f.Substring(solution.Length + 1)).ToArray();
+            Assert.Equal(expected.OrderBy(f => f, StringComparer.Ordinal), written.OrderBy(f => f, StringComparer.Ordinal));
+            Assert.Contains("Generation Complete: 23 file(s) generated, 0 error(s)", output);
+            Assert.Equal("<%@ Page Title=\"Order Form\" Language=\"C#\" MasterPageFile=\"~/MasterPage.Master\" %>\n<%-- IsManagedEntity: True --%>\n", Read("Northwind.UI/Pages/Order/OrderForm.aspx"));
+            Assert.Contains("<Member Name=\"OrderDate\" ColumnName=\"OrderDate\" Type=\"System.DateTime\" />", Read("Northwind.DataAccess/Mapping.Sculpture.xml"));
+
+            // DAABMold's post-generate action: the mapping file becomes an embedded resource, the connection string goes into the config.
+            Assert.Contains("<EmbeddedResource Include=\"Mapping.Sculpture.xml\" />", Read("Northwind.DataAccess/Northwind.DataAccess.csproj"));
+            Assert.Contains("<add name=\"Sculpture\" connectionString=\"Server=127.0.0.1;Database=Northwind;User ID=sa\"", Read("Northwind.UI/app.config"));
+        }
+
+        [Fact]
+        public void A_condition_that_says_no_or_OverWrite_false_keeps_the_existing_file()
+        {
+            Directory.CreateDirectory(Path.Combine(solution, "Northwind.UI/Pages/Order"));
+            File.WriteAllText(Path.Combine(solution, "Northwind.UI/Pages/Order/OrderForm.aspx"), "mine");
+            File.WriteAllText(Path.Combine(solution, "Northwind.Services/ICustomerService.cs"), "mine");
+            model.Molds.Single(m => m.Name == "WCFMold").Templates.Single(t => t.OutputPattern == "I{0}Service.cs").OverWrite = false;
+            using (Transaction transaction = model.Store.TransactionManager.BeginTransaction())
+            {
+                ModelElementHelper.SetModelElementPropertyValue(model.Molds, model, "SQLServerMold", "GenerateDBScript", "False");
+                transaction.Commit();
+            }
+
+            Generate();
+
+            Assert.Equal("mine", Read("Northwind.UI/Pages/Order/OrderForm.aspx"));
+            Assert.Contains("Customer Form", Read("Northwind.UI/Pages/Customer/CustomerForm.aspx"));
+            Assert.Equal("mine", Read("Northwind.Services/ICustomerService.cs"));
+            Assert.Contains("Order", Read("Northwind.Services/IOrderService.cs"));
+            Assert.False(File.Exists(Path.Combine(solution, "Northwind.DataAccess/Northwind.sql")));
+        }
+
+        [Fact]
+        public void A_template_error_is_reported_to_the_pane_and_the_run_goes_on()
+        {
+            File.WriteAllText(Path.Combine(solution, "Broken.tt"), "<#@ template language=\"C#\" #>\n<#= Nope #>\n");
+            File.WriteAllText(Path.Combine(solution, "Throws.tt"), "<#@ template language=\"C#\" #>\n<# throw new InvalidOperationException(\"boom\"); #>\n");
+            Mold mold = model.Molds.Single(m => m.Name == "ASPMold");
+            mold.Templates.Insert(0, new Template { Path = Path.Combine(solution, "Broken.tt"), OutputPattern = "{0}.txt", OutputProject = "UIProject", AppliedTo = ElementType.Entity });
+            mold.Templates.Insert(0, new Template { Path = Path.Combine(solution, "Throws.tt"), OutputPattern = "{0}.txt", OutputProject = "UIProject", AppliedTo = ElementType.SculptureModel });
+
+            string output = Generate();
+
+            Assert.Matches(@"Broken\.tt \(Order\)\(2,\d+\): error: .*Nope", output);
+            Assert.Contains("Throws.tt (Northwind)(0,0): error: boom", output);
+            Assert.Contains("Generation Complete: 23 file(s) generated, 4 error(s)", output);
+            Assert.Empty(Directory.GetFiles(Path.Combine(solution, "Northwind.UI"), "*.txt"));
+        }
+    }
+}

@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Design;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Shell;
+using Microsoft.VisualStudio.Modeling.Validation;
+using Norderio.Sculpture;
+using Norderio.Sculpture.Controls;
+using Norderio.Sculpture.SerializableTypes;
+using VisualStudioHost;
+using Xunit;
+
+namespace Sculpture.Tests.Package
+{
+    /// <summary>
+    /// The Sculpture package (014) started, sited and driven as Visual Studio does it, through the example host.
+    /// </summary>
+    public class PackageTests
+    {
+        private static readonly string SamplePath = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(SourcePath()), "../../samples/Northwind.sculpture"));
+
+        private readonly StringWriter output = new StringWriter();
+        private readonly Shell shell;
+        private readonly Microsoft.VisualStudio.Shell.Package package;
+
+        public PackageTests()
+        {
+            shell = new Shell(null, output);
+            package = shell.LoadPackage(Assembly.Load("Norderio.Sculpture.DslPackage"));
+        }
+
+        private static ModelingDocView OpenInNewShell(string fileName)
+        {
+            Shell other = new Shell(null, TextWriter.Null);
+            other.LoadPackage(Assembly.Load("Norderio.Sculpture.DslPackage"));
+            return other.OpenDocument(fileName);
+        }
+
+        private static string SourcePath([CallerFilePath] string path = "")
+        {
+            return path;
+        }
+
+        private static IEnumerable<T> Find<T>(Control control) where T : Control
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (child is T)
+                    yield return (T)child;
+                foreach (T found in Find<T>(child))
+                    yield return found;
+            }
+        }
+
+        private static IEnumerable<string> Texts(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n.Text }.Concat(Texts(n.Nodes)));
+        }
+
+        [Fact]
+        public void Siting_registers_the_editor_factory_the_commands_and_the_tool_windows()
+        {
+            Assert.True(shell.EditorFactories.ContainsKey(new Guid("73a03217-c00c-4076-bee3-99ffaa4531f3")));
+            IMenuCommandService menu = (IMenuCommandService)((IServiceProvider)package).GetService(typeof(IMenuCommandService));
+            Assert.NotNull(menu.FindCommand(CommonModelingCommands.ValidateModel));
+            Assert.NotNull(menu.FindCommand(new CommandID(new Guid("9511903d-7076-4e00-990e-a2ec862d96ca"), 0x0001)));
+            Assert.NotNull(menu.FindCommand(new CommandID(new Guid("9511903d-7076-4e00-990e-a2ec862d96ca"), 0x0200)));
+            Assert.Equal(new[] { "Sculpture Explorer", "Sculpture DSL Editor" }, shell.Frames.Select(f => f.Pane.Caption).ToArray());
+            Assert.False(shell.Frames[0].IsShown);
+        }
+
+        [Fact]
+        public void The_toolbox_gets_the_eleven_items_of_the_toolbox_helper()
+        {
+            Assert.Equal(11, shell.ToolboxItems.Count);
+            Assert.Equal("Entity", shell.ToolboxItems[0].DisplayName);
+        }
+
+        [Fact]
+        public void View_Sculpture_Explorer_shows_the_explorer()
+        {
+            Assert.True(shell.RunCommand("ViewSculptureExplorerCommand"));
+            Assert.True(shell.Frames[0].IsShown);
+        }
+
+        [Fact]
+        public void Opening_the_sample_gives_a_store_with_the_model_and_its_molds()
+        {
+            ModelingDocView view = shell.OpenDocument(SamplePath);
+
+            SculptureModel model = (SculptureModel)view.DocData.RootElement;
+            Assert.Same(model, view.DocData.Store.ElementDirectory.FindElements<SculptureModel>().Single());
+            Assert.Contains(model.Entities, e => e.Name == "Customer");
+            Assert.Contains(model.Molds, m => m.Name == "MoldBase");
+            Assert.True(shell.Frames.All(f => f.IsShown));
+        }
+
+        [Fact]
+        public void The_document_saves_its_model_and_diagram_and_opens_again()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "sculpture-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string copy = Path.Combine(folder, "Copy.sculpture");
+                shell.OpenDocument(SamplePath).DocData.SaveDocData(copy);
+                Assert.True(File.Exists(copy + ".diagram"));
+
+                SculptureModel model = (SculptureModel)OpenInNewShell(copy).DocData.RootElement;
+                Assert.Equal(new[] { "Customer", "Order" }, model.Entities.Select(e => e.Name).Take(2).ToArray());
+
+                File.WriteAllText(copy, "not a model");
+                Assert.Throws<InvalidOperationException>(() => OpenInNewShell(copy));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void The_validate_command_lists_a_mold_validators_message()
+        {
+            ModelingDocView view = shell.OpenDocument(SamplePath);
+            view.DocData.ValidationController.Validate(new ModelElement[0], ValidationCategories.Menu);
+
+            Assert.True(shell.RunCommand("ValidateModel"));
+
+            Assert.Contains(view.DocData.ValidationController.ErrorMessages, m => m.Description.Contains("Business Entities NameSpace"));
+        }
+
+        [Fact]
+        public void The_explorer_lists_the_models_elements()
+        {
+            shell.OpenDocument(SamplePath);
+
+            TreeView tree = (TreeView)shell.Frames[0].Pane.Window;
+            Assert.Equal("Northwind", tree.Nodes.Cast<TreeNode>().Single().Text);
+            List<string> texts = Texts(tree.Nodes).ToList();
+            Assert.Contains("Entities", texts);
+            Assert.Contains("Customer", texts);
+            Assert.Contains("CustomerID", texts);
+        }
+
+        [Fact]
+        public void The_editor_tool_window_follows_the_selected_entity()
+        {
+            shell.OpenDocument(SamplePath);
+
+            Assert.True(shell.Select("Customer"));
+
+            Control window = (Control)shell.Frames[1].Pane.Window;
+            Assert.Equal("Entity", Find<TabControl>(window).Single().SelectedTab.Text);
+            Assert.Contains(Find<Label>(window), l => l.Text == "Entity: Customer");
+            // Mono's grid gives back the owner of the properties it shows (the element) rather than the DynamicPropertyCollection.
+            object shown = Find<SculpturePropertyGrid>(window).Single().SelectedObject;
+            Assert.Equal("Customer", ((Entity)(shown is DynamicPropertyCollection ? ((DynamicPropertyCollection)shown).SelectedElement : shown)).Name);
+        }
+
+        [Fact]
+        public void A_molds_toolbar_command_runs_on_the_selected_element_and_reports_to_the_output_pane()
+        {
+            shell.OpenDocument(SamplePath);
+            Assert.True(shell.Select("CustomerContract"));
+
+            Control window = (Control)shell.Frames[1].Pane.Window;
+            Find<ToolStrip>(window).SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(b => b.Text == "Order Data Members").PerformClick();
+
+            Assert.Contains("Ordered '2' Members on the 'CustomerContract' Data Contract.", output.ToString());
+        }
+    }
+}
