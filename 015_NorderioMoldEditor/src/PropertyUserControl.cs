@@ -225,12 +225,13 @@ namespace Norderio.MoldEditor
         {
             if (PropertiesGridView.Rows.Count > 0)
                 PropertiesGridView.ClearSelection();
+            // With no selected property, the Contains checks in the field handlers fail, and the
+            // reset to the standard editor leaves the old property's static list alone. Edits
+            // then stay in the controls until AddNewProperty builds the property from them.
+            _selectedProperty = null;
             // With the flag set, the field handlers skip writing the reset values.
             _suspendChangedControls = true;
             ClearControls();
-            // With no selected property, the Contains checks in the field handlers fail. Edits
-            // then stay in the controls until AddNewProperty builds the property from them.
-            _selectedProperty = null;
             AddPropertyBtn.Enabled = true;
             DeleteBtn.Enabled = false;
             PropertyNameTxt.Focus();
@@ -756,8 +757,8 @@ namespace Norderio.MoldEditor
                     {
                         StaticListLB.Items.Clear();
                     }
-                    RemoteUIEditorTxt.Text = null;
-                    AssemblyPathTxt.Text = null;
+                    RemoteUIEditorTxt.Text = string.Empty;
+                    AssemblyPathTxt.Text = string.Empty;
                     // CustomEditorRB is checked before LocalUIEditorRB. Its handler selects the
                     // static list option, and checking the local option afterwards replaces that
                     // choice.
@@ -771,7 +772,7 @@ namespace Norderio.MoldEditor
                     {
                         StaticListLB.Items.Clear();
                     }
-                    LocalUIEditorTxt.Text = null;
+                    LocalUIEditorTxt.Text = string.Empty;
                     // The same ordering as the Local branch applies.
                     CustomEditorRB.Checked = true;
                     remoteUIEditorRB.Checked = true;
@@ -801,9 +802,9 @@ namespace Norderio.MoldEditor
             BrowsableCB.Checked = true;
             AcceptOtherValuesCB.Checked = true;
             StandardEditorRB.Checked = true;
-            LocalUIEditorTxt.Text = null;
-            RemoteUIEditorTxt.Text = null;
-            AssemblyPathTxt.Text = null;
+            LocalUIEditorTxt.Text = string.Empty;
+            RemoteUIEditorTxt.Text = string.Empty;
+            AssemblyPathTxt.Text = string.Empty;
             _suspendChangedControls = false;
         }
 
@@ -814,9 +815,9 @@ namespace Norderio.MoldEditor
                 return;
             _selectedProperty.PropertyEditor.UITypeEditor = null;
             _selectedProperty.PropertyEditor.RemoteAssembly = null;
-            LocalUIEditorTxt.Text = null;
-            RemoteUIEditorTxt.Text = null;
-            AssemblyPathTxt.Text = null;
+            LocalUIEditorTxt.Text = string.Empty;
+            RemoteUIEditorTxt.Text = string.Empty;
+            AssemblyPathTxt.Text = string.Empty;
         }
 
         /// <summary>

@@ -77,6 +77,10 @@ namespace Norderio.MoldEditor
                 _suspendChangedControls = true;
 
                 FillTemplatesGridView();
+                // Binding already selects the first row, so with one template the selection
+                // handler does not run; the selected template is loaded here.
+                _suspendChangedControls = true;
+                this.FillControls(_selectedTemplate);
             }
             else
             {
