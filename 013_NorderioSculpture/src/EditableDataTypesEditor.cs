@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Microsoft.VisualStudio.Modeling.Design;
 using System.Windows.Forms;
-using Microsoft.Practices.ServiceFactory.RecipeFramework.Extensions.Editors;
 
 namespace Norderio.Sculpture
 {

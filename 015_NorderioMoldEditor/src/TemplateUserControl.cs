@@ -70,8 +70,7 @@ namespace Norderio.MoldEditor
             _templateDataTable.Columns.Add("Applied To");
 
 
-            // Filling the grid selects the last row, and the selection handler loads it into the
-            // fields. The flag keeps that load from raising Changed.
+            // The flag keeps loading the selected template into the fields from raising Changed.
             if (Mold.Templates.Count > 0)
             {
                 _suspendChangedControls = true;

@@ -83,9 +83,13 @@ namespace Sculpture.Tests.SqlServer
             using (SqlConnection connection = Open())
             {
                 SqlTransaction transaction = connection.BeginTransaction();
-                new SqlCommand("INSERT INTO StandInParent (Name) VALUES ('Dan')", connection, transaction).ExecuteNonQuery();
+                SqlCommand insert = new SqlCommand("INSERT INTO StandInParent (Name) VALUES (@name)", connection, transaction);
+                insert.Parameters.AddWithValue("@name", "Dan");
+                insert.ExecuteNonQuery();
                 transaction.Rollback();
-                Assert.Equal(0, (int)new SqlCommand("SELECT COUNT(*) FROM StandInParent WHERE Name = 'Dan'", connection).ExecuteScalar());
+                SqlCommand count = new SqlCommand("SELECT COUNT(*) FROM StandInParent WHERE Name = @name", connection);
+                count.Parameters.AddWithValue("@name", "Dan");
+                Assert.Equal(0, (int)count.ExecuteScalar());
             }
         }
 
@@ -94,7 +98,10 @@ namespace Sculpture.Tests.SqlServer
         {
             using (SqlConnection connection = Open())
             {
-                SqlException e = Assert.Throws<SqlException>(() => new SqlCommand("INSERT INTO [dbo].[StandInParent] ([Id], [Name]) VALUES (1, 'Eve')", connection).ExecuteNonQuery());
+                SqlCommand insert = new SqlCommand("INSERT INTO [dbo].[StandInParent] ([Id], [Name]) VALUES (@id, @name)", connection);
+                insert.Parameters.AddWithValue("@id", 1);
+                insert.Parameters.AddWithValue("@name", "Eve");
+                SqlException e = Assert.Throws<SqlException>(() => insert.ExecuteNonQuery());
                 Assert.Equal(2627, e.Errors[0].Number);
                 Assert.Contains("Cannot insert duplicate key in object 'dbo.StandInParent'", e.Message);
             }
