@@ -204,6 +204,14 @@ namespace VisualStudioHost
 		{
 			get { return HostProjectItem.ItemsOf(Path.GetDirectoryName(this.fileName)); }
 		}
+
+		/// <summary>
+		/// The language-specific project object; a project on disk is never a solution folder.
+		/// </summary>
+		public object Object
+		{
+			get { return null; }
+		}
 	}
 
 	/// <summary>

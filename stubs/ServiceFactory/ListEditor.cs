@@ -31,8 +31,9 @@ namespace Microsoft.Practices.ServiceFactory.RecipeFramework.Extensions.Editors
         {
             object instance = context != null ? context.Instance : null;
             ICustomTypeDescriptor descriptor = instance as ICustomTypeDescriptor;
+            // A custom type descriptor, asked for the owner of no property, gives the object it wraps.
             if (descriptor != null)
-                instance = descriptor.GetPropertyOwner(context.PropertyDescriptor);
+                instance = descriptor.GetPropertyOwner(null);
             selectedElement = instance as ModelElement;
 
             keys.Clear();

@@ -39,11 +39,12 @@ namespace Sculpture.Tests.MoldEditor
                 new XmlSerializer(typeof(Mold)).Serialize(stream, mold);
             }
 
-            // Closes the message boxes the panels show, keeping their titles.
+            // Closes the message boxes the panels show, keeping their titles; windows open before the test stay.
+            List<Form> before = Application.OpenForms.Cast<Form>().ToList();
             _messageCloser.Interval = 100;
             _messageCloser.Tick += delegate
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != _form).ToList())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != _form && !before.Contains(f)).ToList())
                 {
                     _messages.Add(form.Text);
                     form.Close();

@@ -154,7 +154,7 @@ namespace Sculpture.Tests.Molds
             Assert.Equal(4, ((System.Collections.IList)model.Validators[ElementType.Entity]).Count);
             Assert.Equal(new string[] { "MemberDBTypeMonitor", "MemberNameMonitor", "MemberNetTypeMonitor" }, ((System.Collections.IEnumerable)model.PropertyChangeInterfaces[ElementType.Member]).Cast<object>().Select(m => m.GetType().Name).OrderBy(n => n));
             Assert.Equal("PostGeneration", model.PostGenerateActions.Single().GetType().Name);
-            Assert.Equal(new string[] { "OrderCommand" }, model.ToolBarCommandSets.Select(c => c.GetType().Name).OrderBy(n => n));
+            Assert.Equal(new string[] { "EntitiesLocatorCommand", "MenuManagerCommand", "OrderCommand" }, model.ToolBarCommandSets.Select(c => c.GetType().Name).OrderBy(n => n));
             Assert.Equal(5, model.SelectionMonitorTypes.Count);
         }
 

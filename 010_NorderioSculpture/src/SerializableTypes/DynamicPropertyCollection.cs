@@ -45,11 +45,12 @@ namespace Norderio.Sculpture.SerializableTypes
         }
 
         /// <summary>
-        /// The element itself owns the values, so the grid and the list editors reach it.
+        /// The collection owns its properties, so an editor's context.Instance is the collection; asked
+        /// for no property, it unwraps to the element, which is how the list editors reach it.
         /// </summary>
         public object GetPropertyOwner(PropertyDescriptor pd)
         {
-            return _selectedElement;
+            return pd == null ? (object)_selectedElement : this;
         }
 
         public AttributeCollection GetAttributes()

@@ -100,7 +100,7 @@ namespace Norderio.Sculpture.SerializableTypes
         }
 
         /// <summary>
-        /// The grid hands in the element (the collection's property owner); other callers the collection.
+        /// The grid hands in the collection (the owner of its properties); other callers may hand in the element.
         /// </summary>
         private static ModelElement GetElement(object component)
         {

@@ -59,8 +59,11 @@ namespace MoldBase.EditorControls
                 TypeCol.DataSource = _typesDt;
                 TypeCol.DisplayMember = "TypeName";
                 TypeCol.ValueMember = "TypeName";
-                _parametersGrd.DataSource = _dataTable;
+                // Mono's grid loses rows added to its bound table while it shows the new row, so the
+                // table is filled unbound.
+                _parametersGrd.DataSource = null;
                 FillTable();
+                _parametersGrd.DataSource = _dataTable;
                 _suspendGridEvents = false;
             }
             else

@@ -57,8 +57,11 @@ namespace MoldBase.EditorControls
                 TypeCol.DataSource = _typesDt;
                 TypeCol.DisplayMember = "TypeName";
                 TypeCol.ValueMember = "TypeName";
-                _membersGrd.DataSource = _dataTable;
+                // Mono's grid loses rows added to its bound table while it shows the new row, so the
+                // table is filled unbound.
+                _membersGrd.DataSource = null;
                 FillTable();
+                _membersGrd.DataSource = _dataTable;
 
                 _suspendGridEvents = false;
             }

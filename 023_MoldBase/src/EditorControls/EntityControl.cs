@@ -99,9 +99,12 @@ namespace MoldBase.EditorControls
                 TypeCol.DisplayMember = "TypeName";
                 TypeCol.ValueMember = "TypeName";
 
-                _membersGrd.DataSource = _dataTable;
+                // Mono's grid loses rows added to its bound table while it shows the new row, so the
+                // table is filled unbound.
+                _membersGrd.DataSource = null;
 
                 FillTable();
+                _membersGrd.DataSource = _dataTable;
 
                 _suspendGridEvents = false;
             }
@@ -153,7 +156,7 @@ namespace MoldBase.EditorControls
                 _membersGrd.Rows[e.RowIndex].Cells["IsNullableCol"].Value = "True";
 
             //If the IsPrimaryKey property is changed to true
-            if (e.ColumnIndex == 3)
+            if (e.ColumnIndex == IsPrimaryKeyCol.Index)
             {
                 if (_membersGrd.Rows[e.RowIndex].Cells["IsPrimaryKeyCol"].Value.ToString().ToLower() == "true")
                     _membersGrd.Rows[e.RowIndex].Cells["IsNullableCol"].Value = "False";

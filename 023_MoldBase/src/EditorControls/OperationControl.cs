@@ -197,10 +197,13 @@ namespace MoldBase.EditorControls
         TypeCol.DisplayMember = "TypeName";
         TypeCol.ValueMember = "TypeName";
 
-        _parametersGrd.DataSource = _dataTable;
+        // Mono's grid loses rows added to its bound table while it shows the new row, so the
+        // table is filled unbound.
+        _parametersGrd.DataSource = null;
 
         // Fill the grid list
         FillTable();
+        _parametersGrd.DataSource = _dataTable;
 
         _suspendGridEvents = false;
       }
