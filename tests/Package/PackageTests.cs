@@ -157,9 +157,8 @@ namespace Sculpture.Tests.Package
             Control window = (Control)shell.Frames[1].Pane.Window;
             Assert.Equal("Entity", Find<TabControl>(window).Single().SelectedTab.Text);
             Assert.Contains(Find<Label>(window), l => l.Text == "Entity: Customer");
-            // Mono's grid gives back the owner of the properties it shows (the element) rather than the DynamicPropertyCollection.
-            object shown = Find<SculpturePropertyGrid>(window).Single().SelectedObject;
-            Assert.Equal("Customer", ((Entity)(shown is DynamicPropertyCollection ? ((DynamicPropertyCollection)shown).SelectedElement : shown)).Name);
+            DynamicPropertyCollection shown = (DynamicPropertyCollection)Find<SculpturePropertyGrid>(window).Single().SelectedObject;
+            Assert.Equal("Customer", ((Entity)shown.SelectedElement).Name);
         }
 
         [Fact]
