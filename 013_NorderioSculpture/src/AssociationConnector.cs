@@ -86,23 +86,6 @@ namespace Norderio.Sculpture
 			}
 		}
 
-		private static global::System.EventHandler decoratorsInitialized;
-		public static event global::System.EventHandler DecoratorsInitialized
-		{
-			[global::System.Runtime.CompilerServices.MethodImpl(
-				global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			add
-			{
-				decoratorsInitialized += value;
-			}
-			[global::System.Runtime.CompilerServices.MethodImpl(
-				global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			remove
-			{
-				decoratorsInitialized -= value;
-			}
-		}
-
 		/// <summary>
 		/// Retrieves the AssociationConnector decorators. Call this function when you want to access or modify decorators at runtime for this shape class.
 		/// </summary>
@@ -114,25 +97,11 @@ namespace Norderio.Sculpture
 				if (decorators == null)
 				{
 					decorators = CreateDecorators();
-					if (decoratorsInitialized != null)
-					{
-						decoratorsInitialized(this, global::System.EventArgs.Empty);
-					}
 				}
 				return decorators;
 			}
 		}
 
-	    /// <summary>
-	    /// Find a decorator in the decorators collection
-	    /// </summary>
-	    /// <param name="decoratorName">Decorator name</param>
-	    /// <returns>Decorator</returns>
-	    public static global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator FindAssociationConnectorDecorator(string decoratorName)
-	    {
-	        if (decorators == null) return null;
-	        return global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeElement.FindDecorator(decorators, decoratorName);
-	    }
 	    #endregion
 
         #region Resource string access

@@ -149,9 +149,9 @@ namespace Norderio.Sculpture
 
 		public override ElementLink TryCreateDerivedInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-            Debug.Assert(serializationContext != null);
-            if (serializationContext == null)
-                throw new ArgumentNullException("serializationContext");
+			Debug.Assert(serializationContext != null);
+			if (serializationContext == null)
+				throw new ArgumentNullException("serializationContext");
 			Debug.Assert(reader != null);
 			if( reader == null )
 				throw new ArgumentNullException("reader");
@@ -213,18 +213,18 @@ namespace Norderio.Sculpture
 					Type descendantType = descendant.ImplementationClass;
 					if(!descendantType.IsAbstract)
 					{
-                        DomainClassXmlSerializer descendantSerializer = serializationContext.Directory.GetSerializer(descendant.Id);
-                        if (null != descendantSerializer)
-                        {
-                            string descendantTag = descendantSerializer.XmlTagName;
+						DomainClassXmlSerializer descendantSerializer = serializationContext.Directory.GetSerializer(descendant.Id);
+						if (null != descendantSerializer)
+						{
+							string descendantTag = descendantSerializer.XmlTagName;
 
-                            if (!string.IsNullOrEmpty(descendantTag))
-                            {
-                                Debug.Assert(!this.derivedClasses.ContainsKey(descendantTag));
-                                this.derivedClasses.Add(descendantTag, descendant);
-                            }
-                        }
-                    }
+							if (!string.IsNullOrEmpty(descendantTag))
+							{
+								Debug.Assert(!this.derivedClasses.ContainsKey(descendantTag));
+								this.derivedClasses.Add(descendantTag, descendant);
+							}
+						}
+					}
 					else
 					{
 					}

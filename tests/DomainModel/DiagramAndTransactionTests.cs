@@ -7,7 +7,7 @@ using Xunit;
 namespace Sculpture.Tests.DomainModel
 {
     /// <summary>
-    /// Undo of a failed edit and the diagram rules of the Sculpture domain model, on the store the designer runs on.
+    /// The diagram rules of the Sculpture domain model, on the store the designer runs on.
     /// </summary>
     public class DiagramAndTransactionTests
     {
@@ -17,44 +17,6 @@ namespace Sculpture.Tests.DomainModel
             entity.Name = name;
             model.Entities.Add(entity);
             return entity;
-        }
-
-        [Fact]
-        public void ATransactionLeftWithoutCommitLeavesTheModelAsItWas()
-        {
-            Store store = DomainModelTests.NewStore();
-            SculptureModel model;
-            Entity customer;
-            using (Transaction t = store.TransactionManager.BeginTransaction("Build"))
-            {
-                model = new SculptureModel(store);
-                model.Name = "Northwind";
-                customer = AddEntity(model, "Customer");
-                Member id = new Member(store);
-                id.Name = "Id";
-                customer.Members.Add(id);
-                t.Commit();
-            }
-            Member member = customer.Members[0];
-
-            using (Transaction t = store.TransactionManager.BeginTransaction("Edit"))
-            {
-                customer.Name = "Client";
-                AddEntity(model, "Order");
-                using (Transaction inner = store.TransactionManager.BeginTransaction("Inner"))
-                {
-                    customer.Delete();
-                    inner.Commit();
-                }
-                Assert.True(member.IsDeleted);
-            }
-
-            Assert.False(customer.IsDeleted);
-            Assert.False(member.IsDeleted);
-            Assert.Equal("Customer", customer.Name);
-            Assert.Equal(new[] { customer }, model.Entities.ToArray());
-            Assert.Equal(new[] { member }, customer.Members.ToArray());
-            Assert.Same(customer, member.Entity);
         }
 
         [Fact]

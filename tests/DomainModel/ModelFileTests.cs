@@ -44,7 +44,7 @@ namespace Sculpture.Tests.DomainModel
         /// <summary>
         /// The model as lines of text: elements with their properties and the links between them.
         /// </summary>
-        private static string[] Describe(SculptureModel model)
+        internal static string[] Describe(SculptureModel model)
         {
             List<string> lines = new List<string>();
             lines.Add("model " + model.Name);
@@ -78,60 +78,6 @@ namespace Sculpture.Tests.DomainModel
         {
             ExtendibleElement named = element as ExtendibleElement;
             return named != null ? named.Name : element.GetType().Name;
-        }
-
-        [Fact]
-        public void LoadsTheSampleModelWithItsLinksPropertiesAndDiagram()
-        {
-            Store store = DomainModelTests.NewStore();
-            SerializationResult result = new SerializationResult();
-            SculptureModel model = Load(store, SamplePath, result);
-
-            Assert.False(result.Failed, string.Join("\n", result.Select(m => m.ToString()).ToArray()));
-            Assert.Empty(result);
-            Assert.Equal(new[]
-            {
-                "model Northwind",
-                "entity Customer [CustomerID System.String, CompanyName System.String] -> Order",
-                "association CustomerOrders",
-                "entity Order [OrderID System.Int32, OrderDate System.DateTime] -> Product",
-                "association OrderProducts",
-                "entity Product [ProductID System.Int32, ProductName System.String] -> ",
-                "contract CustomerContract [CustomerID, CompanyName] -> Customer",
-                "service CustomerService [GetCustomer] -> Customer",
-                "comment Customers place orders. -> Customer",
-                "shape EntityShape Customer",
-                "shape EntityShape Order",
-                "shape EntityShape Product",
-                "shape DataContractShape CustomerContract",
-                "shape ServiceShape CustomerService",
-                "shape CommentBoxShape Comment",
-                "shape AssociationConnector Association Customer->Order",
-                "shape AssociationConnector Association Order->Product",
-                "shape EntityDataContractTranslatorConnector EntityDataContractTranslator CustomerContract->Customer",
-                "shape EntityServiceDependencyConnector EntityServiceDependency CustomerService->Customer",
-                "shape CommentConnector CommentLink Comment->Customer"
-            }, Describe(model));
-        }
-
-        [Fact]
-        public void SavedModelLoadsAgainWithTheSameContent()
-        {
-            Store store = DomainModelTests.NewStore();
-            SerializationResult result = new SerializationResult();
-            SculptureModel model = Load(store, SamplePath, result);
-            string copy = Path.Combine(folder, "Copy.sculpture");
-            SculptureDiagram diagram = PresentationViewsSubject.GetPresentation(model).OfType<SculptureDiagram>().Single();
-            SculptureSerializationHelper.Instance.SaveModelAndDiagram(result, model, copy, diagram, copy + ".diagram");
-            Assert.False(result.Failed);
-
-            Store copyStore = DomainModelTests.NewStore();
-            SerializationResult copyResult = new SerializationResult();
-            SculptureModel reloaded = Load(copyStore, copy, copyResult);
-
-            Assert.Empty(copyResult);
-            Assert.Equal(Describe(model), Describe(reloaded));
-            Assert.Equal(File.ReadAllText(SamplePath), File.ReadAllText(copy));
         }
 
         [Fact]

@@ -210,19 +210,6 @@ namespace Sculpture.Tests.Molds
         }
 
         [Fact]
-        public void OrderCommandRenumbersDataMembersAndReportsToTheSculpturePane()
-        {
-            SculptureModel model = GoodModel();
-            Set(Find(model.Store, "Id"), "Order", "7");
-            ToolBarCommand command = model.ToolBarCommandSets.Single(c => c.GetType().Name == "OrderCommand").GetToolBarCommandSet().Single();
-
-            command.Click(command, new ModelElementEventArgs(model));
-
-            Assert.Equal(new string[] { "1", "2", "3" }, new string[] { "Id", "Name", "Email" }.Select(n => Get(Find(model.Store, n), "Order")));
-            Assert.Contains("Ordered '3' Members on the 'CustomerContract' Data Contract.", model.Store.GetService(typeof(StringWriter)).ToString());
-        }
-
-        [Fact]
         public void AMoldPropertyFallsBackToItsDefaultAndIsSavedIntoExternProps()
         {
             SculptureModel model = GoodModel();

@@ -10,8 +10,10 @@ using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Shell;
 using Microsoft.VisualStudio.Modeling.Validation;
 using Norderio.Sculpture;
+using Norderio.Sculpture.CommonHelpers;
 using Norderio.Sculpture.Controls;
 using Norderio.Sculpture.SerializableTypes;
+using Sculpture.Tests.DomainModel;
 using VisualStudioHost;
 using Xunit;
 
@@ -95,7 +97,29 @@ namespace Sculpture.Tests.Package
 
             SculptureModel model = (SculptureModel)view.DocData.RootElement;
             Assert.Same(model, view.DocData.Store.ElementDirectory.FindElements<SculptureModel>().Single());
-            Assert.Contains(model.Entities, e => e.Name == "Customer");
+            Assert.Equal(new[]
+            {
+                "model Northwind",
+                "entity Customer [CustomerID System.String, CompanyName System.String] -> Order",
+                "association CustomerOrders",
+                "entity Order [OrderID System.Int32, OrderDate System.DateTime] -> Product",
+                "association OrderProducts",
+                "entity Product [ProductID System.Int32, ProductName System.String] -> ",
+                "contract CustomerContract [CustomerID, CompanyName] -> Customer",
+                "service CustomerService [GetCustomer] -> Customer",
+                "comment Customers place orders. -> Customer",
+                "shape EntityShape Customer",
+                "shape EntityShape Order",
+                "shape EntityShape Product",
+                "shape DataContractShape CustomerContract",
+                "shape ServiceShape CustomerService",
+                "shape CommentBoxShape Comment",
+                "shape AssociationConnector Association Customer->Order",
+                "shape AssociationConnector Association Order->Product",
+                "shape EntityDataContractTranslatorConnector EntityDataContractTranslator CustomerContract->Customer",
+                "shape EntityServiceDependencyConnector EntityServiceDependency CustomerService->Customer",
+                "shape CommentConnector CommentLink Comment->Customer"
+            }, ModelFileTests.Describe(model));
             Assert.Contains(model.Molds, m => m.Name == "MoldBase");
             Assert.True(shell.Frames.All(f => f.IsShown));
         }
@@ -108,11 +132,13 @@ namespace Sculpture.Tests.Package
             try
             {
                 string copy = Path.Combine(folder, "Copy.sculpture");
-                shell.OpenDocument(SamplePath).DocData.SaveDocData(copy);
+                ModelingDocData original = shell.OpenDocument(SamplePath).DocData;
+                original.SaveDocData(copy);
                 Assert.True(File.Exists(copy + ".diagram"));
+                Assert.Equal(File.ReadAllText(SamplePath), File.ReadAllText(copy));
 
                 SculptureModel model = (SculptureModel)OpenInNewShell(copy).DocData.RootElement;
-                Assert.Equal(new[] { "Customer", "Order" }, model.Entities.Select(e => e.Name).Take(2).ToArray());
+                Assert.Equal(ModelFileTests.Describe((SculptureModel)original.RootElement), ModelFileTests.Describe(model));
 
                 File.WriteAllText(copy, "not a model");
                 Assert.Throws<InvalidOperationException>(() => OpenInNewShell(copy));
@@ -164,13 +190,20 @@ namespace Sculpture.Tests.Package
         [Fact]
         public void A_molds_toolbar_command_runs_on_the_selected_element_and_reports_to_the_output_pane()
         {
-            shell.OpenDocument(SamplePath);
+            SculptureModel model = (SculptureModel)shell.OpenDocument(SamplePath).DocData.RootElement;
+            IList<DataMember> members = model.DataContracts[0].DataMembers;
+            using (Transaction t = model.Store.TransactionManager.BeginTransaction())
+            {
+                ModelElementHelper.SetModelElementPropertyValue(model.Molds, members[0], "MoldBase", "Order", "7");
+                t.Commit();
+            }
             Assert.True(shell.Select("CustomerContract"));
 
             Control window = (Control)shell.Frames[1].Pane.Window;
             Find<ToolStrip>(window).SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(b => b.Text == "Order Data Members").PerformClick();
 
             Assert.Contains("Ordered '2' Members on the 'CustomerContract' Data Contract.", output.ToString());
+            Assert.Equal(new[] { "1", "2" }, members.Select(m => ModelElementHelper.GetModelElementPropertyValue(model.Molds, m, "MoldBase", "Order")).ToArray());
         }
     }
 }

@@ -35,7 +35,6 @@ namespace CSLAMold.Editors
         /// </summary>
         public Roles Roles
         {
-            get { return _roles; }
             set { _roles = value; }
         }
 
