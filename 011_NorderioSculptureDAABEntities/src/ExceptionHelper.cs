@@ -42,9 +42,9 @@ namespace Norderio.Sculpture.DAAB.Entities
 					errorType = ErrorType.WrongForienKey;
 					// Start is seven characters past the start of "table", skipping the word and
 					// two more characters; e.g. "table" at index 40 gives 47. The name runs to the
-					// next single quote.
+					// closing double quote.
 					int tablePosition = exception.Message.IndexOf("table")+7;
-					int tablePositionEnd = exception.Message.IndexOf("'", tablePosition);
+					int tablePositionEnd = exception.Message.IndexOf("\"", tablePosition);
 					newExceptionMessage = exception.Message.Substring(tablePosition, tablePositionEnd-tablePosition);
 				}
 

@@ -627,7 +627,7 @@ namespace Norderio.Sculpture.DAAB.Repository
 
                         object childRepository = Activator.CreateInstance(childRepositoryType, _dataBase, _connection, _cfg.Assembly);
 
-                        childRepository.GetType().GetMethod("SaveIQ").Invoke(childRepository, new object[] { entity.GetType().GetProperty(child.Member).GetValue(entity, null), transaction });
+                        childRepository.GetType().GetMethod("SaveIQ", new Type[] { typeof(Collection<>).MakeGenericType(childRepositoryType.GetGenericArguments()), typeof(DbTransaction), typeof(string[]) }).Invoke(childRepository, new object[] { entity.GetType().GetProperty(child.Member).GetValue(entity, null), transaction, new string[0] });
 
                         foreach (object originalEntity in
                             (IList)entity.GetType().GetProperty("OriginalData").GetValue(entity, null).GetType().GetProperty(child.Member).GetValue(entity.GetType().GetProperty("OriginalData").GetValue(entity, null), null))
@@ -645,7 +645,7 @@ namespace Norderio.Sculpture.DAAB.Repository
                             }
 
                             if (!Found)
-                                childRepository.GetType().GetMethod("DeleteIQ").Invoke(childRepository, new object[] { originalEntity, transaction });
+                                childRepository.GetType().GetMethod("DeleteIQ", new Type[] { childRepositoryType.GetGenericArguments()[0], typeof(DbTransaction) }).Invoke(childRepository, new object[] { originalEntity, transaction });
                         }
                     }
                     catch (DbException Ex)
@@ -672,7 +672,7 @@ namespace Norderio.Sculpture.DAAB.Repository
 
                         object parentRepository = Activator.CreateInstance(parentRepositoryType, _dataBase, _connection, _cfg.Assembly);
 
-                        parentRepository.GetType().GetMethod("SaveIQ").Invoke(parentRepository, new object[] { entity.GetType().GetProperty(parent.Member).GetValue(entity, null), transaction });
+                        parentRepository.GetType().GetMethod("SaveIQ", new Type[] { parentRepositoryType.GetGenericArguments()[0], typeof(DbTransaction), typeof(string[]) }).Invoke(parentRepository, new object[] { entity.GetType().GetProperty(parent.Member).GetValue(entity, null), transaction, new string[0] });
                     }
                     catch (DbException Ex)
                     {
@@ -1051,7 +1051,7 @@ namespace Norderio.Sculpture.DAAB.Repository
                 {
                     if (attachedProperty == child.Member)
                     {
-                        foreach (object entitys in (IList<object>)entity.GetType().GetProperty(child.Member).GetValue(entity, null))
+                        foreach (object entitys in (IList)entity.GetType().GetProperty(child.Member).GetValue(entity, null))
                             entitys.GetType().GetMethod("AcceptChanges").Invoke(entitys, null);
                     }
                 }

@@ -1,17 +1,17 @@
 -- Northwind schema for the Debugging sample (016), in MariaDB's dialect for the SQL Server stand-in.
-CREATE TABLE Categories (
+CREATE TABLE IF NOT EXISTS Categories (
   CategoryID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   CategoryName VARCHAR(15) NOT NULL,
   Description TEXT NULL,
   Picture LONGBLOB NULL
 ) ENGINE=InnoDB;
 
-CREATE TABLE CustomerDemographics (
+CREATE TABLE IF NOT EXISTS CustomerDemographics (
   CustomerTypeID VARCHAR(10) NOT NULL PRIMARY KEY,
   CustomerDesc TEXT NULL
 ) ENGINE=InnoDB;
 
-CREATE TABLE Customers (
+CREATE TABLE IF NOT EXISTS Customers (
   CustomerID VARCHAR(5) NOT NULL PRIMARY KEY,
   CompanyName VARCHAR(40) NOT NULL,
   ContactName VARCHAR(30) NULL,
@@ -25,7 +25,7 @@ CREATE TABLE Customers (
   Fax VARCHAR(24) NULL
 ) ENGINE=InnoDB;
 
-CREATE TABLE CustomerCustomerDemo (
+CREATE TABLE IF NOT EXISTS CustomerCustomerDemo (
   CustomerID VARCHAR(5) NOT NULL,
   CustomerTypeID VARCHAR(10) NOT NULL,
   PRIMARY KEY (CustomerID, CustomerTypeID),
@@ -33,7 +33,7 @@ CREATE TABLE CustomerCustomerDemo (
   CONSTRAINT FK_CustomerCustomerDemo FOREIGN KEY (CustomerTypeID) REFERENCES CustomerDemographics (CustomerTypeID)
 ) ENGINE=InnoDB;
 
-CREATE TABLE Employees (
+CREATE TABLE IF NOT EXISTS Employees (
   EmployeeID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   LastName VARCHAR(20) NOT NULL,
   FirstName VARCHAR(10) NOT NULL,
@@ -55,19 +55,19 @@ CREATE TABLE Employees (
   CONSTRAINT FK_Employees_Employees FOREIGN KEY (ReportsTo) REFERENCES Employees (EmployeeID)
 ) ENGINE=InnoDB;
 
-CREATE TABLE Region (
+CREATE TABLE IF NOT EXISTS Region (
   RegionID INT NOT NULL PRIMARY KEY,
   RegionDescription VARCHAR(50) NOT NULL
 ) ENGINE=InnoDB;
 
-CREATE TABLE Territories (
+CREATE TABLE IF NOT EXISTS Territories (
   TerritoryID VARCHAR(20) NOT NULL PRIMARY KEY,
   TerritoryDescription VARCHAR(50) NOT NULL,
   RegionID INT NOT NULL,
   CONSTRAINT FK_Territories_Region FOREIGN KEY (RegionID) REFERENCES Region (RegionID)
 ) ENGINE=InnoDB;
 
-CREATE TABLE EmployeeTerritories (
+CREATE TABLE IF NOT EXISTS EmployeeTerritories (
   EmployeeID INT NOT NULL,
   TerritoryID VARCHAR(20) NOT NULL,
   PRIMARY KEY (EmployeeID, TerritoryID),
@@ -75,13 +75,13 @@ CREATE TABLE EmployeeTerritories (
   CONSTRAINT FK_EmployeeTerritories_Territories FOREIGN KEY (TerritoryID) REFERENCES Territories (TerritoryID)
 ) ENGINE=InnoDB;
 
-CREATE TABLE Shippers (
+CREATE TABLE IF NOT EXISTS Shippers (
   ShipperID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   CompanyName VARCHAR(40) NOT NULL,
   Phone VARCHAR(24) NULL
 ) ENGINE=InnoDB;
 
-CREATE TABLE Suppliers (
+CREATE TABLE IF NOT EXISTS Suppliers (
   SupplierID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   CompanyName VARCHAR(40) NOT NULL,
   ContactName VARCHAR(30) NULL,
@@ -96,7 +96,7 @@ CREATE TABLE Suppliers (
   HomePage TEXT NULL
 ) ENGINE=InnoDB;
 
-CREATE TABLE Products (
+CREATE TABLE IF NOT EXISTS Products (
   ProductID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   ProductName VARCHAR(40) NOT NULL,
   SupplierID INT NULL,
@@ -111,7 +111,7 @@ CREATE TABLE Products (
   CONSTRAINT FK_Products_Suppliers FOREIGN KEY (SupplierID) REFERENCES Suppliers (SupplierID)
 ) ENGINE=InnoDB;
 
-CREATE TABLE Orders (
+CREATE TABLE IF NOT EXISTS Orders (
   OrderID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   CustomerID VARCHAR(5) NULL,
   EmployeeID INT NULL,
@@ -131,7 +131,7 @@ CREATE TABLE Orders (
   CONSTRAINT FK_Orders_Shippers FOREIGN KEY (ShipVia) REFERENCES Shippers (ShipperID)
 ) ENGINE=InnoDB;
 
-CREATE TABLE `Order Details` (
+CREATE TABLE IF NOT EXISTS `Order Details` (
   OrderID INT NOT NULL,
   ProductID INT NOT NULL,
   UnitPrice DECIMAL(19,4) NOT NULL DEFAULT 0,

@@ -239,11 +239,27 @@ namespace SqlServerStandIn
             }
             else
             {
-                // MariaDB takes OUT arguments only as user variables: each output parameter goes in and comes back through one.
+                // SQL Server binds arguments by name, MariaDB by position: they go in the procedure's own parameter order,
+                // one not sent as NULL. MariaDB takes OUT arguments only as user variables: each output parameter goes in
+                // and comes back through one.
                 List<string> names = new List<string>();
+                int dot = procedure.LastIndexOf('.');
+                using (MySqlCommand command = new MySqlCommand("SELECT PARAMETER_NAME FROM information_schema.PARAMETERS WHERE SPECIFIC_SCHEMA = IFNULL(@schema, DATABASE()) AND SPECIFIC_NAME = @name AND ROUTINE_TYPE = 'PROCEDURE' ORDER BY ORDINAL_POSITION", _db))
+                {
+                    command.Parameters.AddWithValue("@schema", dot < 0 ? (object)DBNull.Value : procedure.Substring(0, dot));
+                    command.Parameters.AddWithValue("@name", procedure.Substring(dot + 1));
+                    using (MySqlDataReader reader = command.ExecuteReader())
+                    {
+                        while (reader.Read())
+                        {
+                            string name = "@" + reader.GetString(0);
+                            Parameter sent = parameters.Find(delegate(Parameter p) { return p.Name.Equals(name, StringComparison.OrdinalIgnoreCase); });
+                            names.Add(sent == null ? "NULL" : sent.Output ? "@_out" + sent.Ordinal : sent.Name);
+                        }
+                    }
+                }
                 foreach (Parameter parameter in parameters)
                 {
-                    names.Add(parameter.Output ? "@_out" + parameter.Ordinal : parameter.Name);
                     if (parameter.Output)
                     {
                         Scalar("SET @_out" + parameter.Ordinal + " = @value", parameter.Value);

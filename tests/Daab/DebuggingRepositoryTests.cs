@@ -114,7 +114,7 @@ namespace Sculpture.Tests.Daab
             Products orphan = Products.CreateProducts(-1, false, 0, "Orphan " + _tag, null, null, null, null, null, null);
             InvalidEntityException missing = Assert.Throws<InvalidEntityException>(() => _products.Save(orphan));
             Assert.Equal(ErrorType.WrongForienKey, missing.ErrorType);
-            Assert.StartsWith("dbo.Categories", missing.RelatedEntity);
+            Assert.Equal("dbo.Categories", missing.RelatedEntity);
             Assert.Equal(0, _products.FindCount("ProductName = 'Orphan " + _tag + "'"));
 
             IRegionReprository regions = SculptureRepository.Create<IRegionReprository, RegionReprository>();

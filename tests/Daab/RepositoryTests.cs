@@ -22,16 +22,17 @@ namespace Sculpture.Tests.Daab
 
         private readonly SqlServerFixture _fixture;
         private readonly string _tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+        private readonly Database _database;
         private readonly DbConnection _connection;
         private readonly Repository<Categories> _repository;
 
         public RepositoryTests(SqlServerFixture fixture)
         {
             _fixture = fixture;
-            Database database = Northwind.Open(fixture);
-            _connection = database.CreateConnection();
+            _database = Northwind.Open(fixture);
+            _connection = _database.CreateConnection();
             _connection.Open();
-            _repository = new Repository<Categories>(database, _connection, typeof(Categories).Assembly);
+            _repository = new Repository<Categories>(_database, _connection, typeof(Categories).Assembly);
         }
 
         public void Dispose()
@@ -74,8 +75,9 @@ namespace Sculpture.Tests.Daab
         public void StoredProceduresInsertUpdateFindCountAndDelete()
         {
             Categories category = NewCategory("Sauces");
+            category.Description = null;
             _repository.SaveSP(category, SaveProcedures);
-            Assert.True(category.CategoryID > 0);
+            Assert.Null(Assert.Single(_repository.FindSP("CategoryID = " + category.CategoryID)).Description);
 
             category.Description = "Sweet and savory sauces";
             _repository.SaveSP(category, SaveProcedures);
@@ -92,6 +94,40 @@ namespace Sculpture.Tests.Daab
         }
 
         [Fact]
+        public void RelatedObjectsAttachedAreSavedWithTheEntity()
+        {
+            Repository<Region> regions = new Repository<Region>(_database, _connection, typeof(Region).Assembly);
+            Repository<Territories> territories = new Repository<Territories>(_database, _connection, typeof(Territories).Assembly);
+            int regionID = new Random().Next(1000, int.MaxValue - 2);
+
+            Region region = new Region { RegionID = regionID, RegionDescription = "Eastern" };
+            region.Territories.Add(NewTerritory("A", regionID));
+            region.Territories.Add(NewTerritory("B", regionID));
+            regions.SaveIQ(region, "Territories");
+            Assert.Equal(2, Assert.Single(regions.FindIQ("RegionID = " + regionID, "Territories")).Territories.Count);
+            region.Territories.RemoveAt(0);
+            regions.SaveIQ(region, "Territories");
+            Assert.Equal(1, territories.FindCountIQ("RegionID = " + regionID));
+
+            Territories territory = NewTerritory("C", regionID + 1);
+            territory.Region = new Region { RegionID = regionID + 1, RegionDescription = "Western" };
+            territories.SaveSP(territory, "TerritoriesInsert,TerritoriesUpdate", "Region");
+            Assert.Equal(regionID + 1, Assert.Single(territories.FindIQ("TerritoryID = 'C" + _tag + "'", "Region")).Region.RegionID);
+
+            InvalidEntityException missing = Assert.Throws<InvalidEntityException>(() => territories.SaveIQ(NewTerritory("D", regionID + 2)));
+            Assert.Equal("dbo.Region", missing.RelatedEntity);
+        }
+
+        private Territories NewTerritory(string name, int regionID)
+        {
+            Territories territory = new Territories();
+            territory.TerritoryID = name + _tag;
+            territory.TerritoryDescription = name;
+            territory.RegionID = regionID;
+            return territory;
+        }
+
+        [Fact]
         public void SqlServerKeyErrorsBecomeInvalidEntityExceptions()
         {
             Categories category = NewCategory("Grains");
@@ -100,7 +136,7 @@ namespace Sculpture.Tests.Daab
 
             InvalidEntityException referenced = Assert.Throws<InvalidEntityException>(() => _repository.DeleteIQ(category));
             Assert.Equal(ErrorType.WrongForienKey, referenced.ErrorType);
-            Assert.StartsWith("dbo.Products", referenced.RelatedEntity);
+            Assert.Equal("dbo.Products", referenced.RelatedEntity);
             Assert.Same(category, referenced.Entity);
 
             SqlException duplicate = Assert.Throws<SqlException>(() => Northwind.Execute(_fixture, "INSERT INTO Categories (CategoryID, CategoryName) VALUES (@p0, @p1)", category.CategoryID, "Twice"));

@@ -28,9 +28,9 @@ public static class ExceptionHelper
 				errorType = ErrorType.WrongForienKey;
 				//Example: "The INSERT statement conflicted with the FOREIGN KEY constraint "FK_Orders_Customers". The conflict occurred in database "NORTHWND", table "dbo.Customers", column 'CustomerID'."
 				int index = exception.Message.IndexOf("table") + 7;
-				// The search goes to the next single quote, so a message without one makes IndexOf
+				// The search goes to the closing double quote, so a message without one makes IndexOf
 				// return -1 and Substring throw.
-				int endIndex = exception.Message.IndexOf("'", index);
+				int endIndex = exception.Message.IndexOf("\"", index);
 				destEntityName = exception.Message.Substring(index, endIndex - index);
 			}
 		}
