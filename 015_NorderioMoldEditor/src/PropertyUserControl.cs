@@ -121,7 +121,10 @@ namespace Norderio.MoldEditor
                 }
                 else
                 {
-                    // An empty Mold starts in new-property mode, with Save enabled.
+                    // An empty Mold starts in new-property mode, with the new-property defaults and
+                    // Save enabled.
+                    _suspendChangedControls = true;
+                    ClearControls();
                     AddPropertyBtn.Enabled = true;
                 }
             }
@@ -204,12 +207,18 @@ namespace Norderio.MoldEditor
                 _suspendChangedControls = true;
                 ClearControls();
                 Mold.Properties.Remove(_selectedProperty);
-                // Removing the row can move the current row. The grid's own selection handler then
-                // loads whichever property is now current.
-                PropertiesGridView.Rows.RemoveAt(PropertiesGridView.SelectedRows[0].Index);
+                // Removing the row can move the current row; the selection handler then loads
+                // whichever property is now current. The row goes from the grid's sorted view:
+                // Mono's grid, asked to remove a bound row, drops its last row and leaves the view
+                // as it was. Mono also raises SelectionChanged for a row passed on the way and
+                // none for the row it ends on, so the handler waits and is called here.
+                _suspendGridSelectionChanged = true;
+                _propertyDataTable.DefaultView.Delete(PropertiesGridView.SelectedRows[0].Index);
+                _suspendGridSelectionChanged = false;
                 if (PropertiesGridView.CurrentRow != null)
                 {
                     PropertiesGridView.CurrentRow.Selected = true;
+                    PropertiesGridView_SelectionChanged(PropertiesGridView, EventArgs.Empty);
                 }
                 if (PropertiesGridView.Rows.Count == 0)
                 {
@@ -287,9 +296,9 @@ namespace Norderio.MoldEditor
             if (openAssemblyFileDialog.ShowDialog() == DialogResult.OK)
             {
                 _fullAssemblyPath = openAssemblyFileDialog.FileName.ToString();
-                if(_fullAssemblyPath.StartsWith(BasePath + "\\"))
+                if(_fullAssemblyPath.StartsWith(BasePath + Path.DirectorySeparatorChar))
                 {
-                    AssemblyPathTxt.Text = _fullAssemblyPath.Replace(BasePath + "\\", "");
+                    AssemblyPathTxt.Text = _fullAssemblyPath.Replace(BasePath + Path.DirectorySeparatorChar, "");
                 }
                 else
                 {
@@ -1416,7 +1425,7 @@ namespace Norderio.MoldEditor
             PropertiesGridView.AllowUserToAddRows = false;
             PropertiesGridView.AllowUserToDeleteRows = false;
             PropertiesGridView.AllowUserToResizeRows = false;
-            PropertiesGridView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
+            PropertiesGridView.Anchor = AnchorStyles.Top | AnchorStyles.Left;
             PropertiesGridView.BackgroundColor = Color.White;
             PropertiesGridView.BorderStyle = BorderStyle.Fixed3D;
             PropertiesGridView.CellBorderStyle = DataGridViewCellBorderStyle.Raised;

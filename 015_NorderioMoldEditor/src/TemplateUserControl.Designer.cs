@@ -56,8 +56,7 @@ namespace Norderio.MoldEditor
             this.templateGridView.AllowUserToAddRows = false;
             this.templateGridView.AllowUserToDeleteRows = false;
             this.templateGridView.AllowUserToResizeRows = false;
-            this.templateGridView.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
-            | System.Windows.Forms.AnchorStyles.Left)));
+            this.templateGridView.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.templateGridView.BackgroundColor = System.Drawing.Color.White;
             this.templateGridView.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.templateGridView.CellBorderStyle = System.Windows.Forms.DataGridViewCellBorderStyle.Raised;

@@ -87,13 +87,6 @@ namespace Norderio.MoldEditor
                 this.AddTemplateBtn.Enabled = true;
                 this.DeleteBtn.Enabled = false;
             }
-
-            // Sorting stays off so that a row index always matches the template's position in
-            // Mold.Templates.
-            foreach (DataGridViewColumn dataGridViewClm in this.templateGridView.Columns)
-            {
-                dataGridViewClm.SortMode = DataGridViewColumnSortMode.NotSortable;
-            }
         }
 
         #region Events..
@@ -191,11 +184,17 @@ namespace Norderio.MoldEditor
                 Mold.Templates.RemoveAt(_currenctRowIndex);
 
                 // Removing from both lists at the same index keeps grid rows aligned with
-                // Mold.Templates.
-                templateGridView.Rows.RemoveAt(_currenctRowIndex);
+                // Mold.Templates. The row goes from the grid's table: Mono's grid, asked to remove
+                // a bound row, drops its last row and leaves the table as it was. Mono also raises
+                // SelectionChanged for a row passed on the way and none for the row it ends on,
+                // so the handler waits and then loads the current row.
+                _suspendGridSelectionChanged = true;
+                _templateDataTable.Rows.RemoveAt(_currenctRowIndex);
+                _suspendGridSelectionChanged = false;
                 if (templateGridView.CurrentRow != null)
                 {
                     templateGridView.CurrentRow.Selected = true;
+                    templateGridView_SelectionChanged(templateGridView, EventArgs.Empty);
                 }
 
                 if (templateGridView.Rows.Count == 0)
@@ -211,7 +210,7 @@ namespace Norderio.MoldEditor
 
         private void AssemblyPathBtn_Click(object sender, EventArgs e)
         {
-            openPathFileDialog.Filter = ".TT Files (*.TT)|*.TT";
+            openPathFileDialog.Filter = ".TT Files (*.tt)|*.tt;*.TT";
             string InitialDirectory = Path.GetDirectoryName(_moldFilePath);
             openPathFileDialog.InitialDirectory = InitialDirectory;
 
@@ -226,9 +225,9 @@ namespace Norderio.MoldEditor
                 //check if the user selected a file in the same directory as the mold xml file 
                 //or one of it's sub directories or if the user selected a file that can be made relative
                 //to the mold xml file
-                if (_fullAssemblyPath.StartsWith(InitialDirectory + "\\"))
+                if (_fullAssemblyPath.StartsWith(InitialDirectory + Path.DirectorySeparatorChar))
                 {
-                  this.PathTxt.Text = _fullAssemblyPath.Replace(InitialDirectory + "\\", "");
+                  this.PathTxt.Text = _fullAssemblyPath.Replace(InitialDirectory + Path.DirectorySeparatorChar, "");
                 }
                 else
                 {
@@ -452,6 +451,12 @@ namespace Norderio.MoldEditor
             // Two 150-pixel columns fit the 303-pixel grid, which has only a vertical scroll bar.
             templateGridView.Columns[0].Width = 150;
             templateGridView.Columns[1].Width = 150;
+            // Sorting stays off, also for the columns a first binding makes, so that a row index
+            // always matches the template's position in Mold.Templates.
+            foreach (DataGridViewColumn dataGridViewClm in this.templateGridView.Columns)
+            {
+                dataGridViewClm.SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
             _suspendGridSelectionChanged = false;
 
             //set the current item to the last item in the template grid

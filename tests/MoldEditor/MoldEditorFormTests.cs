@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Norderio.MoldEditor;
@@ -112,6 +113,58 @@ namespace Sculpture.Tests.MoldEditor
             Assert.Equal(new string[] { "Property Already Exists" }, _messages.ToArray());
             Assert.Single(((PropertyUserControl)Find("PropertyUserControl")).Mold.Properties);
             Assert.False(_form.Text.EndsWith(" *"));
+        }
+
+        [Fact]
+        public void SavesNewPropertyOfMoldWithoutProperties()
+        {
+            OpenEmptyMold();
+            Set("PropertyUserControl", "PropertyNameTxt", "TableName");
+            Set("PropertyUserControl", "AppliedToCbx", "Entity");
+            Set("PropertyUserControl", "CategoryTxt", "Data");
+            Click("PropertyUserControl", "AddPropertyBtn");
+
+            Assert.Empty(_messages);
+            Assert.Equal("System.String", ((PropertyUserControl)Find("PropertyUserControl")).Mold.Properties.Single().Type);
+        }
+
+        [Fact]
+        public void EditsTheSelectedTemplateAfterAHeaderClick()
+        {
+            OpenEmptyMold();
+            ShowTab(1);
+            foreach (string path in new string[] { "List.tt", "Entity.tt" })
+            {
+                Click("TemplateUserControl", "NewBtn");
+                Set("TemplateUserControl", "PathTxt", path);
+                Set("TemplateUserControl", "OutputPatternTxt", "{0}.cs");
+                Set("TemplateUserControl", "OutputProjectTxt", "UI");
+                Set("TemplateUserControl", "ApplieToCbx", "Entity");
+                Click("TemplateUserControl", "AddTemplateBtn");
+            }
+            DataGridView grid = (DataGridView)Find("TemplateUserControl", "templateGridView");
+            typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
+                new object[] { new DataGridViewCellMouseEventArgs(0, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+            grid.Rows[0].Selected = true;
+            Application.DoEvents();
+            Set("TemplateUserControl", "OutputProjectTxt", "Data");
+
+            Template edited = ((TemplateUserControl)Find("TemplateUserControl")).Mold.Templates.Single(t => t.OutputProject == "Data");
+            Assert.Equal(grid.Rows[0].Cells[0].Value, edited.Path);
+        }
+
+        /// <summary>
+        /// Opens a mold with no properties and no templates in place of the constructor's.
+        /// </summary>
+        private void OpenEmptyMold()
+        {
+            using (FileStream stream = File.Create(_moldFile))
+            {
+                new XmlSerializer(typeof(Mold)).Serialize(stream, new Mold());
+            }
+            _form.OpenMold(_moldFile);
+            ShowTab(1);
+            ShowTab(0);
         }
 
         private void ShowTab(int index)
