@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -187,6 +186,32 @@ namespace Sculpture.Tests.MoldScreens
         }
 
         /// <summary>
+        /// Types the text into the column's cell of the grid's new row and then clicks the first row, as a user does.
+        /// </summary>
+        private static void AddRow(DataGridView grid, string column, string text)
+        {
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.NotifyCurrentCellDirty(true);
+            grid.EndEdit();
+            grid.CurrentCell = grid.Rows[0].Cells[column];
+        }
+
+        /// <summary>
+        /// Clicks the check box of the row's cell in the column, as a user does.
+        /// </summary>
+        private static void Click(DataGridView grid, int row, string column)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(false);
+            IDataGridViewEditingCell cell = (IDataGridViewEditingCell)grid.CurrentCell;
+            cell.EditingCellFormattedValue = !(bool)grid.CurrentCell.FormattedValue;
+            cell.EditingCellValueChanged = true;
+            grid.EndEdit();
+        }
+
+        /// <summary>
         /// The selection control shown with the element selected: the names its grid lists, after the
         /// column of its first row is set to the value.
         /// </summary>
@@ -251,11 +276,15 @@ namespace Sculpture.Tests.MoldScreens
             Assert.Equal(new string[] { "CustomerID", "CompanyName" }, Column(grid, "NameCol"));
 
             // A primary key allows no nulls.
-            grid.Rows[0].Cells["IsPrimaryKeyCol"].Value = "true";
+            Click(grid, 0, "IsPrimaryKeyCol");
             Assert.Equal("CustomerID System.String True False ", Describe(customer.Members[0]));
 
-            // A row added to the grid is written with the next edit.
-            ((DataTable)grid.DataSource).Rows.Add("Phone", "string", "true", "false", "");
+            // A member added in the new row stays, with the check boxes showing the stored values, when
+            // another entity and this one are selected again and a comment is edited.
+            AddRow(grid, "NameCol", "Phone");
+            ((ISelectionMonitor)control).NotifySelectionChanged(Element("Order"));
+            ((ISelectionMonitor)control).NotifySelectionChanged(customer);
+            Assert.Equal(new object[] { true, false, false }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["IsPrimaryKeyCol"].FormattedValue));
             grid.Rows[2].Cells["CommentCol"].Value = "Work phone";
             Assert.Equal("Phone string False True Work phone", Describe(customer.Members[2]));
 
@@ -270,8 +299,11 @@ namespace Sculpture.Tests.MoldScreens
         {
             AddParameters();
             DataContract contract = (DataContract)Element("CustomerContract");
-            Assert.Equal(new string[] { "CustomerID", "CompanyName" }, Edit(new DataContractControl(), contract, "TypeCol", "int"));
+            DataContractControl contractControl = new DataContractControl();
+            Assert.Equal(new string[] { "CustomerID", "CompanyName" }, Edit(contractControl, contract, "TypeCol", "int"));
             Assert.Equal("int", MoldHelper.GetPropertyValue(contract.DataMembers[0], "Type"));
+            AddRow(Find<DataGridView>(contractControl).Single(), "NameCol", "Phone");
+            Assert.Equal("Phone", contract.DataMembers[2].Name);
 
             Assert.Equal(new string[] { "city" }, Edit(new CustomMethodControl(), Element("FindByCity"), "TypeCol", "Order"));
             Assert.Equal("Order", MoldHelper.GetPropertyValue(Element("city"), "Type"));
@@ -281,8 +313,16 @@ namespace Sculpture.Tests.MoldScreens
 
             // Selecting an entity gives it its default methods.
             Entity order = (Entity)Element("Order");
-            Assert.Equal(DefaultMethodsHelper.MethodTypes, Edit(new DefaultMethodsControl(), order, "NameCol", "GetAllOrders"));
-            Assert.Equal("GetAllOrders", order.DefaultMethods.Single(m => MoldHelper.GetPropertyValue(m, "Type") == "GetAll").Name);
+            DefaultMethodsControl defaults = new DefaultMethodsControl();
+            Assert.Equal(DefaultMethodsHelper.MethodTypes, Edit(defaults, order, "NameCol", "GetAllOrders"));
+            DefaultMethod getAll = order.DefaultMethods.Single(m => MoldHelper.GetPropertyValue(m, "Type") == "GetAll");
+            Assert.Equal("GetAllOrders", getAll.Name);
+
+            // The Generate check box shows the stored value; a click stores the other one.
+            DataGridView methods = Find<DataGridView>(defaults).Single();
+            Assert.Equal(true, methods.Rows[0].Cells["GenerateCol"].FormattedValue);
+            Click(methods, 0, "GenerateCol");
+            Assert.Equal("False", MoldHelper.GetPropertyValue(getAll, "Generate"));
         }
 
         [Fact]

@@ -54,16 +54,16 @@ namespace MoldBase.EditorControls
                 // RefreshModel.
                 _suspendGridEvents = true;
 
-                // The type list is bound before the grid, so loaded type values have items to
-                // match.
-                TypeCol.DataSource = _typesDt;
-                TypeCol.DisplayMember = "TypeName";
-                TypeCol.ValueMember = "TypeName";
-                // Mono's grid loses rows added to its bound table while it shows the new row, so the
-                // table is filled unbound.
-                _parametersGrd.DataSource = null;
+                // Mono's grid mishandles the new row of a bound table (it hides the last row, adds
+                // blank rows, throws when the new row is committed) and opens no list over a bound
+                // types list, so the grid and the type names are filled unbound from the tables.
                 FillTable();
-                _parametersGrd.DataSource = _dataTable;
+                TypeCol.Items.Clear();
+                foreach (DataRow type in _typesDt.Rows)
+                    TypeCol.Items.Add(type["TypeName"]);
+                _parametersGrd.Rows.Clear();
+                foreach (DataRow row in _dataTable.Rows)
+                    _parametersGrd.Rows.Add(row.ItemArray);
                 _suspendGridEvents = false;
             }
             else
@@ -73,7 +73,7 @@ namespace MoldBase.EditorControls
                 TitleLbl.Text = "Choose Custom Method ...";
                 toolStrip1.Enabled = false;
                 _suspendGridEvents = true;
-                _dataTable.Clear();
+                _parametersGrd.Rows.Clear();
                 _suspendGridEvents = false;
             }
         }
@@ -104,8 +104,8 @@ namespace MoldBase.EditorControls
                         newParameter.Name = row.Cells["NameCol"].Value.ToString();
                         _currentMethod.Parameters.Add(newParameter);
                     }
-                    MoldHelper.SetPropertyValue(newParameter, "Type", row.Cells["TypeCol"].Value.ToString());
-                    MoldHelper.SetPropertyValue(newParameter, "Comment", row.Cells["CommentCol"].Value.ToString());
+                    MoldHelper.SetPropertyValue(newParameter, "Type", Convert.ToString(row.Cells["TypeCol"].Value));
+                    MoldHelper.SetPropertyValue(newParameter, "Comment", Convert.ToString(row.Cells["CommentCol"].Value));
                 }
                 // This runs after every row is written, so removal checks the final set of names.
                 // Nothing reaches the model until Commit.
@@ -145,8 +145,7 @@ namespace MoldBase.EditorControls
                 }
         }
         /// <summary>
-        /// These column names must match the grid columns' DataPropertyName values for binding to
-        /// work.
+        /// These columns stand in the grid's order, because the grid is filled from their values.
         /// </summary>
         private void PrepareTable()
         {
@@ -317,7 +316,7 @@ namespace MoldBase.EditorControls
             // toolStrip1
             // 
             this.toolStrip1.AllowMerge = false;
-            this.toolStrip1.BackColor = Color.Transparent;
+            this.toolStrip1.BackColor = Color.WhiteSmoke;
             this.toolStrip1.CanOverflow = false;
             this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
             this.toolStrip1.Items.AddRange(new ToolStripItem[] {

@@ -54,14 +54,16 @@ namespace MoldBase.EditorControls
                 TitleLbl.Text = "Members of [" + _currentDataContract.Name + "]";
 
                 _suspendGridEvents = true;
-                TypeCol.DataSource = _typesDt;
-                TypeCol.DisplayMember = "TypeName";
-                TypeCol.ValueMember = "TypeName";
-                // Mono's grid loses rows added to its bound table while it shows the new row, so the
-                // table is filled unbound.
-                _membersGrd.DataSource = null;
+                // Mono's grid mishandles the new row of a bound table (it hides the last row, adds
+                // blank rows, throws when the new row is committed) and opens no list over a bound
+                // types list, so the grid and the type names are filled unbound from the tables.
                 FillTable();
-                _membersGrd.DataSource = _dataTable;
+                TypeCol.Items.Clear();
+                foreach (DataRow type in _typesDt.Rows)
+                    TypeCol.Items.Add(type["TypeName"]);
+                _membersGrd.Rows.Clear();
+                foreach (DataRow row in _dataTable.Rows)
+                    _membersGrd.Rows.Add(row.ItemArray);
 
                 _suspendGridEvents = false;
             }
@@ -74,7 +76,7 @@ namespace MoldBase.EditorControls
                 toolStrip1.Enabled = false;
 
                 _suspendGridEvents = true;
-                _dataTable.Clear();
+                _membersGrd.Rows.Clear();
                 _suspendGridEvents = false;
             }
         }
@@ -110,8 +112,8 @@ namespace MoldBase.EditorControls
                         member.Name = row.Cells["NameCol"].Value.ToString();
                     }
 
-                    MoldHelper.SetPropertyValue(member, "Type", row.Cells["TypeCol"].Value.ToString());
-                    MoldHelper.SetPropertyValue(member, "Comment", row.Cells["CommentCol"].Value.ToString());
+                    MoldHelper.SetPropertyValue(member, "Type", Convert.ToString(row.Cells["TypeCol"].Value));
+                    MoldHelper.SetPropertyValue(member, "Comment", Convert.ToString(row.Cells["CommentCol"].Value));
                 }
 
                 RemoveDeleted();

@@ -70,11 +70,11 @@ namespace MoldBase.EditorControls
             // GenerateCol
             // 
             this.GenerateCol.DataPropertyName = "Generate";
-            this.GenerateCol.FalseValue = "false";
+            this.GenerateCol.FalseValue = "False";
             this.GenerateCol.HeaderText = "Generate";
             this.GenerateCol.Name = "GenerateCol";
             this.GenerateCol.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
-            this.GenerateCol.TrueValue = "true";
+            this.GenerateCol.TrueValue = "True";
             // 
             // TypeCol
             // 
@@ -103,7 +103,7 @@ namespace MoldBase.EditorControls
             // toolStrip1
             // 
             this.toolStrip1.AllowMerge = false;
-            this.toolStrip1.BackColor = System.Drawing.Color.Transparent;
+            this.toolStrip1.BackColor = System.Drawing.Color.WhiteSmoke;
             this.toolStrip1.CanOverflow = false;
             this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {

@@ -128,12 +128,12 @@ namespace MoldBase.EditorControls
 
                     MoldHelper.SetPropertyValue(m, "Comment", row.Cells["CommentCol"].Value.ToString());
 
-                    // GenerateCol stores "true" or "false". An empty cell counts as True, and any
-                    // value other than "false" also becomes True.
+                    // GenerateCol holds True or False. An empty cell counts as True, and any
+                    // value other than False also becomes True.
                     if (row.Cells["GenerateCol"].Value.ToString() == string.Empty)
                         MoldHelper.SetPropertyValue(m, "Generate", "True");
                     else
-                        MoldHelper.SetPropertyValue(m, "Generate", row.Cells["GenerateCol"].Value.ToString() == "false" ? "False" : "True");
+                        MoldHelper.SetPropertyValue(m, "Generate", row.Cells["GenerateCol"].Value.ToString() == "False" ? "False" : "True");
                 }
 
                 trans.Commit();
@@ -142,11 +142,12 @@ namespace MoldBase.EditorControls
 
         /// <summary>
         /// These column names must match the DataPropertyName of the grid columns (Generate, Type,
-        /// Name, Comment), or the grid will not bind to them.
+        /// Name, Comment), or the grid will not bind to them. Generate holds booleans, the only
+        /// values Mono's check box cells show.
         /// </summary>
         private void PrepareTable()
         {
-            _dataTable.Columns.Add("Generate");
+            _dataTable.Columns.Add("Generate", typeof(bool));
             _dataTable.Columns.Add("Type");
             _dataTable.Columns.Add("Name");
             _dataTable.Columns.Add("Comment");

@@ -84,7 +84,7 @@ namespace MoldBase.EditorControls
             // toolStrip1
             // 
             this.toolStrip1.AllowMerge = false;
-            this.toolStrip1.BackColor = System.Drawing.Color.Transparent;
+            this.toolStrip1.BackColor = System.Drawing.Color.WhiteSmoke;
             this.toolStrip1.CanOverflow = false;
             this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -140,11 +140,11 @@ namespace MoldBase.EditorControls
             // IsPrimaryKeyCol
             // 
             this.IsPrimaryKeyCol.DataPropertyName = "IsPrimaryKey";
-            this.IsPrimaryKeyCol.FalseValue = "false";
+            this.IsPrimaryKeyCol.FalseValue = "False";
             this.IsPrimaryKeyCol.HeaderText = "Primary Key";
             this.IsPrimaryKeyCol.Name = "IsPrimaryKeyCol";
             this.IsPrimaryKeyCol.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
-            this.IsPrimaryKeyCol.TrueValue = "true";
+            this.IsPrimaryKeyCol.TrueValue = "True";
             // 
             // IsNullableCol
             // 
@@ -152,11 +152,11 @@ namespace MoldBase.EditorControls
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle3.NullValue = "true";
             this.IsNullableCol.DefaultCellStyle = dataGridViewCellStyle3;
-            this.IsNullableCol.FalseValue = "false";
+            this.IsNullableCol.FalseValue = "False";
             this.IsNullableCol.HeaderText = "Allow Nulls";
             this.IsNullableCol.Name = "IsNullableCol";
             this.IsNullableCol.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
-            this.IsNullableCol.TrueValue = "true";
+            this.IsNullableCol.TrueValue = "True";
             // 
             // CommentCol
             // 

@@ -91,20 +91,17 @@ namespace MoldBase.EditorControls
                 EntityNameLbl.Text = "Members of [" + _currentEntity.Name + "]";
 
                 _suspendGridEvents = true;
-                
-                // The types list is bound before the grid, so combo cells have their item list
-                // when rows are bound. Display and value are both the type name, so a cell holds
-                // plain text.
-                TypeCol.DataSource = _typesDt;
-                TypeCol.DisplayMember = "TypeName";
-                TypeCol.ValueMember = "TypeName";
 
-                // Mono's grid loses rows added to its bound table while it shows the new row, so the
-                // table is filled unbound.
-                _membersGrd.DataSource = null;
-
+                // Mono's grid mishandles the new row of a bound table (it hides the last row, adds
+                // blank rows, throws when the new row is committed) and opens no list over a bound
+                // types list, so the grid and the type names are filled unbound from the tables.
                 FillTable();
-                _membersGrd.DataSource = _dataTable;
+                TypeCol.Items.Clear();
+                foreach (DataRow type in _typesDt.Rows)
+                    TypeCol.Items.Add(type["TypeName"]);
+                _membersGrd.Rows.Clear();
+                foreach (DataRow row in _dataTable.Rows)
+                    _membersGrd.Rows.Add(row.ItemArray);
 
                 _suspendGridEvents = false;
             }
@@ -116,7 +113,7 @@ namespace MoldBase.EditorControls
                 toolStrip1.Enabled = false;
 
                 _suspendGridEvents = true;
-                _dataTable.Clear();
+                _membersGrd.Rows.Clear();
                 _suspendGridEvents = false;
             }
         }
@@ -152,14 +149,19 @@ namespace MoldBase.EditorControls
         /// </summary>
         private void _membersGrd_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if(_membersGrd.Rows[e.RowIndex].Cells["IsNullableCol"].Value.ToString().ToLower() != "false")
-                _membersGrd.Rows[e.RowIndex].Cells["IsNullableCol"].Value = "True";
+            // Mono's grid raises this event for the new row too, whose cells always read empty.
+            if (_membersGrd.Rows[e.RowIndex].IsNewRow) return;
+
+            // An empty cell is checked. A checked one is left alone: Mono raises this event again
+            // for every boolean written.
+            if(Convert.ToString(_membersGrd.Rows[e.RowIndex].Cells["IsNullableCol"].Value) == string.Empty)
+                _membersGrd.Rows[e.RowIndex].Cells["IsNullableCol"].Value = true;
 
             //If the IsPrimaryKey property is changed to true
             if (e.ColumnIndex == IsPrimaryKeyCol.Index)
             {
-                if (_membersGrd.Rows[e.RowIndex].Cells["IsPrimaryKeyCol"].Value.ToString().ToLower() == "true")
-                    _membersGrd.Rows[e.RowIndex].Cells["IsNullableCol"].Value = "False";
+                if (Convert.ToString(_membersGrd.Rows[e.RowIndex].Cells["IsPrimaryKeyCol"].Value).ToLower() == "true")
+                    _membersGrd.Rows[e.RowIndex].Cells["IsNullableCol"].Value = false;
             }
         }
 
@@ -232,12 +234,12 @@ namespace MoldBase.EditorControls
 
         private void PrepareTable()
         {
-            // All columns hold strings. The check box columns use "true" and "false" text as their
-            // values.
+            // The columns stand in the grid's order. The check box columns hold booleans, the only
+            // values Mono's check box cells show; the others hold strings.
             _dataTable.Columns.Add("Name");
             _dataTable.Columns.Add("Type");
-            _dataTable.Columns.Add("IsNullable");
-            _dataTable.Columns.Add("IsPrimaryKey");
+            _dataTable.Columns.Add("IsPrimaryKey", typeof(bool));
+            _dataTable.Columns.Add("IsNullable", typeof(bool));
             _dataTable.Columns.Add("Comment");
             _typesDt.Columns.Add("TypeName");
         }
@@ -278,30 +280,30 @@ namespace MoldBase.EditorControls
                     {
                         // An empty type is not written. Instead the cell is refilled with the
                         // member's current type.
-                        if (row.Cells["TypeCol"].Value.ToString() == string.Empty)
+                        if (Convert.ToString(row.Cells["TypeCol"].Value) == string.Empty)
                             row.Cells["TypeCol"].Value = MoldHelper.GetPropertyValue(member, "Type");
-                        else MoldHelper.SetPropertyValue(member, "Type", row.Cells["TypeCol"].Value.ToString());
+                        else MoldHelper.SetPropertyValue(member, "Type", Convert.ToString(row.Cells["TypeCol"].Value));
 
                         // An empty cell, or any text other than "false" in any case, is stored as
                         // True.
-                        if (row.Cells["IsNullableCol"].Value.ToString() == string.Empty)
+                        if (Convert.ToString(row.Cells["IsNullableCol"].Value) == string.Empty)
                             MoldHelper.SetPropertyValue(member, "IsNullable", "True");
                         else
-                            MoldHelper.SetPropertyValue(member, "IsNullable", row.Cells["IsNullableCol"].Value.ToString().ToLower() == "false" ? "False" : "True");
+                            MoldHelper.SetPropertyValue(member, "IsNullable", Convert.ToString(row.Cells["IsNullableCol"].Value).ToLower() == "false" ? "False" : "True");
 
                         // Only "true" in any case is stored as True. Empty or any other text is
                         // stored as False.
-                        if (row.Cells["IsPrimaryKeyCol"].Value.ToString() == string.Empty)
+                        if (Convert.ToString(row.Cells["IsPrimaryKeyCol"].Value) == string.Empty)
                             MoldHelper.SetPropertyValue(member, "IsPrimaryKey", "False");
                         else
-                            MoldHelper.SetPropertyValue(member, "IsPrimaryKey", row.Cells["IsPrimaryKeyCol"].Value.ToString().ToLower() == "true" ? "True" : "False");
+                            MoldHelper.SetPropertyValue(member, "IsPrimaryKey", Convert.ToString(row.Cells["IsPrimaryKeyCol"].Value).ToLower() == "true" ? "True" : "False");
                     }
                     catch (Exception ex)
                     {
                         MessageBox.Show( ex.Message);
                     }
 
-                    MoldHelper.SetPropertyValue(member, "Comment", row.Cells["CommentCol"].Value.ToString());
+                    MoldHelper.SetPropertyValue(member, "Comment", Convert.ToString(row.Cells["CommentCol"].Value));
                 }
 
                 RemoveDeleted();

@@ -118,7 +118,7 @@ namespace MoldBase.EditorControls
       // toolStrip1
       // 
       this.toolStrip1.AllowMerge = false;
-      this.toolStrip1.BackColor = Color.Transparent;
+      this.toolStrip1.BackColor = Color.WhiteSmoke;
       this.toolStrip1.CanOverflow = false;
       this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
       this.toolStrip1.Items.AddRange(new ToolStripItem[] { this.TitleLbl, this.toolStripSeparator1, this.deleteToolStripButton });
@@ -191,19 +191,16 @@ namespace MoldBase.EditorControls
 
         // Suspend the grid events
         _suspendGridEvents = true;
-        // Set the Types Source
-        TypeCol.DataSource = _typesDt;
-        // The cell holds the type name string itself, which is written to the parameter's Type.
-        TypeCol.DisplayMember = "TypeName";
-        TypeCol.ValueMember = "TypeName";
-
-        // Mono's grid loses rows added to its bound table while it shows the new row, so the
-        // table is filled unbound.
-        _parametersGrd.DataSource = null;
-
-        // Fill the grid list
+        // Mono's grid mishandles the new row of a bound table (it hides the last row, adds blank
+        // rows, throws when the new row is committed) and opens no list over a bound types list,
+        // so the grid and the type names are filled unbound from the tables.
         FillTable();
-        _parametersGrd.DataSource = _dataTable;
+        TypeCol.Items.Clear();
+        foreach (DataRow type in _typesDt.Rows)
+          TypeCol.Items.Add(type["TypeName"]);
+        _parametersGrd.Rows.Clear();
+        foreach (DataRow row in _dataTable.Rows)
+          _parametersGrd.Rows.Add(row.ItemArray);
 
         _suspendGridEvents = false;
       }
@@ -218,7 +215,7 @@ namespace MoldBase.EditorControls
         _suspendGridEvents = true;
 
         // clear the grid
-        _dataTable.Clear();        
+        _parametersGrd.Rows.Clear();
         _suspendGridEvents = false;
       }
 
@@ -266,8 +263,8 @@ namespace MoldBase.EditorControls
           }
 
           // Set parameter values into model
-          MoldHelper.SetPropertyValue<string>(param, "Type", row.Cells["TypeCol"].Value.ToString());
-          MoldHelper.SetPropertyValue<string>(param, "Comment", row.Cells["CommentCol"].Value.ToString());
+          MoldHelper.SetPropertyValue<string>(param, "Type", Convert.ToString(row.Cells["TypeCol"].Value));
+          MoldHelper.SetPropertyValue<string>(param, "Comment", Convert.ToString(row.Cells["CommentCol"].Value));
         }
 
         RemoveDeleted();
