@@ -22,11 +22,13 @@ namespace Norderio.Sculpture.DslPackage
 		}
 
 		/// <summary>
-		/// Loads the model and its diagram (the file name with ".diagram" added), then the model's molds.
+		/// Loads the model and its diagram (the file name with ".diagram" added), then the model's molds. The diagram
+		/// rules are on, so that elements added later get their shapes.
 		/// </summary>
 		protected override void Load(string fileName)
 		{
 			SerializationResult serializationResult = new SerializationResult();
+			SculptureDomainModel.EnableDiagramRules(this.Store);
 			SculptureModel model = SculptureSerializationHelper.Instance.LoadModelAndDiagram(serializationResult, this.Store.DefaultPartition, fileName, this.Store.DefaultPartition, fileName + ".diagram", null, this.ValidationController);
 			ThrowIfFailed(serializationResult);
 			MoldLoader.LoadMolds(model, fileName);

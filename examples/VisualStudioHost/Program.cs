@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
+using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Shell;
 using Microsoft.VisualStudio.Modeling.Validation;
 using Microsoft.VisualStudio.Shell;
@@ -12,9 +14,10 @@ namespace VisualStudioHost
 {
 	/// <summary>
 	/// Starts the Sculpture package as Visual Studio would and opens a model in it:
-	///   VisualStudioHost model.sculpture [--solution DIR] [--select NAME | --command NAME | --save FILE]...
-	/// The solution folder (by default the model's folder) gives the DTE's projects. Selections, commands and saves run
-	/// in the order given; then a form shows the document and the package's tool windows.
+	///   VisualStudioHost model.sculpture [--solution DIR] [--select NAME | --command NAME | --add TOOL |
+	///     --connect TOOL SOURCE TARGET | --delete NAME | --save FILE]...
+	/// The solution folder (by default the model's folder) gives the DTE's projects. The options run in the order
+	/// given; then a form shows the document and the package's tool windows.
 	/// </summary>
 	public static class Program
 	{
@@ -23,7 +26,7 @@ namespace VisualStudioHost
 		{
 			if (args.Length == 0)
 			{
-				Console.WriteLine("VisualStudioHost model.sculpture [--solution DIR] [--select NAME | --command NAME | --save FILE]...");
+				Console.WriteLine("VisualStudioHost model.sculpture [--solution DIR] [--select NAME | --command NAME | --add TOOL | --connect TOOL SOURCE TARGET | --delete NAME | --save FILE]...");
 				return 1;
 			}
 			string modelFile = Path.GetFullPath(args[0]);
@@ -42,7 +45,7 @@ namespace VisualStudioHost
 			output.WriteLine("Opened " + modelFile + " in the " + EditorName(package));
 			ListMessages(view, output);
 
-			for (int i = 1; i < args.Length - 1; i += 2)
+			for (int i = 1; i < args.Length - 1; i += args[i] == "--connect" ? 4 : 2)
 			{
 				if (args[i] == "--select")
 					output.WriteLine((shell.Select(args[i + 1]) ? "Selected " : "No element named ") + args[i + 1]);
@@ -50,6 +53,27 @@ namespace VisualStudioHost
 				{
 					output.WriteLine((shell.RunCommand(args[i + 1]) ? "Ran " : "No command ") + args[i + 1]);
 					ListMessages(view, output);
+				}
+				else if (args[i] == "--add")
+				{
+					IList<ModelElement> elements = shell.Add(args[i + 1]);
+					foreach (ModelElement element in elements ?? new ModelElement[0])
+						output.WriteLine("Added " + SerializationUtilities.GetElementName(element));
+					if (elements == null)
+						output.WriteLine("Refused: the diagram does not take " + args[i + 1]);
+				}
+				else if (args[i] == "--connect" && i + 3 < args.Length)
+				{
+					IList<ElementLink> links = shell.Connect(args[i + 1], args[i + 2], args[i + 3]);
+					foreach (ElementLink link in links ?? new ElementLink[0])
+						output.WriteLine("Linked " + args[i + 2] + " to " + args[i + 3] + ": " + link.GetDomainClass().Name + " " + SerializationUtilities.GetElementName(link));
+					if (links == null)
+						output.WriteLine("Refused: " + args[i + 1] + " does not connect " + args[i + 2] + " to " + args[i + 3]);
+				}
+				else if (args[i] == "--delete")
+				{
+					shell.Delete(args[i + 1]);
+					output.WriteLine("Deleted " + args[i + 1]);
 				}
 				else if (args[i] == "--save")
 				{
@@ -116,7 +140,8 @@ namespace VisualStudioHost
 	}
 
 	/// <summary>
-	/// A plain form: the document in the middle, the shown tool windows beside it, the output below.
+	/// A plain form: the document in the middle, the shown tool windows beside it, the output below; File > Save
+	/// (Ctrl+S) saves the document.
 	/// </summary>
 	public class HostForm : Form
 	{
@@ -153,6 +178,17 @@ namespace VisualStudioHost
 			this.outputBox.Text = output.Text.Replace("\n", Environment.NewLine);
 			this.Controls.Add(this.outputBox);
 			output.Written += delegate { this.outputBox.Text = output.Text.Replace("\n", Environment.NewLine); };
+
+			ToolStripMenuItem save = new ToolStripMenuItem("&Save", null, delegate
+			{
+				view.DocData.SaveDocData(view.DocData.FileName);
+				output.WriteLine("Saved " + view.DocData.FileName);
+			});
+			save.ShortcutKeys = Keys.Control | Keys.S;
+			MenuStrip menu = new MenuStrip();
+			menu.Items.Add(new ToolStripMenuItem("&File", null, save));
+			this.MainMenuStrip = menu;
+			this.Controls.Add(menu);
 		}
 	}
 }

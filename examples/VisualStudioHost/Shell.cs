@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using EnvDTE;
 using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Diagrams;
 using Microsoft.VisualStudio.Modeling.Shell;
 using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Shell.Interop;
@@ -27,6 +28,7 @@ namespace VisualStudioHost
 		private Dictionary<Guid, IVsEditorFactory> editorFactories = new Dictionary<Guid, IVsEditorFactory>();
 		private List<Frame> frames = new List<Frame>();
 		private List<ToolboxItem> toolboxItems = new List<ToolboxItem>();
+		private ToolboxItem selectedToolboxItem;
 		private Package package;
 		private ModelingDocView currentDocumentView;
 		private object currentSelectionContainer;
@@ -146,15 +148,76 @@ namespace VisualStudioHost
 		/// </summary>
 		public bool Select(string name)
 		{
+			ModelElement element = this.FindElement(name);
+			if (element != null)
+				this.currentDocumentView.SelectObjects(1, new object[] { element }, 0);
+			return element != null;
+		}
+
+		/// <summary>
+		/// Selects the toolbox item of the given name and drops it on the active document's diagram: the elements
+		/// made, or null when the diagram refuses it.
+		/// </summary>
+		public IList<ModelElement> Add(string tool)
+		{
+			this.SelectToolboxItem(tool);
+			return this.currentDocumentView.CurrentDesigner.DiagramClientView.DropSelectedToolboxItem();
+		}
+
+		/// <summary>
+		/// Selects the connection tool of the given name and drags from the shape of one named element to the other's:
+		/// the links made, or null when the tool refuses to connect them.
+		/// </summary>
+		public IList<ElementLink> Connect(string tool, string source, string target)
+		{
+			this.SelectToolboxItem(tool);
+			return this.currentDocumentView.CurrentDesigner.DiagramClientView.Drag(this.FindShape(source), this.FindShape(target));
+		}
+
+		/// <summary>
+		/// Selects the shape of the named element and presses Delete (the Delete command).
+		/// </summary>
+		public void Delete(string name)
+		{
+			this.currentDocumentView.SelectObjects(1, new object[] { this.FindShape(name) }, 0);
+			IMenuCommandService menuService = (IMenuCommandService)((IServiceProvider)this.package).GetService(typeof(IMenuCommandService));
+			menuService.GlobalInvoke(StandardCommands.Delete);
+		}
+
+		private void SelectToolboxItem(string displayName)
+		{
+			ToolboxItem item = this.toolboxItems.Find(delegate(ToolboxItem candidate) { return candidate.DisplayName == displayName; });
+			if (item == null)
+				throw new ArgumentException("No toolbox item " + displayName);
+			this.SetSelectedToolboxItem(item);
+		}
+
+		private ModelElement FindElement(string name)
+		{
 			foreach (ModelElement element in this.currentDocumentView.DocData.Store.ElementDirectory.AllElements)
 			{
 				if (DomainClassInfo.HasNameProperty(element) && name == (string)element.GetDomainClass().NameDomainProperty.GetValue(element))
+					return element;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The shape of the named element on the active document's diagram.
+		/// </summary>
+		private ShapeElement FindShape(string name)
+		{
+			ModelElement element = this.FindElement(name);
+			if (element != null)
+			{
+				foreach (PresentationElement presentation in PresentationViewsSubject.GetPresentation(element))
 				{
-					this.currentDocumentView.SelectObjects(1, new object[] { element }, 0);
-					return true;
+					ShapeElement shape = presentation as ShapeElement;
+					if (shape != null && shape.Diagram == this.currentDocumentView.CurrentDesigner.Diagram)
+						return shape;
 				}
 			}
-			return false;
+			throw new ArgumentException("No shape of an element named " + name);
 		}
 
 		/// <summary>
@@ -204,6 +267,30 @@ namespace VisualStudioHost
 		public void AddToolboxItem(ToolboxItem toolboxItem, string category)
 		{
 			this.toolboxItems.Add(toolboxItem);
+		}
+
+		/// <summary>
+		/// IToolboxService.GetSelectedToolboxItem.
+		/// </summary>
+		public ToolboxItem GetSelectedToolboxItem()
+		{
+			return this.selectedToolboxItem;
+		}
+
+		/// <summary>
+		/// IToolboxService.SetSelectedToolboxItem.
+		/// </summary>
+		public void SetSelectedToolboxItem(ToolboxItem toolboxItem)
+		{
+			this.selectedToolboxItem = toolboxItem;
+		}
+
+		/// <summary>
+		/// IToolboxService.SelectedToolboxItemUsed: the toolbox goes back to the pointer.
+		/// </summary>
+		public void SelectedToolboxItemUsed()
+		{
+			this.selectedToolboxItem = null;
 		}
 
 		/// <summary>

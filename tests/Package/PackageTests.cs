@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Diagrams;
 using Microsoft.VisualStudio.Modeling.Shell;
 using Microsoft.VisualStudio.Modeling.Validation;
 using Norderio.Sculpture;
@@ -145,6 +146,31 @@ namespace Sculpture.Tests.Package
             Assert.Contains("Entities", texts);
             Assert.Contains("Customer", texts);
             Assert.Contains("CustomerID", texts);
+        }
+
+        [Fact]
+        public void An_entity_dropped_from_the_toolbox_joins_the_model_with_a_unique_name_a_shape_and_an_explorer_node()
+        {
+            ModelingDocView view = shell.OpenDocument(SamplePath);
+
+            Entity entity = (Entity)shell.Add("Entity").Single();
+
+            Assert.Equal("Entity1", entity.Name);
+            Assert.Contains(entity, ((SculptureModel)view.DocData.RootElement).Entities);
+            Assert.IsType<EntityShape>(PresentationViewsSubject.GetPresentation(entity).Single());
+            Assert.Contains("Entity1", Texts(((TreeView)shell.Frames[0].Pane.Window).Nodes));
+        }
+
+        [Fact]
+        public void The_association_tool_links_two_entities_and_refuses_an_entity_and_a_service()
+        {
+            shell.OpenDocument(SamplePath);
+
+            Association link = (Association)shell.Connect("Association", "Product", "Customer").Single();
+            Assert.Equal(new[] { "Product", "Customer" }, new[] { link.SourceEntity.Name, link.TargetEntity.Name });
+            Assert.Null(shell.GetSelectedToolboxItem());
+
+            Assert.Null(shell.Connect("Association", "Customer", "CustomerService"));
         }
 
         [Fact]

@@ -180,6 +180,41 @@ namespace Microsoft.VisualStudio.Modeling
 		{
 		}
 
+		/// <summary>Whether this element accepts every root of the prototype (what a drop asks first).</summary>
+		internal bool CanMerge(ElementGroupPrototype elementGroupPrototype)
+		{
+			foreach (ProtoElementBase rootElement in elementGroupPrototype.RootProtoElements)
+			{
+				if (!CanMerge(rootElement, elementGroupPrototype))
+					return false;
+			}
+			return elementGroupPrototype.RootProtoElements.Count > 0;
+		}
+
+		/// <summary>
+		/// Creates the prototype's root elements (the prototype keeps no links between its elements), relates each
+		/// to this element through MergeRelate and gives one with an element name property and no name yet a unique
+		/// name (class name and first free number), inside the caller's transaction.
+		/// </summary>
+		internal IList<ModelElement> Merge(ElementGroupPrototype elementGroupPrototype)
+		{
+			ElementGroup elementGroup = new ElementGroup(this.Partition);
+			List<ModelElement> elements = new List<ModelElement>();
+			foreach (ProtoElementBase rootElement in elementGroupPrototype.RootProtoElements)
+			{
+				ModelElement element = this.Store.ElementFactory.CreateElement(rootElement.DomainClassId);
+				elementGroup.AddGraph(element, true);
+				elements.Add(element);
+			}
+			foreach (ModelElement element in elements)
+			{
+				MergeRelate(element, elementGroup);
+				if (DomainClassInfo.HasNameProperty(element) && string.IsNullOrEmpty(element.GetDomainClass().NameDomainProperty.GetValue(element) as string))
+					DomainClassInfo.SetUniqueName(element);
+			}
+			return elements;
+		}
+
 		#endregion
 
 		public override string ToString()

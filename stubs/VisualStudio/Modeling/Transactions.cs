@@ -131,6 +131,19 @@ namespace Microsoft.VisualStudio.Modeling
 			if (this.active)
 				Rollback();
 		}
+
+		/// <summary>The links this transaction has added so far and not deleted.</summary>
+		internal IList<ElementLink> AddedLinks()
+		{
+			List<ElementLink> links = new List<ElementLink>();
+			foreach (ModelChange change in this.changes)
+			{
+				ElementLink link = change.Element as ElementLink;
+				if (change.Kind == ChangeKind.Added && link != null && !link.IsDeleted)
+					links.Add(link);
+			}
+			return links;
+		}
 	}
 
 	internal enum ChangeKind

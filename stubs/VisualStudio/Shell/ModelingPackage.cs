@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using EnvDTE;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Design;
+using Microsoft.VisualStudio.Modeling.Diagrams;
 using Microsoft.VisualStudio.Modeling.Validation;
 using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Shell.Interop;
@@ -230,12 +231,14 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 	}
 
 	/// <summary>
-	/// The view of a document; the stand-in draws no diagram, so its window only names the file.
+	/// The view of a document; the stand-in draws no diagram, so its window only names the file. Its designer is the
+	/// diagram's view the user's gestures go to.
 	/// </summary>
 	public abstract class ModelingDocView : ModelingWindowPane
 	{
 		private ModelingDocData docData;
 		private Label window = new Label();
+		private DiagramView designer;
 
 		protected ModelingDocView(ModelingDocData docData, IServiceProvider serviceProvider)
 			: base(serviceProvider)
@@ -246,6 +249,23 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 		public ModelingDocData DocData
 		{
 			get { return this.docData; }
+		}
+
+		/// <summary>
+		/// The view of the document's diagram over the host's toolbox, made the diagram's active view; null while no
+		/// diagram is loaded.
+		/// </summary>
+		public DiagramView CurrentDesigner
+		{
+			get
+			{
+				if (this.designer == null && this.docData.Store != null && this.docData.Store.ElementDirectory.FindElements<Diagram>().Count > 0)
+				{
+					this.designer = new DiagramView((IToolboxService)this.GetService(typeof(IToolboxService)));
+					this.designer.Diagram = this.docData.Store.ElementDirectory.FindElements<Diagram>()[0];
+				}
+				return this.designer;
+			}
 		}
 
 		public override IWin32Window Window
@@ -267,7 +287,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 	}
 
 	/// <summary>
-	/// Registers a DSL package's menu commands, the standard validate command among them.
+	/// Registers a DSL package's menu commands, the standard validate and delete commands among them.
 	/// </summary>
 	public abstract class CommandSet
 	{
@@ -309,7 +329,29 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 		{
 			List<MenuCommand> commands = new List<MenuCommand>();
 			commands.Add(new MenuCommand(new EventHandler(this.OnMenuValidateModel), CommonModelingCommands.ValidateModel));
+			commands.Add(new MenuCommand(new EventHandler(this.OnMenuDelete), StandardCommands.Delete));
 			return commands;
+		}
+
+		/// <summary>
+		/// Deletes the selected element, or the element of the selected shape, in one transaction; its delete
+		/// propagation runs, and the window's selection is emptied.
+		/// </summary>
+		private void OnMenuDelete(object sender, EventArgs e)
+		{
+			IMonitorSelectionService monitorSelection = (IMonitorSelectionService)this.serviceProvider.GetService(typeof(IMonitorSelectionService));
+			ModelingWindowPane pane = monitorSelection.CurrentSelectionContainer as ModelingWindowPane;
+			ModelElement element = pane == null ? null : pane.PrimarySelection as ModelElement;
+			if (element is PresentationElement)
+				element = ((PresentationElement)element).ModelElement;
+			if (element == null || element.IsDeleted)
+				return;
+			using (Transaction transaction = element.Store.TransactionManager.BeginTransaction("Delete"))
+			{
+				element.Delete();
+				transaction.Commit();
+			}
+			pane.SelectObjects(0, new object[0], 0);
 		}
 
 		/// <summary>
