@@ -165,10 +165,11 @@ namespace Norderio.Sculpture
 				if (oldProperties != null)
 					valueChange = GetPropertyChanged(property, oldProperties);
 
+				// A value that differs from the one before, including none before, is a change.
 				// Only the first changed property is reported, and the loop stops here. For
 				// example, if two external properties changed, only the one listed first in the
 				// new set reaches the monitors.
-				if (!string.IsNullOrEmpty(valueChange) || oldProperties == null)
+				if (valueChange != property.Value || oldProperties == null)
 				{
 					this.ExecutePropertyChanged(element, property.Name, valueChange, property.Value);
 					break;
@@ -223,12 +224,10 @@ namespace Norderio.Sculpture
 
 			foreach (ExternalProperty oldProperty in oldProperties.Properties)
 			{
-				// A property counts as changed only when both Name and MoldName match and the
-				// value differs. A property missing from the old set yields null, the same result
-				// as an unchanged property.
+				// The old value of the property with the same Name and MoldName. A property
+				// missing from the old set had none and yields null.
 				if (oldProperty.Name == newProperty.Name &&
-					oldProperty.MoldName == newProperty.MoldName &&
-					oldProperty.Value != newProperty.Value)
+					oldProperty.MoldName == newProperty.MoldName)
 					return oldProperty.Value;
 			}
 

@@ -93,6 +93,11 @@ namespace Norderio.Sculpture
 			AddMessage(serializationResult, moniker, SerializationMessageKind.Warning, "UnresolvedMoniker");
 		}
 
+		public static void MissingMold(SerializationResult serializationResult, string location, string moldName)
+		{
+			serializationResult.AddMessage(new SerializationMessage(SerializationMessageKind.Warning, string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("MissingMold"), moldName), location, 0, 0));
+		}
+
 		public static void MonikerResolvedToDuplicateLink(SerializationResult serializationResult, Moniker moniker)
 		{
 			AddMessage(serializationResult, moniker, SerializationMessageKind.Warning, "MonikerResolvedToDuplicateLink");

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using EnvDTE;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Diagrams;
 using Microsoft.VisualStudio.Modeling.Shell;
+using Norderio.Sculpture.CommonHelpers;
 
 namespace Norderio.Sculpture.DslPackage
 {
@@ -23,13 +25,16 @@ namespace Norderio.Sculpture.DslPackage
 
 		/// <summary>
 		/// Loads the model and its diagram (the file name with ".diagram" added), then the model's molds.
+		/// The load messages (a dangling reference, a missing mold) go to the Sculpture output pane.
 		/// </summary>
 		protected override void Load(string fileName)
 		{
 			SerializationResult serializationResult = new SerializationResult();
 			SculptureModel model = SculptureSerializationHelper.Instance.LoadModelAndDiagram(serializationResult, this.Store.DefaultPartition, fileName, this.Store.DefaultPartition, fileName + ".diagram", null, this.ValidationController);
 			ThrowIfFailed(serializationResult);
-			MoldLoader.LoadMolds(model, fileName);
+			MoldLoader.LoadMolds(model, fileName, serializationResult);
+			foreach (SerializationMessage message in serializationResult)
+				GenerationHelper.ActivateOutputWindowPane((DTE)this.ServiceProvider.GetService(typeof(DTE))).OutputString(message + Environment.NewLine);
 			this.RootElement = model;
 		}
 

@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using EnvDTE;
-using Microsoft.Practices.RecipeFramework.Library;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.TextTemplating.VSHost;
 using Norderio.Sculpture.CommonHelpers;
 using Norderio.Sculpture.MoldInterfaces;
 using Norderio.Sculpture.SerializableTypes;
+using Norderio.Sculpture.VisualStudio;
 
 namespace Norderio.Sculpture.DslPackage
 {
@@ -30,8 +30,6 @@ namespace Norderio.Sculpture.DslPackage
 
 		protected DTE DTE { get; set; }
 
-		protected Project Project { get; set; }
-
 		protected ITextTemplating TemplatingService { get; set; }
 
 		protected Store Store { get; set; }
@@ -46,7 +44,6 @@ namespace Norderio.Sculpture.DslPackage
 		public virtual void Generate(DTE dte, Project project, ITextTemplating templatingService, Store store)
 		{
 			this.DTE = dte;
-			this.Project = project;
 			this.TemplatingService = templatingService;
 			this.Store = store;
 			this.Generate(this.ActivateOutputWindowPane(dte));
@@ -54,7 +51,8 @@ namespace Norderio.Sculpture.DslPackage
 
 		/// <summary>
 		/// Runs the pre-generate actions, the molds' templates and the post-generate actions of the model.
-		/// A template that fails is reported and the run goes on.
+		/// A template that fails or whose output project is not in the solution, and a post-generate action
+		/// that fails, are reported and the run goes on.
 		/// </summary>
 		protected virtual void Generate(OutputWindowPane SculpturePane)
 		{
@@ -78,15 +76,22 @@ namespace Norderio.Sculpture.DslPackage
 						if (condition != null && !condition.CanGenerate(element))
 							continue;
 
-						Project project = DteHelper.FindProjectByName(this.DTE, ModelElementHelper.GetModelElementPropertyValue(model.Molds, model, mold.Name, template.OutputProject));
+						string projectName = ModelElementHelper.GetModelElementPropertyValue(model.Molds, model, mold.Name, template.OutputProject);
+						Project project = DteHelper.FindProjectByName(this.DTE.Solution, projectName);
 						string elementName = ModelElementHelper.GetModelElementPropertyValue(model.Molds, element, mold.Name, "Name");
+						this._templateName = template.Path + " (" + elementName + ")";
+						if (project == null)
+						{
+							this.ErrorCallback(false, string.Format("The output project '{0}' ({1}) is not in the solution.", projectName, template.OutputProject), 0, 0);
+							errorCount++;
+							continue;
+						}
 						string filePath = Path.Combine(Path.GetDirectoryName(project.FullName), string.Format(template.OutputPattern, elementName));
 						if (!template.OverWrite && File.Exists(filePath))
 							continue;
 
 						// The directive processor hands the element on to the template.
 						SculptureDirectiveProcessor.Element = element;
-						this._templateName = template.Path + " (" + elementName + ")";
 						this.TemplatingService.BeginErrorSession();
 						string content = this.TemplatingService.ProcessTemplate(templatePath, templateContent, this, null);
 						if (this.TemplatingService.EndErrorSession())
@@ -102,7 +107,17 @@ namespace Norderio.Sculpture.DslPackage
 			}
 
 			foreach (IPostGenerate action in model.PostGenerateActions)
-				action.Execute(model, this.DTE, SculpturePane);
+			{
+				try
+				{
+					action.Execute(model, this.DTE, SculpturePane);
+				}
+				catch (Exception ex)
+				{
+					SculpturePane.OutputString(string.Format("{0}: error: {1}{2}", action.GetType().FullName, ex.Message, Environment.NewLine));
+					errorCount++;
+				}
+			}
 			SculpturePane.OutputString(string.Format("========== Generation Complete: {0} file(s) generated, {1} error(s) =========={2}", generatedFileCount, errorCount, Environment.NewLine));
 		}
 

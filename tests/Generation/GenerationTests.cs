@@ -122,5 +122,21 @@ namespace Sculpture.Tests.Generation
             Assert.Contains("Generation Complete: 23 file(s) generated, 4 error(s)", output);
             Assert.Empty(Directory.GetFiles(Path.Combine(solution, "Northwind.UI"), "*.txt"));
         }
+
+        [Fact]
+        public void A_missing_mold_a_missing_output_project_and_a_failing_post_action_are_reported_and_the_run_completes()
+        {
+            string modelFile = Path.Combine(solution, "Northwind.sculpture");
+            File.WriteAllText(modelFile, File.ReadAllText(Path.Combine(Samples, "Northwind.sculpture")).Replace("MoldBase;", "MoldBase;NoSuchMold;").Replace("&gt;Northwind.DataAccess&lt;", "&gt;NoSuchProject&lt;"));
+            File.Copy(Path.Combine(Samples, "Northwind.sculpture.diagram"), modelFile + ".diagram");
+            shell.OpenDocument(modelFile);
+
+            string output = Generate();
+
+            Assert.Contains("Warning: The mold 'NoSuchMold' named in MoldReferences is not found", output);
+            Assert.Contains("Templates/Mapping.tt (Northwind)(0,0): error: The output project 'NoSuchProject' (DAProject) is not in the solution.", output);
+            Assert.Contains("DAABMold.PostGeneration: error: Object reference not set", output);
+            Assert.Contains("Generation Complete: 21 file(s) generated, 3 error(s)", output);
+        }
     }
 }

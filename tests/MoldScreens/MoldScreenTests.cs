@@ -72,7 +72,7 @@ namespace Sculpture.Tests.MoldScreens
                 model = SculptureSerializationHelper.Instance.LoadModel(new SerializationResult(), store.DefaultPartition, SamplePath, null, null);
                 t.Commit();
             }
-            MoldLoader.LoadMolds(model, SamplePath);
+            MoldLoader.LoadMolds(model, SamplePath, new SerializationResult());
             window.Show();
         }
 

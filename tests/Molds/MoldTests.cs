@@ -55,7 +55,7 @@ namespace Sculpture.Tests.Molds
                 model.MoldReferences = "CSLAMold;DAABMold;LINQMold;ASPMold;WinFormMold;SQLServerMold;UIMold;WCFMold;WebServiceMold";
                 t.Commit();
             }
-            MoldLoader.LoadMolds(model, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Shop.sculpture"));
+            MoldLoader.LoadMolds(model, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Shop.sculpture"), new SerializationResult());
             return model;
         }
 
@@ -207,6 +207,17 @@ namespace Sculpture.Tests.Molds
             }
             Assert.Equal("Client", Get(email, "Type"));
             Assert.Equal("Customer.CustomerID=Client.Id", Get(translator, "MappingMembers"));
+        }
+
+        [Fact]
+        public void AMoldPropertySetForTheFirstTimeReachesTheMonitors()
+        {
+            // Naming the member stored its DisplayName and UIOrder; its Type is set for the first time.
+            Member member = (Member)Find(GoodModel().Store, "CustomerID");
+            Set(member, "Type", "long");
+
+            Assert.Equal("BigInt", Get(member, "DBType"));
+            Assert.Equal("8", Get(member, "DBSize"));
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Xml.Serialization;
+using Microsoft.VisualStudio.Modeling;
 using Norderio.Sculpture.CommonHelpers;
 using Norderio.Sculpture.MoldInterfaces;
 using Norderio.Sculpture.SerializableTypes;
@@ -27,8 +28,9 @@ namespace Norderio.Sculpture
 		/// <summary>
 		/// Reads the molds of MoldReferences (';'-separated .mold paths relative to the model file, or
 		/// names of molds in MoldsFolder), and the base molds they name, into SculptureModel.Molds.
+		/// A mold that can't be found is reported among the load messages and the others load.
 		/// </summary>
-		public static void LoadMolds(SculptureModel model, string modelFilePath)
+		public static void LoadMolds(SculptureModel model, string modelFilePath, SerializationResult serializationResult)
 		{
 			model.Molds = new List<Mold>();
 			model.Validators.Clear();
@@ -39,27 +41,31 @@ namespace Norderio.Sculpture
 			model.SelectionMonitorTypes.Clear();
 			model.ToolBarCommandSets.Clear();
 
-			string modelFolder = Path.GetDirectoryName(Path.GetFullPath(modelFilePath));
 			foreach (string reference in (model.MoldReferences ?? string.Empty).Split(';'))
 			{
 				if (reference.Trim().Length > 0)
-					LoadMold(model, modelFolder, reference.Trim());
+					LoadMold(model, modelFilePath, reference.Trim(), serializationResult);
 			}
 			for (int i = 0; i < model.Molds.Count; i++)
 			{
 				string baseMold = model.Molds[i].BaseMold;
 				if (!string.IsNullOrEmpty(baseMold) && !model.Molds.Exists(delegate(Mold m) { return m.Name == baseMold; }))
-					LoadMold(model, modelFolder, baseMold);
+					LoadMold(model, modelFilePath, baseMold, serializationResult);
 			}
 			foreach (Mold mold in model.Molds)
 				Register(model, mold);
 		}
 
-		private static void LoadMold(SculptureModel model, string modelFolder, string reference)
+		private static void LoadMold(SculptureModel model, string modelFilePath, string reference, SerializationResult serializationResult)
 		{
-			string path = Path.Combine(modelFolder, reference);
+			string path = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(modelFilePath)), reference);
 			if (!File.Exists(path))
 				path = Path.Combine(Path.Combine(MoldsFolder, reference), reference + ".mold");
+			if (!File.Exists(path))
+			{
+				SculptureSerializationBehaviorSerializationMessages.MissingMold(serializationResult, modelFilePath, reference);
+				return;
+			}
 
 			Mold mold;
 			using (StreamReader reader = new StreamReader(path))
