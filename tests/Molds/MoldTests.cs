@@ -23,20 +23,11 @@ namespace Sculpture.Tests.Molds
     {
         private class Services : IServiceProvider
         {
-            private StringWriter output = new StringWriter();
-            private DTE dte;
+            private DTE dte = Automation.Of<DTE>(new HostDte(null, TextWriter.Null));
 
-            public Services()
-            {
-                dte = Automation.Of<DTE>(new HostDte(null, output));
-            }
-
-            /// <summary>
-            /// The DTE, and the text written to its output window as a StringWriter.
-            /// </summary>
             public object GetService(Type serviceType)
             {
-                return serviceType == typeof(DTE) ? dte : serviceType == typeof(StringWriter) ? (object)output : null;
+                return serviceType == typeof(DTE) ? dte : null;
             }
         }
 
