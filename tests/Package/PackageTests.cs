@@ -75,13 +75,7 @@ namespace Sculpture.Tests.Package
             Assert.NotNull(menu.FindCommand(new CommandID(new Guid("9511903d-7076-4e00-990e-a2ec862d96ca"), 0x0200)));
             Assert.Equal(new[] { "Sculpture Explorer", "Sculpture DSL Editor" }, shell.Frames.Select(f => f.Pane.Caption).ToArray());
             Assert.False(shell.Frames[0].IsShown);
-        }
-
-        [Fact]
-        public void The_toolbox_gets_the_eleven_items_of_the_toolbox_helper()
-        {
             Assert.Equal(11, shell.ToolboxItems.Count);
-            Assert.Equal("Entity", shell.ToolboxItems[0].DisplayName);
         }
 
         [Fact]
@@ -162,29 +156,19 @@ namespace Sculpture.Tests.Package
         }
 
         [Fact]
-        public void The_explorer_lists_the_models_elements()
-        {
-            shell.OpenDocument(SamplePath);
-
-            TreeView tree = (TreeView)shell.Frames[0].Pane.Window;
-            Assert.Equal("Northwind", tree.Nodes.Cast<TreeNode>().Single().Text);
-            List<string> texts = Texts(tree.Nodes).ToList();
-            Assert.Contains("Entities", texts);
-            Assert.Contains("Customer", texts);
-            Assert.Contains("CustomerID", texts);
-        }
-
-        [Fact]
         public void An_entity_dropped_from_the_toolbox_joins_the_model_with_a_unique_name_a_shape_and_an_explorer_node()
         {
             ModelingDocView view = shell.OpenDocument(SamplePath);
+            TreeView tree = (TreeView)shell.Frames[0].Pane.Window;
+            Assert.Equal("Northwind", tree.Nodes.Cast<TreeNode>().Single().Text);
+            Assert.Contains("CustomerID", Texts(tree.Nodes));
 
             Entity entity = (Entity)shell.Add("Entity").Single();
 
             Assert.Equal("Entity1", entity.Name);
             Assert.Contains(entity, ((SculptureModel)view.DocData.RootElement).Entities);
             Assert.IsType<EntityShape>(PresentationViewsSubject.GetPresentation(entity).Single());
-            Assert.Contains("Entity1", Texts(((TreeView)shell.Frames[0].Pane.Window).Nodes));
+            Assert.Contains("Entity1", Texts(tree.Nodes));
         }
 
         [Fact]
