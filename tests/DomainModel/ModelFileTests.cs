@@ -92,11 +92,11 @@ namespace Sculpture.Tests.DomainModel
             Assert.Equal(new[]
             {
                 "model Northwind",
-                "entity Customer [CustomerID System.String, CompanyName System.String] -> Order",
+                "entity Customer [CustomerID string, CompanyName string] -> Order",
                 "association CustomerOrders",
-                "entity Order [OrderID System.Int32, OrderDate System.DateTime] -> Product",
+                "entity Order [OrderID int, OrderDate DateTime] -> Product",
                 "association OrderProducts",
-                "entity Product [ProductID System.Int32, ProductName System.String] -> ",
+                "entity Product [ProductID int, ProductName string] -> ",
                 "contract CustomerContract [CustomerID, CompanyName] -> Customer",
                 "service CustomerService [GetCustomer] -> Customer",
                 "comment Customers place orders. -> Customer",

@@ -1,8 +1,10 @@
 using System;
+using System.CodeDom.Compiler;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using Microsoft.CSharp;
 using Microsoft.VisualStudio.Modeling;
 using Norderio.Sculpture;
 using Norderio.Sculpture.CommonHelpers;
@@ -73,15 +75,40 @@ namespace Sculpture.Tests.Generation
             };
             string[] entityFiles = { "Forms/{0}Form.Designer.cs", "Forms/{0}Form.cs", "Forms/{0}List.Designer.cs", "Pages/{0}/{0}Form.aspx", "Pages/{0}/{0}List.aspx" };
             expected = expected.Concat(from entity in new[] { "Customer", "Order", "Product" } from file in entityFiles select "Northwind.UI/" + string.Format(file, entity)).ToArray();
-            string[] written = Directory.GetFiles(solution, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith(".csproj")).Select(f => f.Substring(solution.Length + 1)).ToArray();
+            string[] written = Directory.GetFiles(solution, "*", SearchOption.AllDirectories).Where(f => !File.Exists(Samples + "/NorthwindSolution" + f.Substring(solution.Length))).Select(f => f.Substring(solution.Length + 1)).ToArray();
             Assert.Equal(expected.OrderBy(f => f, StringComparer.Ordinal), written.OrderBy(f => f, StringComparer.Ordinal));
             Assert.Contains("Generation Complete: 23 file(s) generated, 0 error(s)", output);
-            Assert.Equal("<%@ Page Title=\"Order Form\" Language=\"C#\" MasterPageFile=\"~/MasterPage.Master\" %>\n<%-- IsManagedEntity: True --%>\n", Read("Northwind.UI/Pages/Order/OrderForm.aspx"));
-            Assert.Contains("<Member Name=\"OrderDate\" ColumnName=\"OrderDate\" Type=\"System.DateTime\" />", Read("Northwind.DataAccess/Mapping.Sculpture.xml"));
+            Assert.Contains("<asp:Label ID=\"OrderDateLabel\" runat=\"server\" AssociatedControlID=\"OrderDateTextBox\" Text=\"Order Date\" />", Read("Northwind.UI/Pages/Order/OrderForm.aspx"));
+            Assert.Contains("<Member Name=\"OrderDate\" ColumnName=\"OrderDate\" Type=\"DateTime\" />", Read("Northwind.DataAccess/Mapping.Sculpture.xml"));
 
             // DAABMold's post-generate action: the mapping file becomes an embedded resource, the connection string goes into the config.
             Assert.Contains("<EmbeddedResource Include=\"Mapping.Sculpture.xml\" />", Read("Northwind.DataAccess/Northwind.DataAccess.csproj"));
             Assert.Contains("<add name=\"Sculpture\" connectionString=\"Server=127.0.0.1;Database=Northwind;User ID=sa\"", Read("Northwind.UI/app.config"));
+        }
+
+        [Fact]
+        public void The_generated_code_compiles_and_holds_a_member_added_to_the_model()
+        {
+            using (Transaction transaction = model.Store.TransactionManager.BeginTransaction())
+            {
+                Member member = new Member(model.Store);
+                member.Name = "ShippedDate";
+                model.Entities.Single(e => e.Name == "Order").Members.Add(member);
+                ModelElementHelper.SetModelElementPropertyValue(model.Molds, member, "MoldBase", "Type", "DateTime");
+                ModelElementHelper.SetModelElementPropertyValue(model.Molds, member, "MoldBase", "DBType", "DateTime");
+                transaction.Commit();
+            }
+
+            Generate();
+
+            // The data contract base, the service contracts and the forms compile together.
+            string[] references = { "System.dll", "System.Drawing.dll", "System.Windows.Forms.dll", "System.Runtime.Serialization.dll", "System.ServiceModel.dll" };
+            CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromFile(new CompilerParameters(references), Directory.GetFiles(solution, "*.cs", SearchOption.AllDirectories));
+            Assert.Empty(results.Errors.Cast<CompilerError>().Where(e => !e.IsWarning).Select(e => e.ToString()));
+            Assert.Contains("this.ShippedDateTextBox.TabIndex = 2;", Read("Northwind.UI/Forms/OrderForm.Designer.cs"));
+            Assert.Contains("[OrderDate] DateTime NULL,\n    [ShippedDate] DateTime NULL,\n    CONSTRAINT [PK_Order] PRIMARY KEY ([OrderID])", Read("Northwind.DataAccess/Northwind.sql"));
+            Assert.Contains("public DateTime ShippedDate", Read("Northwind.Services/IOrderService.cs"));
+            Assert.Contains("Order GetById(int orderID);", Read("Northwind.Services/IOrderService.cs"));
         }
 
         [Fact]

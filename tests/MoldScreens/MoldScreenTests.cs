@@ -252,7 +252,7 @@ namespace Sculpture.Tests.MoldScreens
 
             // A primary key allows no nulls.
             grid.Rows[0].Cells["IsPrimaryKeyCol"].Value = "true";
-            Assert.Equal("CustomerID System.String True False ", Describe(customer.Members[0]));
+            Assert.Equal("CustomerID string True False ", Describe(customer.Members[0]));
 
             // A row added to the grid is written with the next edit.
             ((DataTable)grid.DataSource).Rows.Add("Phone", "string", "true", "false", "");
@@ -262,7 +262,7 @@ namespace Sculpture.Tests.MoldScreens
             grid.Rows[1].Cells["NameCol"].Value = "Company";
             grid.Rows[2].Selected = true;
             Find<ToolStrip>(control).Single().Items["deleteToolStripButton"].PerformClick();
-            Assert.Equal(new string[] { "CustomerID System.String True False ", "Company System.String False True " }, customer.Members.Select(Describe));
+            Assert.Equal(new string[] { "CustomerID string True False ", "Company string False True " }, customer.Members.Select(Describe));
         }
 
         [Fact]
@@ -364,7 +364,7 @@ namespace Sculpture.Tests.MoldScreens
             });
 
             DataContract contract = model.DataContracts.Single(c => c.Name == "Product");
-            Assert.Equal(new string[] { "ProductID System.Int32", "ProductName System.String" }, contract.DataMembers.Select(m => m.Name + " " + MoldHelper.GetPropertyValue(m, "Type")));
+            Assert.Equal(new string[] { "ProductID int", "ProductName string" }, contract.DataMembers.Select(m => m.Name + " " + MoldHelper.GetPropertyValue(m, "Type")));
             EntityDataContractTranslator translator = EntityDataContractTranslator.GetLinksToEntities(contract).Single();
             Assert.Equal("ProductTranslator", translator.Name);
             Assert.Equal("Product", translator.Entity.Name);

@@ -128,6 +128,12 @@ namespace Sculpture.Tests.Package
         {
             ModelingDocView view = shell.OpenDocument(SamplePath);
             view.DocData.ValidationController.Validate(new ModelElement[0], ValidationCategories.Menu);
+            SculptureModel model = (SculptureModel)view.DocData.RootElement;
+            using (Transaction transaction = model.Store.TransactionManager.BeginTransaction())
+            {
+                Norderio.Sculpture.CommonHelpers.ModelElementHelper.SetModelElementPropertyValue(model.Molds, model, "MoldBase", "BENamespace", string.Empty);
+                transaction.Commit();
+            }
 
             Assert.True(shell.RunCommand("ValidateModel"));
 
