@@ -276,22 +276,22 @@ namespace Sculpture.Tests.MoldScreens
             Assert.Equal(new string[] { "CustomerID", "CompanyName" }, Column(grid, "NameCol"));
 
             // A primary key allows no nulls.
-            Click(grid, 0, "IsPrimaryKeyCol");
-            Assert.Equal("CustomerID System.String True False ", Describe(customer.Members[0]));
+            Click(grid, 1, "IsPrimaryKeyCol");
+            Assert.Equal("CompanyName string True False ", Describe(customer.Members[1]));
 
             // A member added in the new row stays, with the check boxes showing the stored values, when
             // another entity and this one are selected again and a comment is edited.
             AddRow(grid, "NameCol", "Phone");
             ((ISelectionMonitor)control).NotifySelectionChanged(Element("Order"));
             ((ISelectionMonitor)control).NotifySelectionChanged(customer);
-            Assert.Equal(new object[] { true, false, false }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["IsPrimaryKeyCol"].FormattedValue));
+            Assert.Equal(new object[] { true, true, false }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["IsPrimaryKeyCol"].FormattedValue));
             grid.Rows[2].Cells["CommentCol"].Value = "Work phone";
             Assert.Equal("Phone string False True Work phone", Describe(customer.Members[2]));
 
             grid.Rows[1].Cells["NameCol"].Value = "Company";
             grid.Rows[2].Selected = true;
             Find<ToolStrip>(control).Single().Items["deleteToolStripButton"].PerformClick();
-            Assert.Equal(new string[] { "CustomerID System.String True False ", "Company System.String False True " }, customer.Members.Select(Describe));
+            Assert.Equal(new string[] { "CustomerID string True False ", "Company string True False " }, customer.Members.Select(Describe));
         }
 
         [Fact]
@@ -404,7 +404,7 @@ namespace Sculpture.Tests.MoldScreens
             });
 
             DataContract contract = model.DataContracts.Single(c => c.Name == "Product");
-            Assert.Equal(new string[] { "ProductID System.Int32", "ProductName System.String" }, contract.DataMembers.Select(m => m.Name + " " + MoldHelper.GetPropertyValue(m, "Type")));
+            Assert.Equal(new string[] { "ProductID int", "ProductName string" }, contract.DataMembers.Select(m => m.Name + " " + MoldHelper.GetPropertyValue(m, "Type")));
             EntityDataContractTranslator translator = EntityDataContractTranslator.GetLinksToEntities(contract).Single();
             Assert.Equal("ProductTranslator", translator.Name);
             Assert.Equal("Product", translator.Entity.Name);

@@ -95,11 +95,11 @@ namespace Sculpture.Tests.Package
             Assert.Equal(new[]
             {
                 "model Northwind",
-                "entity Customer [CustomerID System.String, CompanyName System.String] -> Order",
+                "entity Customer [CustomerID string, CompanyName string] -> Order",
                 "association CustomerOrders",
-                "entity Order [OrderID System.Int32, OrderDate System.DateTime] -> Product",
+                "entity Order [OrderID int, OrderDate DateTime] -> Product",
                 "association OrderProducts",
-                "entity Product [ProductID System.Int32, ProductName System.String] -> ",
+                "entity Product [ProductID int, ProductName string] -> ",
                 "contract CustomerContract [CustomerID, CompanyName] -> Customer",
                 "service CustomerService [GetCustomer] -> Customer",
                 "comment Customers place orders. -> Customer",
@@ -149,6 +149,12 @@ namespace Sculpture.Tests.Package
         {
             ModelingDocView view = shell.OpenDocument(SamplePath);
             view.DocData.ValidationController.Validate(new ModelElement[0], ValidationCategories.Menu);
+            SculptureModel model = (SculptureModel)view.DocData.RootElement;
+            using (Transaction transaction = model.Store.TransactionManager.BeginTransaction())
+            {
+                Norderio.Sculpture.CommonHelpers.ModelElementHelper.SetModelElementPropertyValue(model.Molds, model, "MoldBase", "BENamespace", string.Empty);
+                transaction.Commit();
+            }
 
             Assert.True(shell.RunCommand("ValidateModel"));
 
