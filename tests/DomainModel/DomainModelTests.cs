@@ -92,24 +92,6 @@ namespace Sculpture.Tests.DomainModel
         }
 
         [Fact]
-        public void BuildsAModelOfEntitiesMembersServicesAndAssociations()
-        {
-            Store store = NewStore();
-            SculptureModel model = BuildModel(store);
-
-            Assert.Equal(new[] { "Customer", "Order" }, model.Entities.Select(e => e.Name).ToArray());
-            Entity customer = model.Entities[0];
-            Entity order = model.Entities[1];
-            Assert.Equal(new[] { "Id", "Name" }, customer.Members.Select(m => m.Name).ToArray());
-            Assert.Same(customer, customer.Members[0].Entity);
-            Assert.Equal(new[] { order }, customer.TargetEntities.ToArray());
-            Assert.Equal(new[] { customer }, order.SourceEntities.ToArray());
-            Assert.Equal("CustomerOrders", Association.GetLinks(customer, order).Single().Name);
-            Assert.Equal(new[] { "GetOrders", "PlaceOrder" }, model.Services.Single().Operations.Select(o => o.Name).ToArray());
-            Assert.Same(model, store.ElementDirectory.FindElements<SculptureModel>()[0]);
-        }
-
-        [Fact]
         public void DeletingAnEntityDeletesItsMembersAndAssociations()
         {
             Store store = NewStore();

@@ -178,15 +178,21 @@ namespace Sculpture.Tests.Package
         }
 
         [Fact]
-        public void The_association_tool_links_two_entities_and_refuses_an_entity_and_a_service()
+        public void The_association_tool_links_two_entities_and_refuses_an_entity_and_a_service_and_Delete_removes_an_entity_with_its_links_and_shapes()
         {
             shell.OpenDocument(SamplePath);
 
             Association link = (Association)shell.Connect("Association", "Product", "Customer").Single();
             Assert.Equal(new[] { "Product", "Customer" }, new[] { link.SourceEntity.Name, link.TargetEntity.Name });
             Assert.Null(shell.GetSelectedToolboxItem());
+            PresentationElement[] shapes = PresentationViewsSubject.GetPresentation(link).Concat(PresentationViewsSubject.GetPresentation(link.SourceEntity)).ToArray();
+            Assert.IsType<AssociationConnector>(shapes[0]);
 
             Assert.Null(shell.Connect("Association", "Customer", "CustomerService"));
+
+            shell.Delete("Product");
+            Assert.True(link.IsDeleted);
+            Assert.Equal(new[] { true, true }, shapes.Select(e => e.IsDeleted));
         }
 
         [Fact]
