@@ -92,16 +92,9 @@ namespace MoldBase.EditorControls
 
                 _suspendGridEvents = true;
 
-                // Mono's grid mishandles the new row of a bound table (it hides the last row, adds
-                // blank rows, throws when the new row is committed) and opens no list over a bound
-                // types list, so the grid and the type names are filled unbound from the tables.
+                // Mono's grid mishandles a bound table, so the grid is filled unbound.
                 FillTable();
-                TypeCol.Items.Clear();
-                foreach (DataRow type in _typesDt.Rows)
-                    TypeCol.Items.Add(type["TypeName"]);
-                _membersGrd.Rows.Clear();
-                foreach (DataRow row in _dataTable.Rows)
-                    _membersGrd.Rows.Add(row.ItemArray);
+                GridHelper.Fill(_membersGrd, _dataTable, TypeCol, _typesDt);
 
                 _suspendGridEvents = false;
             }
