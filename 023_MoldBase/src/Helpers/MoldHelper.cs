@@ -46,5 +46,30 @@ namespace MoldBase.Helpers
         {
             SetPropertyValue(element, PropertyName, value == null ? null : value.ToString());
         }
+
+        /// <summary>
+        /// The entity's members by their UI Order, those without one in model order (the templates' order).
+        /// </summary>
+        public static List<Member> OrderedMembers(Entity entity)
+        {
+            List<Member> members = new List<Member>(entity.Members);
+            members.Sort(delegate(Member a, Member b) { return UIOrder(a) != UIOrder(b) ? UIOrder(a).CompareTo(UIOrder(b)) : entity.Members.IndexOf(a).CompareTo(entity.Members.IndexOf(b)); });
+            return members;
+        }
+
+        private static int UIOrder(Member member)
+        {
+            int order;
+            return int.TryParse(GetPropertyValue(member, "UIOrder"), out order) ? order : int.MaxValue;
+        }
+
+        /// <summary>
+        /// The member's Display Name, or its name when it has none.
+        /// </summary>
+        public static string DisplayName(Member member)
+        {
+            string displayName = GetPropertyValue(member, "DisplayName");
+            return string.IsNullOrEmpty(displayName) ? member.Name : displayName;
+        }
     }
 }
