@@ -47,38 +47,46 @@ namespace VisualStudioHost
 
 			for (int i = 1; i < args.Length - 1; i += args[i] == "--connect" ? 4 : 2)
 			{
-				if (args[i] == "--select")
-					output.WriteLine((shell.Select(args[i + 1]) ? "Selected " : "No element named ") + args[i + 1]);
-				else if (args[i] == "--command")
+				try
 				{
-					output.WriteLine((shell.RunCommand(args[i + 1]) ? "Ran " : "No command ") + args[i + 1]);
-					ListMessages(view, output);
+					if (args[i] == "--select")
+						output.WriteLine((shell.Select(args[i + 1]) ? "Selected " : "No element named ") + args[i + 1]);
+					else if (args[i] == "--command")
+					{
+						output.WriteLine((shell.RunCommand(args[i + 1]) ? "Ran " : "No command ") + args[i + 1]);
+						ListMessages(view, output);
+					}
+					else if (args[i] == "--add")
+					{
+						IList<ModelElement> elements = shell.Add(args[i + 1]);
+						foreach (ModelElement element in elements ?? new ModelElement[0])
+							output.WriteLine("Added " + SerializationUtilities.GetElementName(element));
+						if (elements == null)
+							output.WriteLine("Refused: the diagram does not take " + args[i + 1]);
+					}
+					else if (args[i] == "--connect" && i + 3 < args.Length)
+					{
+						IList<ElementLink> links = shell.Connect(args[i + 1], args[i + 2], args[i + 3]);
+						foreach (ElementLink link in links ?? new ElementLink[0])
+							output.WriteLine("Linked " + args[i + 2] + " to " + args[i + 3] + ": " + link.GetDomainClass().Name + " " + SerializationUtilities.GetElementName(link));
+						if (links == null)
+							output.WriteLine("Refused: " + args[i + 1] + " does not connect " + args[i + 2] + " to " + args[i + 3]);
+					}
+					else if (args[i] == "--delete")
+					{
+						shell.Delete(args[i + 1]);
+						output.WriteLine("Deleted " + args[i + 1]);
+					}
+					else if (args[i] == "--save")
+					{
+						view.DocData.SaveDocData(Path.GetFullPath(args[i + 1]));
+						output.WriteLine("Saved " + view.DocData.FileName);
+					}
 				}
-				else if (args[i] == "--add")
+				catch (ArgumentException e)
 				{
-					IList<ModelElement> elements = shell.Add(args[i + 1]);
-					foreach (ModelElement element in elements ?? new ModelElement[0])
-						output.WriteLine("Added " + SerializationUtilities.GetElementName(element));
-					if (elements == null)
-						output.WriteLine("Refused: the diagram does not take " + args[i + 1]);
-				}
-				else if (args[i] == "--connect" && i + 3 < args.Length)
-				{
-					IList<ElementLink> links = shell.Connect(args[i + 1], args[i + 2], args[i + 3]);
-					foreach (ElementLink link in links ?? new ElementLink[0])
-						output.WriteLine("Linked " + args[i + 2] + " to " + args[i + 3] + ": " + link.GetDomainClass().Name + " " + SerializationUtilities.GetElementName(link));
-					if (links == null)
-						output.WriteLine("Refused: " + args[i + 1] + " does not connect " + args[i + 2] + " to " + args[i + 3]);
-				}
-				else if (args[i] == "--delete")
-				{
-					shell.Delete(args[i + 1]);
-					output.WriteLine("Deleted " + args[i + 1]);
-				}
-				else if (args[i] == "--save")
-				{
-					view.DocData.SaveDocData(Path.GetFullPath(args[i + 1]));
-					output.WriteLine("Saved " + view.DocData.FileName);
+					// A toolbox item or element not found: one line, and the run goes on.
+					output.WriteLine(e.Message);
 				}
 			}
 

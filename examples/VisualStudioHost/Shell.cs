@@ -144,7 +144,7 @@ namespace VisualStudioHost
 		}
 
 		/// <summary>
-		/// Selects the element of the given name in the active document.
+		/// Selects the element of the given name (or id) in the active document.
 		/// </summary>
 		public bool Select(string name)
 		{
@@ -192,8 +192,14 @@ namespace VisualStudioHost
 			this.SetSelectedToolboxItem(item);
 		}
 
+		/// <summary>
+		/// The element of the given name, or, for one that has no name, of the given id (as the host prints it).
+		/// </summary>
 		private ModelElement FindElement(string name)
 		{
+			Guid id;
+			if (Guid.TryParse(name, out id))
+				return this.currentDocumentView.DocData.Store.ElementDirectory.FindElement(id);
 			foreach (ModelElement element in this.currentDocumentView.DocData.Store.ElementDirectory.AllElements)
 			{
 				if (DomainClassInfo.HasNameProperty(element) && name == (string)element.GetDomainClass().NameDomainProperty.GetValue(element))

@@ -178,9 +178,12 @@ namespace Sculpture.Tests.Package
         }
 
         [Fact]
-        public void The_association_tool_links_two_entities_and_refuses_an_entity_and_a_service_and_Delete_removes_an_entity_with_its_links_and_shapes()
+        public void The_association_tool_links_two_entities_and_refuses_an_entity_and_a_service_a_comment_is_linked_by_its_id_and_Delete_removes_an_entity_with_its_links_and_shapes()
         {
             shell.OpenDocument(SamplePath);
+            Comment comment = (Comment)shell.Add("Comment").Single();
+            CommentLink commentLink = (CommentLink)shell.Connect("Comment Link", comment.Id.ToString("B"), "Customer").Single();
+            Assert.Equal("Customer", ((Entity)commentLink.CommentConnectableElement).Name);
 
             Association link = (Association)shell.Connect("Association", "Product", "Customer").Single();
             Assert.Equal(new[] { "Product", "Customer" }, new[] { link.SourceEntity.Name, link.TargetEntity.Name });
@@ -193,6 +196,8 @@ namespace Sculpture.Tests.Package
             shell.Delete("Product");
             Assert.True(link.IsDeleted);
             Assert.Equal(new[] { true, true }, shapes.Select(e => e.IsDeleted));
+            Control window = (Control)shell.Frames[1].Pane.Window;
+            Assert.DoesNotContain(Find<ToolStrip>(window).SelectMany(t => t.Items.Cast<ToolStripItem>()), i => i.Text == "Members of [Product]");
         }
 
         [Fact]

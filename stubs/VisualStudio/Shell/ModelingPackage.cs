@@ -335,7 +335,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 
 		/// <summary>
 		/// Deletes the selected element, or the element of the selected shape, in one transaction; its delete
-		/// propagation runs, and the window's selection is emptied.
+		/// propagation runs, and the selection moves to the diagram, as in Visual Studio (in another window it is emptied).
 		/// </summary>
 		private void OnMenuDelete(object sender, EventArgs e)
 		{
@@ -351,7 +351,8 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 				element.Delete();
 				transaction.Commit();
 			}
-			pane.SelectObjects(0, new object[0], 0);
+			DiagramView designer = pane is ModelingDocView ? ((ModelingDocView)pane).CurrentDesigner : null;
+			pane.SelectObjects(1, designer == null ? new object[0] : new object[] { designer.Diagram }, 0);
 		}
 
 		/// <summary>
