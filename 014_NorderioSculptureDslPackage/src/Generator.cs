@@ -73,9 +73,6 @@ namespace Norderio.Sculpture.DslPackage
 					IOutputCondition condition = model.GetOutputCondition(mold, template.OutputCondtion);
 					foreach (ModelElement element in this.GetElements(model, template))
 					{
-						if (condition != null && !condition.CanGenerate(element))
-							continue;
-
 						string projectName = ModelElementHelper.GetModelElementPropertyValue(model.Molds, model, mold.Name, template.OutputProject);
 						Project project = DteHelper.FindProjectByName(this.DTE.Solution, projectName);
 						string elementName = ModelElementHelper.GetModelElementPropertyValue(model.Molds, element, mold.Name, "Name");
@@ -86,6 +83,9 @@ namespace Norderio.Sculpture.DslPackage
 							errorCount++;
 							continue;
 						}
+						if (condition != null && !condition.CanGenerate(element))
+							continue;
+
 						string filePath = Path.Combine(Path.GetDirectoryName(project.FullName), string.Format(template.OutputPattern, elementName));
 						if (!template.OverWrite && File.Exists(filePath))
 							continue;

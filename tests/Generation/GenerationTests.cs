@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using Microsoft.CSharp;
+using Microsoft.Practices.RepositoryFactory.SchemaDiscovery.ObjectModel.Base;
 using Microsoft.VisualStudio.Modeling;
 using Norderio.Sculpture;
 using Norderio.Sculpture.CommonHelpers;
@@ -79,7 +80,13 @@ namespace Sculpture.Tests.Generation
             Assert.Equal(expected.OrderBy(f => f, StringComparer.Ordinal), written.OrderBy(f => f, StringComparer.Ordinal));
             Assert.Contains("Generation Complete: 23 file(s) generated, 0 error(s)", output);
             Assert.Contains("<asp:Label ID=\"OrderDateLabel\" runat=\"server\" AssociatedControlID=\"OrderDateTextBox\" Text=\"Order Date\" />", Read("Northwind.UI/Pages/Order/OrderForm.aspx"));
-            Assert.Contains("<Member Name=\"OrderDate\" ColumnName=\"OrderDate\" Type=\"DateTime\" />", Read("Northwind.DataAccess/Mapping.Sculpture.xml"));
+
+            // The DAAB repository's Configuration reads the mapping back from an assembly that embeds it.
+            CompilerParameters parameters = new CompilerParameters();
+            parameters.EmbeddedResources.Add(Path.Combine(solution, "Northwind.DataAccess/Mapping.Sculpture.xml"));
+            Assembly mapped = new CSharpCodeProvider().CompileAssemblyFromSource(parameters, string.Empty).CompiledAssembly;
+            Norderio.Sculpture.DAAB.Repository.Member customerId = new Norderio.Sculpture.DAAB.Repository.Configuration().AddAssembly(mapped).Single(e => e.Name == "Customer").Members.Single(m => m.Name == "CustomerID");
+            Assert.Equal(new object[] { DatabaseType.NVarChar, 5, true, typeof(string) }, new object[] { customerId.DbType, customerId.DbSize, customerId.IsPrimaryKey, customerId.Type });
 
             // DAABMold's post-generate action: the mapping file becomes an embedded resource, the connection string goes into the config.
             Assert.Contains("<EmbeddedResource Include=\"Mapping.Sculpture.xml\" />", Read("Northwind.DataAccess/Northwind.DataAccess.csproj"));
@@ -107,7 +114,7 @@ namespace Sculpture.Tests.Generation
             Assert.Empty(results.Errors.Cast<CompilerError>().Where(e => !e.IsWarning).Select(e => e.ToString()));
             Assert.Contains("this.ShippedDateTextBox.TabIndex = 2;", Read("Northwind.UI/Forms/OrderForm.Designer.cs"));
             Assert.Contains("[OrderDate] DateTime NULL,\n    [ShippedDate] DateTime NULL,\n    CONSTRAINT [PK_Order] PRIMARY KEY ([OrderID])", Read("Northwind.DataAccess/Northwind.sql"));
-            Assert.Contains("public DateTime ShippedDate", Read("Northwind.Services/IOrderService.cs"));
+            Assert.Contains("public DateTime? ShippedDate", Read("Northwind.Services/IOrderService.cs"));
             Assert.Contains("Order GetById(int orderID);", Read("Northwind.Services/IOrderService.cs"));
         }
 
@@ -121,6 +128,7 @@ namespace Sculpture.Tests.Generation
             using (Transaction transaction = model.Store.TransactionManager.BeginTransaction())
             {
                 ModelElementHelper.SetModelElementPropertyValue(model.Molds, model, "SQLServerMold", "GenerateDBScript", "False");
+                model.DataContracts.Single().Delete();
                 transaction.Commit();
             }
 
@@ -131,6 +139,9 @@ namespace Sculpture.Tests.Generation
             Assert.Equal("mine", Read("Northwind.Services/ICustomerService.cs"));
             Assert.Contains("Order", Read("Northwind.Services/IOrderService.cs"));
             Assert.False(File.Exists(Path.Combine(solution, "Northwind.DataAccess/Northwind.sql")));
+            // Without data contracts no DataContractBase is generated, and the entities' contracts do without it.
+            Assert.False(File.Exists(Path.Combine(solution, "Northwind.DataContracts/DataContractBase.cs")));
+            Assert.DoesNotMatch("DataContractBase|using Northwind.DataContracts", Read("Northwind.Services/IOrderService.cs"));
         }
 
         [Fact]
@@ -154,7 +165,7 @@ namespace Sculpture.Tests.Generation
         public void A_missing_mold_a_missing_output_project_and_a_failing_post_action_are_reported_and_the_run_completes()
         {
             string modelFile = Path.Combine(solution, "Northwind.sculpture");
-            File.WriteAllText(modelFile, File.ReadAllText(Path.Combine(Samples, "Northwind.sculpture")).Replace("MoldBase;", "MoldBase;NoSuchMold;").Replace("&gt;Northwind.DataAccess&lt;", "&gt;NoSuchProject&lt;"));
+            File.WriteAllText(modelFile, File.ReadAllText(Path.Combine(Samples, "Northwind.sculpture")).Replace("MoldBase;", "MoldBase;NoSuchMold;").Replace("&gt;Northwind.DataAccess&lt;", "&gt;NoSuchProject&lt;").Replace("&gt;Northwind.UI&lt;", "&gt;NoSuchUI&lt;"));
             File.Copy(Path.Combine(Samples, "Northwind.sculpture.diagram"), modelFile + ".diagram");
             shell.OpenDocument(modelFile);
 
@@ -162,8 +173,10 @@ namespace Sculpture.Tests.Generation
 
             Assert.Contains("Warning: The mold 'NoSuchMold' named in MoldReferences is not found", output);
             Assert.Contains("Templates/Mapping.tt (Northwind)(0,0): error: The output project 'NoSuchProject' (DAProject) is not in the solution.", output);
+            // The UI templates' output conditions look in the output project, so the missing project is found first.
+            Assert.Contains("Templates/EntityForm.tt (Customer)(0,0): error: The output project 'NoSuchUI' (UIProject) is not in the solution.", output);
             Assert.Contains("DAABMold.PostGeneration: error: Object reference not set", output);
-            Assert.Contains("Generation Complete: 21 file(s) generated, 3 error(s)", output);
+            Assert.Contains("Generation Complete: 4 file(s) generated, 20 error(s)", output);
         }
     }
 }

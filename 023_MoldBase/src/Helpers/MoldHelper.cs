@@ -71,5 +71,17 @@ namespace MoldBase.Helpers
             string displayName = GetPropertyValue(member, "DisplayName");
             return string.IsNullOrEmpty(displayName) ? member.Name : displayName;
         }
+
+        /// <summary>
+        /// The member's C# type, nullable (DateTime?) when it is a value type and the member allows nulls.
+        /// </summary>
+        public static string MemberType(Member member)
+        {
+            string type = GetPropertyValue(member, "Type");
+            string clrType;
+            if (GetPropertyValue<bool>(member, "IsNullable") && Constants.DataTypes.Values.TryGetValue(type, out clrType) && Type.GetType(clrType).IsValueType)
+                return type + "?";
+            return type;
+        }
     }
 }
