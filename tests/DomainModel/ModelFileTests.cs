@@ -29,7 +29,7 @@ namespace Sculpture.Tests.DomainModel
             Directory.Delete(folder, true);
         }
 
-        internal static readonly string SamplePath = Path.Combine(Path.GetDirectoryName(SourcePath()), "../../samples/Northwind.sculpture");
+        internal static readonly string SamplePath = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(SourcePath()), "../../samples/Northwind.sculpture"));
 
         private static string SourcePath([CallerFilePath] string path = "")
         {

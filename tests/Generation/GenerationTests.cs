@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using Microsoft.CSharp;
 using Microsoft.Practices.RepositoryFactory.SchemaDiscovery.ObjectModel.Base;
 using Microsoft.VisualStudio.Modeling;
@@ -21,7 +20,7 @@ namespace Sculpture.Tests.Generation
     /// </summary>
     public class GenerationTests : IDisposable
     {
-        private static readonly string Samples = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(SourcePath()), "../../samples"));
+        private static readonly string Samples = Path.GetDirectoryName(Sculpture.Tests.DomainModel.ModelFileTests.SamplePath);
 
         private readonly string solution = Path.Combine(Path.GetTempPath(), "sculpture-" + Guid.NewGuid().ToString("N"));
         private readonly StringWriter pane = new StringWriter();
@@ -45,11 +44,6 @@ namespace Sculpture.Tests.Generation
         public void Dispose()
         {
             Directory.Delete(solution, true);
-        }
-
-        private static string SourcePath([CallerFilePath] string path = "")
-        {
-            return path;
         }
 
         private string Generate()

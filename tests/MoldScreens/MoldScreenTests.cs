@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
@@ -23,6 +22,7 @@ using UIMold.CommandSet;
 using UIMold.Editors;
 using VisualStudioHost;
 using Xunit;
+using static Sculpture.Tests.DomainModel.ModelFileTests;
 
 namespace Sculpture.Tests.MoldScreens
 {
@@ -32,8 +32,6 @@ namespace Sculpture.Tests.MoldScreens
     /// </summary>
     public class MoldScreenTests : IDisposable
     {
-        private static readonly string SamplePath = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(SourcePath()), "../../samples/Northwind.sculpture"));
-
         private readonly Form window = new Form();
         private readonly SculptureModel model;
 
@@ -80,12 +78,7 @@ namespace Sculpture.Tests.MoldScreens
             window.Dispose();
         }
 
-        private static string SourcePath([CallerFilePath] string path = "")
-        {
-            return path;
-        }
-
-        private static IEnumerable<T> Find<T>(Control control) where T : Control
+        internal static IEnumerable<T> Find<T>(Control control) where T : Control
         {
             foreach (Control child in control.Controls)
             {

@@ -4,7 +4,6 @@ using System.ComponentModel.Design;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Diagrams;
@@ -17,6 +16,8 @@ using Norderio.Sculpture.SerializableTypes;
 using Sculpture.Tests.DomainModel;
 using VisualStudioHost;
 using Xunit;
+using static Sculpture.Tests.DomainModel.ModelFileTests;
+using static Sculpture.Tests.MoldScreens.MoldScreenTests;
 
 namespace Sculpture.Tests.Package
 {
@@ -25,8 +26,6 @@ namespace Sculpture.Tests.Package
     /// </summary>
     public class PackageTests
     {
-        private static readonly string SamplePath = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(SourcePath()), "../../samples/Northwind.sculpture"));
-
         private readonly StringWriter output = new StringWriter();
         private readonly Shell shell;
         private readonly Microsoft.VisualStudio.Shell.Package package;
@@ -42,22 +41,6 @@ namespace Sculpture.Tests.Package
             Shell other = new Shell(null, TextWriter.Null);
             other.LoadPackage(Assembly.Load("Norderio.Sculpture.DslPackage"));
             return other.OpenDocument(fileName);
-        }
-
-        private static string SourcePath([CallerFilePath] string path = "")
-        {
-            return path;
-        }
-
-        private static IEnumerable<T> Find<T>(Control control) where T : Control
-        {
-            foreach (Control child in control.Controls)
-            {
-                if (child is T)
-                    yield return (T)child;
-                foreach (T found in Find<T>(child))
-                    yield return found;
-            }
         }
 
         private static IEnumerable<string> Texts(TreeNodeCollection nodes)
