@@ -103,7 +103,7 @@ namespace ElmeRia.Entities {
 					this.SendPropertyChanging();
 					this._passengerId = value;
 					this.SendPropertyChanged("PassengerId");
-					if (!(_entityState == EntityState.Unchanged)) _entityState = EntityState.Changed;
+					if (_entityState == EntityState.Unchanged) _entityState = EntityState.Changed;
 				}
 			}
 		}
@@ -119,7 +119,7 @@ namespace ElmeRia.Entities {
 					this.SendPropertyChanging();
 					this._flightDate = value;
 					this.SendPropertyChanged("FlightDate");
-					if (!(_entityState == EntityState.Unchanged)) _entityState = EntityState.Changed;
+					if (_entityState == EntityState.Unchanged) _entityState = EntityState.Changed;
 				}
 			}
 		}
@@ -136,7 +136,7 @@ namespace ElmeRia.Entities {
 					this.SendPropertyChanging();
 					this._passengerName = value;
 					this.SendPropertyChanged("PassengerName");
-					if (!(_entityState == EntityState.Unchanged)) _entityState = EntityState.Changed;
+					if (_entityState == EntityState.Unchanged) _entityState = EntityState.Changed;
 				}
 			}
 		}
@@ -152,7 +152,7 @@ namespace ElmeRia.Entities {
 					this.SendPropertyChanging();
 					this._age = value;
 					this.SendPropertyChanged("Age");
-					if (!(_entityState == EntityState.Unchanged)) _entityState = EntityState.Changed;
+					if (_entityState == EntityState.Unchanged) _entityState = EntityState.Changed;
 				}
 			}
 		}
@@ -169,7 +169,7 @@ namespace ElmeRia.Entities {
 					this.SendPropertyChanging();
 					this._gender = value;
 					this.SendPropertyChanged("Gender");
-					if (!(_entityState == EntityState.Unchanged)) _entityState = EntityState.Changed;
+					if (_entityState == EntityState.Unchanged) _entityState = EntityState.Changed;
 				}
 			}
 		}
@@ -191,7 +191,7 @@ namespace ElmeRia.Entities {
 					this.SendPropertyChanging();
 					this._mobile = value;
 					this.SendPropertyChanged("Mobile");
-					if (!(_entityState == EntityState.Unchanged)) _entityState = EntityState.Changed;
+					if (_entityState == EntityState.Unchanged) _entityState = EntityState.Changed;
 				}
 			}
 		}
@@ -208,7 +208,7 @@ namespace ElmeRia.Entities {
 					this.SendPropertyChanging();
 					this._email = value;
 					this.SendPropertyChanged("Email");
-					if (!(_entityState == EntityState.Unchanged)) _entityState = EntityState.Changed;
+					if (_entityState == EntityState.Unchanged) _entityState = EntityState.Changed;
 				}
 			}
 		}
@@ -227,7 +227,7 @@ namespace ElmeRia.Entities {
 					this.SendPropertyChanging();
 					this._amountEarned = value;
 					this.SendPropertyChanged("AmountEarned");
-					if (!(_entityState == EntityState.Unchanged)) _entityState = EntityState.Changed;
+					if (_entityState == EntityState.Unchanged) _entityState = EntityState.Changed;
 				}
 			}
 		}
@@ -244,7 +244,7 @@ namespace ElmeRia.Entities {
 					this.SendPropertyChanging();
 					this._city = value;
 					this.SendPropertyChanged("City");
-					if (!(_entityState == EntityState.Unchanged)) _entityState = EntityState.Changed;
+					if (_entityState == EntityState.Unchanged) _entityState = EntityState.Changed;
 				}
 			}
 		}
@@ -260,7 +260,7 @@ namespace ElmeRia.Entities {
 					this.SendPropertyChanging();
 					this._launchCount = value;
 					this.SendPropertyChanged("LaunchCount");
-					if (!(_entityState == EntityState.Unchanged)) _entityState = EntityState.Changed;
+					if (_entityState == EntityState.Unchanged) _entityState = EntityState.Changed;
 				}
 			}
 		}
@@ -283,7 +283,7 @@ namespace ElmeRia.Entities {
 					this.SendPropertyChanging();
 					this._pilotId = value;
 					this.SendPropertyChanged("PilotId");
-					if (!(_entityState == EntityState.Unchanged)) _entityState = EntityState.Changed;
+					if (_entityState == EntityState.Unchanged) _entityState = EntityState.Changed;
 				}
 			}
 		}
