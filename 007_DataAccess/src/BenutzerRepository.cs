@@ -60,7 +60,7 @@ namespace DataAccess
         {
             // wenn nicht enthalten, den Context kennen lernen
             if (!_entityTable.Contains(_Benutzer)) _entityTable.Attach(_Benutzer);
-            _Benutzer.EntityState = Entities.EntityState.Added;
+            _Benutzer.EntityState = Entities.EntityState.Changed;
         }
 
         public void Update(List<Benutzer> _Benutzers)
@@ -69,7 +69,7 @@ namespace DataAccess
             {
                 // wenn nicht enthalten, den Context kennen lernen
                 if (!_entityTable.Contains(_Benutzer)) _entityTable.Attach(_Benutzer);
-                _Benutzer.EntityState = Entities.EntityState.Added;
+                _Benutzer.EntityState = Entities.EntityState.Changed;
             }
         }
 
@@ -80,7 +80,7 @@ namespace DataAccess
         public void Delete(Benutzer _Benutzer)
         {
             // wenn nicht enthalten, den Context kennen lernen
-            if (!_entityTable.Contains(_Benutzer)) _entityTable.Attach(_Benutzer);
+            if (_entityTable.GetOriginalEntityState(_Benutzer) == null) _entityTable.Attach(_Benutzer);
             _entityTable.DeleteOnSubmit(_Benutzer);
             _Benutzer.EntityState = Entities.EntityState.Deleted;
             // Kommt noch per _context.CommitChanges(); wenns was zu löschen gibt
@@ -91,7 +91,7 @@ namespace DataAccess
             foreach (Benutzer _Benutzer in _Benutzers)
             {
                 // wenn nicht enthalten, den Context kennen lernen
-                if (!_entityTable.Contains(_Benutzer)) _entityTable.Attach(_Benutzer);
+                if (_entityTable.GetOriginalEntityState(_Benutzer) == null) _entityTable.Attach(_Benutzer);
                 _entityTable.DeleteOnSubmit(_Benutzer);
                 _Benutzer.EntityState = Entities.EntityState.Deleted;
             }
