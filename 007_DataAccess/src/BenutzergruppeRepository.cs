@@ -60,7 +60,7 @@ namespace DataAccess
         {
             // wenn nicht enthalten, den Context kennen lernen
             if (!_entityTable.Contains(_Benutzergruppe)) _entityTable.Attach(_Benutzergruppe);
-            _Benutzergruppe.EntityState = Entities.EntityState.Added;
+            _Benutzergruppe.EntityState = Entities.EntityState.Changed;
         }
 
         public void Update(List<Benutzergruppe> _Benutzergruppes)
@@ -69,7 +69,7 @@ namespace DataAccess
             {
                 // wenn nicht enthalten, den Context kennen lernen
                 if (!_entityTable.Contains(_Benutzergruppe)) _entityTable.Attach(_Benutzergruppe);
-                _Benutzergruppe.EntityState = Entities.EntityState.Added;
+                _Benutzergruppe.EntityState = Entities.EntityState.Changed;
             }
         }
 
@@ -80,7 +80,7 @@ namespace DataAccess
         public void Delete(Benutzergruppe _Benutzergruppe)
         {
             // wenn nicht enthalten, den Context kennen lernen
-            if (!_entityTable.Contains(_Benutzergruppe)) _entityTable.Attach(_Benutzergruppe);
+            if (_entityTable.GetOriginalEntityState(_Benutzergruppe) == null) _entityTable.Attach(_Benutzergruppe);
             _entityTable.DeleteOnSubmit(_Benutzergruppe);
             _Benutzergruppe.EntityState = Entities.EntityState.Deleted;
             // Kommt noch per _context.CommitChanges(); wenns was zu löschen gibt
@@ -91,7 +91,7 @@ namespace DataAccess
             foreach (Benutzergruppe _Benutzergruppe in _Benutzergruppes)
             {
                 // wenn nicht enthalten, den Context kennen lernen
-                if (!_entityTable.Contains(_Benutzergruppe)) _entityTable.Attach(_Benutzergruppe);
+                if (_entityTable.GetOriginalEntityState(_Benutzergruppe) == null) _entityTable.Attach(_Benutzergruppe);
                 _entityTable.DeleteOnSubmit(_Benutzergruppe);
                 _Benutzergruppe.EntityState = Entities.EntityState.Deleted;
             }
