@@ -60,7 +60,7 @@ namespace DataAccess
         {
             // wenn nicht enthalten, den Context kennen lernen
             if (!_entityTable.Contains(_BezBenutzerGruppe)) _entityTable.Attach(_BezBenutzerGruppe);
-            _BezBenutzerGruppe.EntityState = Entities.EntityState.Added;
+            _BezBenutzerGruppe.EntityState = Entities.EntityState.Changed;
         }
 
         public void Update(List<BezBenutzerGruppe> _BezBenutzerGruppes)
@@ -69,7 +69,7 @@ namespace DataAccess
             {
                 // wenn nicht enthalten, den Context kennen lernen
                 if (!_entityTable.Contains(_BezBenutzerGruppe)) _entityTable.Attach(_BezBenutzerGruppe);
-                _BezBenutzerGruppe.EntityState = Entities.EntityState.Added;
+                _BezBenutzerGruppe.EntityState = Entities.EntityState.Changed;
             }
         }
 
@@ -80,7 +80,7 @@ namespace DataAccess
         public void Delete(BezBenutzerGruppe _BezBenutzerGruppe)
         {
             // wenn nicht enthalten, den Context kennen lernen
-            if (!_entityTable.Contains(_BezBenutzerGruppe)) _entityTable.Attach(_BezBenutzerGruppe);
+            if (_entityTable.GetOriginalEntityState(_BezBenutzerGruppe) == null) _entityTable.Attach(_BezBenutzerGruppe);
             _entityTable.DeleteOnSubmit(_BezBenutzerGruppe);
             _BezBenutzerGruppe.EntityState = Entities.EntityState.Deleted;
             // Kommt noch per _context.CommitChanges(); wenns was zu löschen gibt
@@ -91,7 +91,7 @@ namespace DataAccess
             foreach (BezBenutzerGruppe _BezBenutzerGruppe in _BezBenutzerGruppes)
             {
                 // wenn nicht enthalten, den Context kennen lernen
-                if (!_entityTable.Contains(_BezBenutzerGruppe)) _entityTable.Attach(_BezBenutzerGruppe);
+                if (_entityTable.GetOriginalEntityState(_BezBenutzerGruppe) == null) _entityTable.Attach(_BezBenutzerGruppe);
                 _entityTable.DeleteOnSubmit(_BezBenutzerGruppe);
                 _BezBenutzerGruppe.EntityState = Entities.EntityState.Deleted;
             }
