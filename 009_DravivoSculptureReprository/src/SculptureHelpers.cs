@@ -67,7 +67,7 @@ namespace Dravivo.Sculpture.Reprository
                     }
                 case DatabaseType.Char:
                     {
-                        return System.Data.DbType.Byte;
+                        return System.Data.DbType.String;
                     }
                 case DatabaseType.Text:
                     {
@@ -91,7 +91,7 @@ namespace Dravivo.Sculpture.Reprository
                     }
                 case DatabaseType.Numeric:
                     {
-                        return System.Data.DbType.Int64;
+                        return System.Data.DbType.Decimal;
                     }
                 case DatabaseType.Int:
                     {

@@ -32,6 +32,8 @@ namespace Sculpture.Tests.Daab
         {
             Assert.Equal(DbType.Int32, SculptureHelpers.GetGenericDBType(DatabaseType.Int));
             Assert.Equal(DbType.String, SculptureHelpers.GetGenericDBType(DatabaseType.NVarChar));
+            Assert.Equal(DbType.String, SculptureHelpers.GetGenericDBType(DatabaseType.Char));
+            Assert.Equal(DbType.Decimal, SculptureHelpers.GetGenericDBType(DatabaseType.Numeric));
             Assert.Equal(DbType.Currency, SculptureHelpers.GetGenericDBType(DatabaseType.SmallMoney));
             Assert.Equal(DbType.Guid, SculptureHelpers.GetGenericDBType(DatabaseType.UniqueIdentifier));
             Assert.Equal(DbType.Object, SculptureHelpers.GetGenericDBType(DatabaseType.BigInt));
