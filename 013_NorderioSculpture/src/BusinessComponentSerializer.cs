@@ -182,7 +182,7 @@ namespace Norderio.Sculpture
 				// position.
 				if (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == global::System.Xml.XmlNodeType.Element)
 
-					this.ReadChildElements(serializationContext, typedElement, reader);
+					ReadChildElements(serializationContext, typedElement, reader);
 			}
 
 			/// <summary>
