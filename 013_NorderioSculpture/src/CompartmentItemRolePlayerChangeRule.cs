@@ -4,26 +4,26 @@ using Microsoft.VisualStudio.Modeling;
 
 namespace Norderio.Sculpture
 {
-	// Each attribute registers this rule for one item relationship. It fires once when the local
+	// Each attribute registers this rule for one item relationship. It fires once when the top-level
 	// transaction commits, so compartments are refreshed from the final state rather than after
 	// each intermediate change.
 	[RuleOn(typeof(EntityHasMembers), 
-		FireTime = TimeToFire.LocalCommit,
+		FireTime = TimeToFire.TopLevelCommit,
 		InitiallyDisabled = true)] // Disable at creation to prevent unexpected behavior during cut/copy/paste/merge operations
 	[RuleOn(typeof(DataContractHasDataMembers), 
-		FireTime = TimeToFire.LocalCommit,
+		FireTime = TimeToFire.TopLevelCommit,
 		InitiallyDisabled = true)] // Disable at creation to prevent unexpected behavior during cut/copy/paste/merge operations
 	[RuleOn(typeof(FaultContractHasDataMembers), 
-		FireTime = TimeToFire.LocalCommit,
+		FireTime = TimeToFire.TopLevelCommit,
 		InitiallyDisabled = true)] // Disable at creation to prevent unexpected behavior during cut/copy/paste/merge operations
 	[RuleOn(typeof(ServiceHasOperations), 
-		FireTime = TimeToFire.LocalCommit,
+		FireTime = TimeToFire.TopLevelCommit,
 		InitiallyDisabled = true)] // Disable at creation to prevent unexpected behavior during cut/copy/paste/merge operations
 	[RuleOn(typeof(EntityHasCustomMethods), 
-		FireTime = TimeToFire.LocalCommit,
+		FireTime = TimeToFire.TopLevelCommit,
 		InitiallyDisabled = true)] // Disable at creation to prevent unexpected behavior during cut/copy/paste/merge operations
 	[RuleOn(typeof(DataContractEnumHasEnumNamedValues), 
-		FireTime = TimeToFire.LocalCommit,
+		FireTime = TimeToFire.TopLevelCommit,
 		InitiallyDisabled = true)] // Disable at creation to prevent unexpected behavior during cut/copy/paste/merge operations
 
 
