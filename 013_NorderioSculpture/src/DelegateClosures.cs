@@ -180,10 +180,10 @@ namespace Norderio.Sculpture
 		public virtual VisitorFilterResult ShouldVisitRelationship(ElementWalker walker, ModelElement sourceElement, DomainRoleInfo sourceRoleInfo, DomainRelationshipInfo domainRelationshipInfo, ElementLink targetRelationship)
 		{
 			// Unlike the delete closure, relationships are filtered too. A link is followed only
-			// when the element being walked from plays a listed role in it, so an element reached
-			// through an unlisted role adds nothing further to the copy.
+			// when the role opposite the element being walked from is listed, so links that lead
+			// to no listed role add nothing further to the copy.
 			if (sourceRoleInfo == null) throw new ArgumentNullException("sourceRoleInfo");
-			if (this.DomainRoles.Contains(sourceRoleInfo.Id))
+			if (this.DomainRoles.Contains(sourceRoleInfo.OppositeDomainRole.Id))
 				return VisitorFilterResult.Yes;
 			else
 				return VisitorFilterResult.No;
@@ -201,7 +201,7 @@ namespace Norderio.Sculpture
 		public virtual VisitorFilterResult ShouldVisitRolePlayer(ElementWalker walker, ModelElement sourceElement, ElementLink elementLink, DomainRoleInfo targetDomainRole, ModelElement targetRolePlayer)
 		{
 			// The same list then decides whether the element at the far end is taken. A link is
-			// followed through only when both its source role and its target role are listed.
+			// followed through only when its target role is listed.
 			if (targetDomainRole == null) throw new ArgumentNullException("targetDomainRole");
 			if (this.DomainRoles.Contains(targetDomainRole.Id))
 				return VisitorFilterResult.Yes;
