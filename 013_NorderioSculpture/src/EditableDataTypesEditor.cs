@@ -28,15 +28,15 @@ namespace Norderio.Sculpture
             ClassModelElement cme = pd.ModelElement as ClassModelElement;
             foreach (Entity entity in cme.Store.ElementDirectory.FindElements<Entity>())
             {
-                // Dictionary.Add throws on a duplicate key, so two entities with the same name, or
-                // an entity named like a data type, make this fail.
-                dict.Add(entity.Name, entity.Name);
+                // A repeated name, from two entities with the same name or an entity named like a
+                // data type, is listed once.
+                dict[entity.Name] = entity.Name;
             }
             // Entity names come first, then the built-in data type keys; each value equals its own
             // key.
             foreach (var item in DataTypes.Values)
             {
-                dict.Add(item.Key, item.Key);
+                dict[item.Key] = item.Key;
             }
             AddKeyValueItems(dict);
         }
