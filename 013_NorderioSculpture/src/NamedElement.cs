@@ -167,18 +167,17 @@ namespace Norderio.Sculpture
 							{
 								foreach (ManagedMember managedMember in ((ManagedEntity)entity).Members)
 								{
-									// The member-name match requires ":old" to end the key: for
-									// old name "Id" (length 2), "Order:Id" has ":Id" at index 5,
-									// and 5 + 2 + 1 = 8 equals the key length. IndexOf finds the
-									// first occurrence, so a key with ":Id" earlier in it as well
-									// fails this test.
-									if (managedMember.ForeignKey.IndexOf(":" + oldValue) >= 0 && managedMember.ForeignKey.IndexOf(":" + oldValue) + oldValue.Length + 1 == managedMember.ForeignKey.Length)
+									// The member-name match requires the key to be exactly
+									// "Entity:old" for the entity that owns the renamed member, so
+									// keys naming a same-named member of another entity are left
+									// alone.
+									if (managedMember.ForeignKey == ((ManagedMember)element).ManagedEntity.Name + ":" + oldValue)
 									{
 										using (Microsoft.VisualStudio.Modeling.Transaction trans = element.Store.TransactionManager.BeginTransaction())
 										{
-											// Replace rewrites every ":old" in the key, not only
-											// the trailing one tested above.
-											managedMember.ForeignKey = managedMember.ForeignKey.Replace(":" + oldValue, ":" + newValue);
+											// The key is rebuilt from the owning entity's name and
+											// the new member name.
+											managedMember.ForeignKey = ((ManagedMember)element).ManagedEntity.Name + ":" + newValue;
 											trans.Commit();
 										}
 									}
