@@ -30,6 +30,7 @@ namespace Norderio.Sculpture.DslPackage.Controls
         // Fields
         private DataTable _dataTable = new DataTable();
         private bool _suspendGridEvents = false;
+        private string _renamedFrom = null;
 
         private IContainer components = null;
 
@@ -111,6 +112,18 @@ namespace Norderio.Sculpture.DslPackage.Controls
 
             using (Transaction t = _store.TransactionManager.BeginTransaction())
             {
+                // An edited name cell renames the Method it held before the edit, so its data stays.
+                DataGridViewCellEventArgs cellArgs = e as DataGridViewCellEventArgs;
+                if (cellArgs != null && cellArgs.RowIndex >= 0 && cellArgs.ColumnIndex >= 0 && _renamedFrom != null
+                    && _methodsGrd.Columns[cellArgs.ColumnIndex].Name == "NameCol")
+                {
+                    Method renamed = GetMethod(_renamedFrom);
+                    object newName = _methodsGrd.Rows[cellArgs.RowIndex].Cells["NameCol"].Value;
+                    if (renamed != null && newName != null && newName.ToString() != string.Empty && GetMethod(newName.ToString()) == null)
+                        renamed.Name = newName.ToString();
+                }
+                _renamedFrom = null;
+
                 foreach (DataGridViewRow row in _methodsGrd.Rows)
                 {
                     // Rows without a name, including the new-row placeholder, are never created in
@@ -118,10 +131,9 @@ namespace Norderio.Sculpture.DslPackage.Controls
                     if (row.Cells["NameCol"].Value == null) continue; // Skip new row
                     if (row.Cells["NameCol"].Value.ToString() == string.Empty) continue;
 
-                    // Rows are matched to the model only by name. Renaming a row therefore creates
-                    // a new Method, and RemoveDeleted drops the one with the old name. With
-                    // duplicate names, every row updates the first match, and the last row's
-                    // values win.
+                    // Rows are matched to the model only by name. A name edit has already renamed
+                    // its Method above. With duplicate names, every row updates the first match,
+                    // and the last row's values win.
                     Method item = GetMethod(row.Cells["NameCol"].Value.ToString());
                     if (item == null)
                     {
@@ -140,6 +152,15 @@ namespace Norderio.Sculpture.DslPackage.Controls
                 RemoveDeleted();
                 t.Commit();
             }
+        }
+
+        private void _methodsGrd_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            _renamedFrom = null;
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || _methodsGrd.Rows[e.RowIndex].IsNewRow) return;
+            if (_methodsGrd.Columns[e.ColumnIndex].Name != "NameCol") return;
+            object value = _methodsGrd.Rows[e.RowIndex].Cells["NameCol"].Value;
+            _renamedFrom = value == null ? null : value.ToString();
         }
 
         private void _methodsGrd_SelectionChanged(object sender, EventArgs e)
@@ -315,6 +336,7 @@ namespace Norderio.Sculpture.DslPackage.Controls
             this._methodsGrd.UserAddedRow += new DataGridViewRowEventHandler(this.RefreshModel);
             this._methodsGrd.UserDeletedRow += new DataGridViewRowEventHandler(this.RefreshModel);
             this._methodsGrd.CellValueChanged += new DataGridViewCellEventHandler(this.RefreshModel);
+            this._methodsGrd.CellBeginEdit += new DataGridViewCellCancelEventHandler(this._methodsGrd_CellBeginEdit);
             this._methodsGrd.SelectionChanged += new EventHandler(this._methodsGrd_SelectionChanged);
             // 
             // ReturnTypeCol
