@@ -427,8 +427,9 @@ namespace Norderio.Sculpture.DslPackage
 								method.Generate = true;
 								method.SPName = entity.Name;
 								// Stored procedure entities that were not created in this run have
-								// no entry in _spParams, so the cast gives null here.
-								method.SPParameters = (string) _spParams[entity.Name];
+								// no entry in _spParams, so their stored parameters are kept.
+								if (_spParams.ContainsKey(entity.Name))
+									method.SPParameters = (string) _spParams[entity.Name];
 							}
 							else
 							{
