@@ -182,11 +182,16 @@ namespace Debugging.DataAccess
                 if (transaction == null)
                     _transaction.Commit();
             }
-            catch (InvalidEntityException ex)
+            catch (Exception)
             {
                 if (transaction == null)
                     _transaction.Rollback();
-                throw ex;
+                throw;
+            }
+            finally
+            {
+                if (transaction == null)
+                    _transaction.Dispose();
             }
 
             if (transaction == null)
@@ -238,11 +243,16 @@ namespace Debugging.DataAccess
                 if (transaction == null)
                     _transaction.Commit();
             }
-            catch (InvalidEntityException ex)
+            catch (Exception)
             {
                 if (transaction == null)
                     _transaction.Rollback();
-                throw ex;
+                throw;
+            }
+            finally
+            {
+                if (transaction == null)
+                    _transaction.Dispose();
             }
 
             if (transaction == null)
