@@ -170,7 +170,7 @@ namespace Debugging.DataAccess
 				if (transaction == null) 
 					tran.Commit();
 			}
-			catch(InvalidEntityException ex)
+			catch(Exception ex)
 			{
 				if(transaction == null)
 	            		tran.Rollback();
@@ -228,7 +228,7 @@ namespace Debugging.DataAccess
 				if (transaction == null) 
 					tran.Commit();
 			}
-			catch(InvalidEntityException ex)
+			catch(Exception ex)
 			{
 				if(transaction == null)
 	            		tran.Rollback();
