@@ -179,7 +179,7 @@ namespace Debugging.DataAccess
                 if (transaction == null)
                     currentTransaction.Commit();
             }
-            catch (InvalidEntityException ex)
+            catch (Exception ex)
             {
                 if (transaction == null)
                     currentTransaction.Rollback();
@@ -227,7 +227,7 @@ namespace Debugging.DataAccess
                 if (transaction == null)
                     currentTransaction.Commit();
             }
-            catch (InvalidEntityException ex)
+            catch (Exception ex)
             {
                 if (transaction == null)
                     currentTransaction.Rollback();
