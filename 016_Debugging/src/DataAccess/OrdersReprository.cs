@@ -120,6 +120,13 @@ namespace Debugging.DataAccess {
 				if (transaction == null) tx.Rollback();
 				throw ie;
 			}
+			catch {
+				if (transaction == null) tx.Rollback();
+				throw;
+			}
+			finally {
+				if (transaction == null) tx.Dispose();
+			}
 			if (transaction == null) {
 				foreach (Entities.Orders orders in ordersCollection) {
 					AcceptChanges(orders, types);
@@ -155,6 +162,13 @@ namespace Debugging.DataAccess {
 			catch (Entities.InvalidEntityException ie) {
 				if (transaction == null) tx.Rollback();
 				throw ie;
+			}
+			catch {
+				if (transaction == null) tx.Rollback();
+				throw;
+			}
+			finally {
+				if (transaction == null) tx.Dispose();
 			}
 			if (transaction == null) AcceptChanges(orders, types);
 
@@ -421,15 +435,18 @@ namespace Debugging.DataAccess {
 			foreach (Type t in AttachedTypes) {
 				if (t == typeof(Entities.Customers)) {
 					ICustomersReprository customersReprository = new CustomersReprository(_dataBase, _connection);
-					orders.CustomersSource = customersReprository.Find(string.Format(" CustomerID = " + Helpers.GetWhereValue(orders.CustomerID)))[0];
+					if (orders.CustomerID != null)
+						orders.CustomersSource = customersReprository.Find(string.Format(" CustomerID = " + Helpers.GetWhereValue(orders.CustomerID)))[0];
 				}
 				if (t == typeof(Entities.Employees)) {
 					IEmployeesReprository employeesReprository = new EmployeesReprository(_dataBase, _connection);
-					orders.EmployeesSource = employeesReprository.Find(string.Format(" EmployeeID = " + orders.EmployeeID.ToString()))[0];
+					if (orders.EmployeeID != null)
+						orders.EmployeesSource = employeesReprository.Find(string.Format(" EmployeeID = " + orders.EmployeeID.ToString()))[0];
 				}
 				if (t == typeof(Entities.Shippers)) {
 					IShippersReprository shippersReprository = new ShippersReprository(_dataBase, _connection);
-					orders.ShippersSource = shippersReprository.Find(string.Format(" ShipperID = " + orders.ShipVia.ToString()))[0];
+					if (orders.ShipVia != null)
+						orders.ShippersSource = shippersReprository.Find(string.Format(" ShipperID = " + orders.ShipVia.ToString()))[0];
 				}
 				if (t == typeof(Collection<Entities.OrderDetails>)) {
 					IOrderDetailsReprository orderDetailsReprository = new OrderDetailsReprository(_dataBase, _connection);
