@@ -674,12 +674,22 @@ namespace Debugging.DataAccess
 				if (type == typeof(Categories))
 				{	
 					ICategoriesReprository categoriesReprository = new CategoriesReprository(_dataBase,_connection);
-					products.CategoriesSource = categoriesReprository.Find(" CategoryID = " + products.CategoryID.ToString())[0];
+					if (products.CategoryID.HasValue)
+					{
+						Collection<Categories> categoriesRows = categoriesReprository.Find(" CategoryID = " + products.CategoryID.Value.ToString());
+						if (categoriesRows.Count > 0)
+							products.CategoriesSource = categoriesRows[0];
+					}
 				}
 				else if (type == typeof(Suppliers))
 				{	
 					ISuppliersReprository suppliersReprository = new SuppliersReprository(_dataBase,_connection);
-					products.SuppliersSource = suppliersReprository.Find(" SupplierID = " + products.SupplierID.ToString())[0];
+					if (products.SupplierID.HasValue)
+					{
+						Collection<Suppliers> suppliersRows = suppliersReprository.Find(" SupplierID = " + products.SupplierID.Value.ToString());
+						if (suppliersRows.Count > 0)
+							products.SuppliersSource = suppliersRows[0];
+					}
 				}
 				else if (type == typeof(Collection<OrderDetails>))
 				{			
