@@ -175,7 +175,7 @@ namespace Debugging.DataAccess
                                         }
                                     }
                                 }
-
+                                else if (reader.Name == "Table") break;
                             }
                             return ConditionString;
                         }
