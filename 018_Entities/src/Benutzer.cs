@@ -280,8 +280,8 @@ namespace Entities
 			c.Vorname = this.Vorname;
 			c.Login = this.Login;
 			c.Password = this.Password;
-			c.BenutzerRecht = this.BenutzerRecht;
-			c.BezBenutzerGruppe = this.BezBenutzerGruppe;
+			if (this.BenutzerRecht != null) c.BenutzerRecht = this.BenutzerRecht;
+			if (this.BezBenutzerGruppe != null) c.BezBenutzerGruppe = this.BezBenutzerGruppe;
 
 			return c;
 		}

@@ -34,8 +34,7 @@ namespace Sculpture.Tests.Entities
 
         private static global::Entities.Benutzer NewBenutzer()
         {
-            // Without a linked record, Copy resets idx to Guid.Empty (the association setters write it).
-            return global::Entities.Benutzer.CreateBenutzer(Guid.Empty, "P1", "Muster", "Max", "max", "secret");
+            return global::Entities.Benutzer.CreateBenutzer(Guid.NewGuid(), "P1", "Muster", "Max", "max", "secret");
         }
 
         [Fact]
