@@ -279,8 +279,8 @@ namespace Entities
 			// Assigning the references runs the association setters. This adds the copy to the
 			// same related records' sets and sets its idx from their RechtId, so the copy shares
 			// those related records rather than owning separate ones.
-			_Recht.BenutzerRecht = this.BenutzerRecht;
-			_Recht.BezGruppeRecht = this.BezGruppeRecht;
+			if (this.BenutzerRecht != null) _Recht.BenutzerRecht = this.BenutzerRecht;
+			if (this.BezGruppeRecht != null) _Recht.BezGruppeRecht = this.BezGruppeRecht;
 			return _Recht;
 		}
 		
@@ -748,8 +748,8 @@ namespace Entities
 			Benutzergruppe _Benutzergruppe = new Benutzergruppe();
 			_Benutzergruppe.idx = this.idx;
 			_Benutzergruppe.Bezeichnung = this.Bezeichnung;
-			_Benutzergruppe.BezBenutzerGruppe = this.BezBenutzerGruppe;
-			_Benutzergruppe.BezGruppeRecht = this.BezGruppeRecht;
+			if (this.BezBenutzerGruppe != null) _Benutzergruppe.BezBenutzerGruppe = this.BezBenutzerGruppe;
+			if (this.BezGruppeRecht != null) _Benutzergruppe.BezGruppeRecht = this.BezGruppeRecht;
 			return _Benutzergruppe;
 		}
 		
