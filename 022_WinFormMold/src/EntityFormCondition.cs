@@ -27,7 +27,7 @@ namespace WinFormMold
       if (MoldHelper.GetPropertyValue(entity.SculptureModel, "OverwriteUI") == "True") return true;
       // Resolved against the UI project's folder, e.g. entity Customer gives
       // Forms\CustomerForm.Designer.cs.
-      if (File.Exists(Path.Combine(Path.GetDirectoryName(project.FullName), $@"Forms\{entity.Name}Form.Designer.cs"))) return false;
+      if (project != null && File.Exists(Path.Combine(Path.GetDirectoryName(project.FullName), $@"Forms\{entity.Name}Form.Designer.cs"))) return false;
 
       return true;
     }
