@@ -23,7 +23,7 @@ namespace WinFormMold
       if (MoldHelper.GetPropertyValue(entity, "IsManagedEntity") == "False") return false;
       if (MoldHelper.GetPropertyValue(entity.SculptureModel, "OverwriteUI") == "True") return true;
       // Entity Order gives Forms\OrderList.Designer.cs under the UI project's folder.
-      if (File.Exists(Path.Combine(Path.GetDirectoryName(project.FullName), $@"Forms\{entity.Name}List.Designer.cs"))) return false;
+      if (project != null && File.Exists(Path.Combine(Path.GetDirectoryName(project.FullName), $@"Forms\{entity.Name}List.Designer.cs"))) return false;
 
       return true;
     }
