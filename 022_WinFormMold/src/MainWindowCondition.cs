@@ -23,7 +23,7 @@ namespace WinFormMold
       // There is no managed-entity check here; only OverwriteUI and the file's presence decide.
       if (MoldHelper.GetPropertyValue(sculptureModel, "OverwriteUI") == "True") return true;
       // The designer file sits at the UI project's root folder, not under Forms.
-      if (File.Exists(Path.Combine(Path.GetDirectoryName(project.FullName), @"MainWindow.Designer.cs"))) return false;
+      if (project != null && File.Exists(Path.Combine(Path.GetDirectoryName(project.FullName), @"MainWindow.Designer.cs"))) return false;
 
       return true;
     }
