@@ -24,6 +24,7 @@ namespace MoldBase.EditorControls
             _parametersGrd.CellValueChanged += new DataGridViewCellEventHandler(RefreshModel);
             _parametersGrd.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(_parametersGrd_EditingControlShowing);
             _parametersGrd.DataError += new DataGridViewDataErrorEventHandler(_parametersGrd_DataError);
+            _parametersGrd.CellValidating += new DataGridViewCellValidatingEventHandler(_parametersGrd_CellValidating);
             PrepareTable();
         }        
 
@@ -116,6 +117,24 @@ namespace MoldBase.EditorControls
                 if (control.DropDownStyle != ComboBoxStyle.DropDown)
                     control.DropDownStyle = ComboBoxStyle.DropDown;
             }
+        }
+
+        void _parametersGrd_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            // A typed type name that is not in the list is added to it, so the combo cell can keep it.
+            if (_parametersGrd.Columns[e.ColumnIndex] != TypeCol || e.FormattedValue == null) return;
+            string typeName = e.FormattedValue.ToString();
+            if (typeName == string.Empty) return;
+            foreach (DataRow row in _typesDt.Rows)
+                if (row["TypeName"].ToString() == typeName) return;
+            DataRow dr = _typesDt.NewRow();
+            dr["TypeName"] = typeName;
+            _typesDt.Rows.Add(dr);
+            // Mono's grid throws when the list changes while its editing box selects nothing, so the box
+            // selects the name first.
+            ComboBox combo = _parametersGrd.EditingControl as ComboBox;
+            if (combo != null) combo.SelectedIndex = combo.Items.Add(typeName);
+            TypeCol.Items.Add(typeName);
         }
 
         private void _parametersGrd_DataError(object sender, DataGridViewDataErrorEventArgs e)
