@@ -23,6 +23,7 @@ namespace MoldBase.EditorControls
             _membersGrd.CellValueChanged += new DataGridViewCellEventHandler(RefreshModel);
             _membersGrd.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(_membersGrd_EditingControlShowing);
             _membersGrd.DataError += new DataGridViewDataErrorEventHandler(_membersGrd_DataError);
+            _membersGrd.CellValidating += new DataGridViewCellValidatingEventHandler(_membersGrd_CellValidating);
 
             // Runs only once, because adding the same column names again would throw.
             PrepareTable();
@@ -124,6 +125,21 @@ namespace MoldBase.EditorControls
                 if (cbo.DropDownStyle != ComboBoxStyle.DropDown)
                     cbo.DropDownStyle = ComboBoxStyle.DropDown;
             }
+        }
+
+        private void _membersGrd_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            // A typed-in Type value is added to the combo list so the cell can accept it.
+            string typed = e.FormattedValue as string;
+            if (e.ColumnIndex != TypeCol.Index || string.IsNullOrEmpty(typed)) return;
+            foreach (DataRow r in _typesDt.Rows)
+                if (r["TypeName"].ToString() == typed) return;
+            _typesDt.Rows.Add(typed);
+            // Mono's grid throws when the list changes while its editing box selects nothing, so the box
+            // selects the name first.
+            ComboBox combo = _membersGrd.EditingControl as ComboBox;
+            if (combo != null) combo.SelectedIndex = combo.Items.Add(typed);
+            TypeCol.Items.Add(typed);
         }
 
         private void _membersGrd_DataError(object sender, DataGridViewDataErrorEventArgs e)
