@@ -19,9 +19,9 @@ namespace MoldBase.Editors
 
             List<string> types = GetDataAccessTypes(this.selectedElement);
             Dictionary<string, string> kvpTypes = new Dictionary<string, string>();
-            // Add throws on a duplicate key, so an entity, data type or external type sharing a
-            // name with another entry breaks filling the list.
-            foreach (string t in types) kvpTypes.Add(t, t);
+            // The indexer keeps one entry per name, so an entity, data type or external type sharing a
+            // name with another entry appears once in the list.
+            foreach (string t in types) kvpTypes[t] = t;
 
             this.AddKeyValueItems(kvpTypes);
 
