@@ -2,6 +2,7 @@ namespace Norderio.Sculpture.Design {
     using System;
     using System.ComponentModel;
     using System.Drawing;
+    using System.Globalization;
     using System.Text;
     using System.Windows.Forms;
 
@@ -1274,9 +1275,9 @@ namespace Norderio.Sculpture.Design {
                     FinishBtn.Enabled = true;
             }
             if (selected == "Date Time Range") {
-                // Picker text follows the Short format of the current culture and is inserted
-                // quoted.
-                ValidationTxt.Text = string.Format("[DateTimeRangeValidator(\"{0}\", RangeBoundaryType.{1}, \"{2}\", RangeBoundaryType.{3}{4})]", DTRangeDt1.Text, DTRangeCbx2.Text, DTRangeDt3.Text, DTRangeCbx4.Text, GetFixedParameter());
+                // Picker values are written in the sortable ISO 8601 form, culture-invariant, and
+                // inserted quoted.
+                ValidationTxt.Text = string.Format("[DateTimeRangeValidator(\"{0}\", RangeBoundaryType.{1}, \"{2}\", RangeBoundaryType.{3}{4})]", DTRangeDt1.Value.ToString("s", CultureInfo.InvariantCulture), DTRangeCbx2.Text, DTRangeDt3.Value.ToString("s", CultureInfo.InvariantCulture), DTRangeCbx4.Text, GetFixedParameter());
                 if (string.IsNullOrEmpty(DTRangeDt1.Text) || string.IsNullOrEmpty(DTRangeCbx2.Text) || string.IsNullOrEmpty(DTRangeDt3.Text) || string.IsNullOrEmpty(DTRangeCbx4.Text))
                     FinishBtn.Enabled = false;
                 else
