@@ -13,7 +13,7 @@ namespace Norderio.Sculpture.VisualStudio
         {
             foreach (Project project in solution.Projects)
             {
-                Project solutionProjects = GetSolutionProjects(project);
+                Project solutionProjects = GetSolutionProjects(project, projectName);
 
                 if (solutionProjects == null) continue;
 
@@ -23,16 +23,19 @@ namespace Norderio.Sculpture.VisualStudio
             return null;
         }
 
-        private static Project GetSolutionProjects(Project project)
+        private static Project GetSolutionProjects(Project project, string projectName)
         {
             if (project == null) return null;
 
-            // Solution folders are descended into rather than matched by name; an empty folder
-            // yields null.
+            // Solution folders are descended into rather than matched by name; a folder without
+            // the project yields null.
             if (project.Kind == Constants.vsProjectKindSolutionItems)
             {
                 foreach (ProjectItem projectItem in project.ProjectItems)
-                    return GetSolutionProjects((Project)projectItem.Object);
+                {
+                    Project found = GetSolutionProjects(projectItem.Object as Project, projectName);
+                    if (found != null && found.Name == projectName) return found;
+                }
             }
             else
             {
