@@ -201,7 +201,7 @@ namespace WCFService
             if (this.Name != null) strBuild.AppendFormat("<Name>{0}</Name>{1}", this.Name.ToString(), System.Environment.NewLine);
             if (this.Vorname != null) strBuild.AppendFormat("<Vorname>{0}</Vorname>{1}", this.Vorname.ToString(), System.Environment.NewLine);
             if (this.Login != null) strBuild.AppendFormat("<Login>{0}</Login>{1}", this.Login.ToString(), System.Environment.NewLine);
-            if (this.Password != null) strBuild.AppendFormat("<Password>{0}</Password>{1}", this.Password.ToString(), System.Environment.NewLine);
+            if (this.Password != null) strBuild.AppendFormat("<Password>{0}</Password>{1}", "********", System.Environment.NewLine);
             return strBuild.ToString();
         }
 
