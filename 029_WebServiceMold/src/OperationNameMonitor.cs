@@ -28,9 +28,9 @@ namespace WebServiceMold
             {
                 string action = MoldHelper.GetPropertyValue(operation, "Action");
 
-                // An Action that differs from the current Name is treated as customised and left
+                // An Action that differs from the previous Name is treated as customised and left
                 // alone.
-                if (string.IsNullOrEmpty(action) || action == operation.Name)
+                if (string.IsNullOrEmpty(action) || action == oldValue)
                     MoldHelper.SetPropertyValue(operation, "Action", operation.Name);
             }
         }

@@ -181,7 +181,8 @@ namespace Sculpture.Tests.Molds
             Assert.Equal("CustomerList", Get(Find(store, "Customer"), "ListName"));
             Assert.Equal("GetCustomer", Get(Find(store, "GetCustomer"), "Action"));
 
-            // A renamed data contract is renamed where types and translator mappings name it.
+            // A renamed data contract is renamed where types and translator mappings name it; a
+            // renamed operation's Action follows while it mirrors the name.
             DataMember email = (DataMember)Find(store, "Email");
             Set(email, "Type", "CustomerContract");
             EntityDataContractTranslator translator;
@@ -194,8 +195,10 @@ namespace Sculpture.Tests.Molds
             using (Transaction t = store.TransactionManager.BeginTransaction())
             {
                 ((DataContract)Find(store, "CustomerContract")).Name = "Client";
+                ((Operation)Find(store, "GetCustomer")).Name = "FindCustomer";
                 t.Commit();
             }
+            Assert.Equal("FindCustomer", Get(Find(store, "FindCustomer"), "Action"));
             Assert.Equal("Client", Get(email, "Type"));
             Assert.Equal("Customer.CustomerID=Client.Id", Get(translator, "MappingMembers"));
         }
