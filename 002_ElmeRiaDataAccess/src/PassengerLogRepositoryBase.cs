@@ -62,7 +62,7 @@ namespace ElmeRia.DataAccess
         {
 			if (!EntityTable.Contains(passengerLog))
 				EntityTable.Attach(passengerLog);
-			passengerLog.EntityState = EntityState.Added;
+			passengerLog.EntityState = EntityState.Changed;
         }
 
         /// <param name="passengerLogList">List of PassengerLog to Update</param>
@@ -72,13 +72,13 @@ namespace ElmeRia.DataAccess
 			{
 				if (!EntityTable.Contains(passengerLog))
 					EntityTable.Attach(passengerLog);
-				passengerLog.EntityState = EntityState.Added;
+				passengerLog.EntityState = EntityState.Changed;
 			}
         }
 
         public virtual void Delete(PassengerLog passengerLog)
         {
-			if (!EntityTable.Contains(passengerLog))
+			if (EntityTable.GetOriginalEntityState(passengerLog) == null)
 				EntityTable.Attach(passengerLog);
             EntityTable.DeleteOnSubmit(passengerLog);
 			passengerLog.EntityState = EntityState.Deleted;
@@ -89,7 +89,7 @@ namespace ElmeRia.DataAccess
         {
             foreach (PassengerLog passengerLog in passengerLogList)
 			{
-				if (!EntityTable.Contains(passengerLog))
+				if (EntityTable.GetOriginalEntityState(passengerLog) == null)
 					EntityTable.Attach(passengerLog);
 				EntityTable.DeleteOnSubmit(passengerLog);
 				passengerLog.EntityState = EntityState.Deleted;

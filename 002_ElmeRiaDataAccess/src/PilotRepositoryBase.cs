@@ -57,7 +57,7 @@ namespace ElmeRia.DataAccess
         {
 			if (!EntityTable.Contains(pilot))
 				EntityTable.Attach(pilot);
-			pilot.EntityState = EntityState.Added;
+			pilot.EntityState = EntityState.Changed;
         }
 
         /// <param name="pilotList">List of Pilot to Update</param>
@@ -67,13 +67,13 @@ namespace ElmeRia.DataAccess
 			{
 				if (!EntityTable.Contains(pilot))
 					EntityTable.Attach(pilot);
-				pilot.EntityState = EntityState.Added;
+				pilot.EntityState = EntityState.Changed;
 			}
         }
 
         public virtual void Delete(Pilot pilot)
         {
-			if (!EntityTable.Contains(pilot))
+			if (EntityTable.GetOriginalEntityState(pilot) == null)
 				EntityTable.Attach(pilot);
             EntityTable.DeleteOnSubmit(pilot);
 			pilot.EntityState = EntityState.Deleted;
@@ -84,7 +84,7 @@ namespace ElmeRia.DataAccess
         {
             foreach (Pilot pilot in pilotList)
 			{
-				if (!EntityTable.Contains(pilot))
+				if (EntityTable.GetOriginalEntityState(pilot) == null)
 					EntityTable.Attach(pilot);
 				EntityTable.DeleteOnSubmit(pilot);
 				pilot.EntityState = EntityState.Deleted;

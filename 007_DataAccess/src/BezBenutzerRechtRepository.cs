@@ -60,7 +60,7 @@ namespace DataAccess
         {
             // wenn nicht enthalten, den Context kennen lernen
             if (!_entityTable.Contains(_BezBenutzerRecht)) _entityTable.Attach(_BezBenutzerRecht);
-            _BezBenutzerRecht.EntityState = Entities.EntityState.Added;
+            _BezBenutzerRecht.EntityState = Entities.EntityState.Changed;
         }
 
         public void Update(List<BezBenutzerRecht> _BezBenutzerRechts)
@@ -69,7 +69,7 @@ namespace DataAccess
             {
                 // wenn nicht enthalten, den Context kennen lernen
                 if (!_entityTable.Contains(_BezBenutzerRecht)) _entityTable.Attach(_BezBenutzerRecht);
-                _BezBenutzerRecht.EntityState = Entities.EntityState.Added;
+                _BezBenutzerRecht.EntityState = Entities.EntityState.Changed;
             }
         }
 
@@ -80,7 +80,7 @@ namespace DataAccess
         public void Delete(BezBenutzerRecht _BezBenutzerRecht)
         {
             // wenn nicht enthalten, den Context kennen lernen
-            if (!_entityTable.Contains(_BezBenutzerRecht)) _entityTable.Attach(_BezBenutzerRecht);
+            if (_entityTable.GetOriginalEntityState(_BezBenutzerRecht) == null) _entityTable.Attach(_BezBenutzerRecht);
             _entityTable.DeleteOnSubmit(_BezBenutzerRecht);
             _BezBenutzerRecht.EntityState = Entities.EntityState.Deleted;
             // Kommt noch per _context.CommitChanges(); wenns was zu löschen gibt
@@ -91,7 +91,7 @@ namespace DataAccess
             foreach (BezBenutzerRecht _BezBenutzerRecht in _BezBenutzerRechts)
             {
                 // wenn nicht enthalten, den Context kennen lernen
-                if (!_entityTable.Contains(_BezBenutzerRecht)) _entityTable.Attach(_BezBenutzerRecht);
+                if (_entityTable.GetOriginalEntityState(_BezBenutzerRecht) == null) _entityTable.Attach(_BezBenutzerRecht);
                 _entityTable.DeleteOnSubmit(_BezBenutzerRecht);
                 _BezBenutzerRecht.EntityState = Entities.EntityState.Deleted;
             }

@@ -60,7 +60,7 @@ namespace DataAccess
         {
             // wenn nicht enthalten, den Context kennen lernen
             if (!_entityTable.Contains(_BezGruppeRecht)) _entityTable.Attach(_BezGruppeRecht);
-            _BezGruppeRecht.EntityState = Entities.EntityState.Added;
+            _BezGruppeRecht.EntityState = Entities.EntityState.Changed;
         }
 
         public void Update(List<BezGruppeRecht> _BezGruppeRechts)
@@ -69,7 +69,7 @@ namespace DataAccess
             {
                 // wenn nicht enthalten, den Context kennen lernen
                 if (!_entityTable.Contains(_BezGruppeRecht)) _entityTable.Attach(_BezGruppeRecht);
-                _BezGruppeRecht.EntityState = Entities.EntityState.Added;
+                _BezGruppeRecht.EntityState = Entities.EntityState.Changed;
             }
         }
 
@@ -80,7 +80,7 @@ namespace DataAccess
         public void Delete(BezGruppeRecht _BezGruppeRecht)
         {
             // wenn nicht enthalten, den Context kennen lernen
-            if (!_entityTable.Contains(_BezGruppeRecht)) _entityTable.Attach(_BezGruppeRecht);
+            if (_entityTable.GetOriginalEntityState(_BezGruppeRecht) == null) _entityTable.Attach(_BezGruppeRecht);
             _entityTable.DeleteOnSubmit(_BezGruppeRecht);
             _BezGruppeRecht.EntityState = Entities.EntityState.Deleted;
             // Kommt noch per _context.CommitChanges(); wenns was zu löschen gibt
@@ -91,7 +91,7 @@ namespace DataAccess
             foreach (BezGruppeRecht _BezGruppeRecht in _BezGruppeRechts)
             {
                 // wenn nicht enthalten, den Context kennen lernen
-                if (!_entityTable.Contains(_BezGruppeRecht)) _entityTable.Attach(_BezGruppeRecht);
+                if (_entityTable.GetOriginalEntityState(_BezGruppeRecht) == null) _entityTable.Attach(_BezGruppeRecht);
                 _entityTable.DeleteOnSubmit(_BezGruppeRecht);
                 _BezGruppeRecht.EntityState = Entities.EntityState.Deleted;
             }

@@ -60,7 +60,7 @@ namespace DataAccess
         {
             // wenn nicht enthalten, den Context kennen lernen
             if (!_entityTable.Contains(_Recht)) _entityTable.Attach(_Recht);
-            _Recht.EntityState = Entities.EntityState.Added;
+            _Recht.EntityState = Entities.EntityState.Changed;
         }
 
         public void Update(List<Recht> _Rechts)
@@ -69,7 +69,7 @@ namespace DataAccess
             {
                 // wenn nicht enthalten, den Context kennen lernen
                 if (!_entityTable.Contains(_Recht)) _entityTable.Attach(_Recht);
-                _Recht.EntityState = Entities.EntityState.Added;
+                _Recht.EntityState = Entities.EntityState.Changed;
             }
         }
 
@@ -80,7 +80,7 @@ namespace DataAccess
         public void Delete(Recht _Recht)
         {
             // wenn nicht enthalten, den Context kennen lernen
-            if (!_entityTable.Contains(_Recht)) _entityTable.Attach(_Recht);
+            if (_entityTable.GetOriginalEntityState(_Recht) == null) _entityTable.Attach(_Recht);
             _entityTable.DeleteOnSubmit(_Recht);
             _Recht.EntityState = Entities.EntityState.Deleted;
             // Kommt noch per _context.CommitChanges(); wenns was zu löschen gibt
@@ -91,7 +91,7 @@ namespace DataAccess
             foreach (Recht _Recht in _Rechts)
             {
                 // wenn nicht enthalten, den Context kennen lernen
-                if (!_entityTable.Contains(_Recht)) _entityTable.Attach(_Recht);
+                if (_entityTable.GetOriginalEntityState(_Recht) == null) _entityTable.Attach(_Recht);
                 _entityTable.DeleteOnSubmit(_Recht);
                 _Recht.EntityState = Entities.EntityState.Deleted;
             }

@@ -58,6 +58,12 @@ namespace Sculpture.Tests.Stacks
             links.Delete("BenutzerId = '" + benutzerId + "'");
             links.CommitChanges();
             Assert.Empty(new BezBenutzerRechtRepository().GetAll());
+
+            // A record built outside the repository, whose row exists, is deleted too.
+            RechtRepository other = new RechtRepository();
+            other.Delete(Recht.CreateRecht(lesen.idx, "Lesen", true, false, false));
+            other.CommitChanges();
+            Assert.Equal("Schreiben", Assert.Single(new RechtRepository().GetAll()).Bezeichnung);
         }
 
         [Fact]
