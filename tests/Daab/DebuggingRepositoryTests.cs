@@ -123,6 +123,10 @@ namespace Sculpture.Tests.Daab
             InvalidEntityException duplicate = Assert.Throws<InvalidEntityException>(() => regions.Save(Region.CreateRegion("Western", regionID)));
             Assert.Equal(ErrorType.DuplicateKey, duplicate.ErrorType);
             Assert.Equal("Eastern", regions.GetById(regionID).RegionDescription);
+
+            // Any other error rolls the repository's own transaction back, so the next save runs.
+            Assert.Throws<ArgumentException>(() => _categories.Save((Categories)null));
+            Assert.True(NewCategory().CategoryID > 0);
         }
 
         [Fact]
@@ -146,6 +150,7 @@ namespace Sculpture.Tests.Daab
             Assert.Equal(new byte[] { 1, 2, 3 }, report.Photo);
             Employees read = employees.GetById(employee.EmployeeID, typeof(Employees));
             Assert.Equal(new DateTime(1992, 8, 14), read.EmployeesSource.HireDate);
+            Assert.Null(employees.GetById(manager.EmployeeID, typeof(Employees)).EmployeesSource);
         }
     }
 }

@@ -154,7 +154,7 @@ namespace Debugging.DataAccess
                 if (transaction == null)
                     useTransaction.Commit();
             }
-            catch (InvalidEntityException ex)
+            catch (Exception ex)
             {
                 if (transaction == null)
                     useTransaction.Rollback();
@@ -202,7 +202,7 @@ namespace Debugging.DataAccess
                 if (transaction == null)
                     useTransaction.Commit();
             }
-            catch (InvalidEntityException ex)
+            catch (Exception ex)
             {
                 if (transaction == null)
                     useTransaction.Rollback();

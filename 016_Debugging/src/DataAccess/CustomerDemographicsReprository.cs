@@ -108,7 +108,7 @@ namespace Debugging.DataAccess
                 if (transaction == null)
                     TempTransaction.Commit();
             }
-            catch (InvalidEntityException ex)
+            catch (Exception ex)
             {
                 if (transaction == null)
                     TempTransaction.Rollback();
@@ -151,7 +151,7 @@ namespace Debugging.DataAccess
                 if (transaction == null)
                     TempTransaction.Commit();
             }
-            catch (InvalidEntityException ex)
+            catch (Exception ex)
             {
                 if (transaction == null)
                     TempTransaction.Rollback();

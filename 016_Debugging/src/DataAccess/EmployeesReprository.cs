@@ -120,7 +120,7 @@ namespace Debugging.DataAccess
 				if(transaction == null)
 					trans.Commit();
 			}
-			catch (InvalidEntityException ex)
+			catch (Exception ex)
 			{
 				if(transaction == null)
 					trans.Rollback();
@@ -162,7 +162,7 @@ namespace Debugging.DataAccess
 				if(transaction == null)
 					trans.Commit();
 			}
-			catch (InvalidEntityException ex)
+			catch (Exception ex)
 			{
 				if(transaction == null)
 					trans.Rollback();
@@ -461,7 +461,8 @@ namespace Debugging.DataAccess
 				if(Type == typeof(Employees))
 				{
 					IEmployeesReprository employeesReprository = new EmployeesReprository(_dataBase, _connection);
-					employees.EmployeesSource = employeesReprository.Find(" EmployeeID = " + employees.ReportsTo.ToString())[0];
+					if (employees.ReportsTo != null)
+						employees.EmployeesSource = employeesReprository.Find(" EmployeeID = " + employees.ReportsTo.ToString())[0];
 				}
 				else if(Type == typeof(Collection<Employees>))
 				{

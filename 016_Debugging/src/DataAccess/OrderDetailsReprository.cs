@@ -127,7 +127,7 @@ namespace Debugging.DataAccess
                 if (transaction == null)
                     tr.Commit();
             }
-            catch (InvalidEntityException ex)
+            catch (Exception ex)
             {
                 if (transaction == null)
                     tr.Rollback();
@@ -171,7 +171,7 @@ namespace Debugging.DataAccess
                 if (transaction == null)
                     tr.Commit();
             }
-            catch (InvalidEntityException ex)
+            catch (Exception ex)
             {
                 if (transaction == null)
                     tr.Rollback();

@@ -206,7 +206,7 @@ namespace Debugging.DataAccess
 				if (transaction == null)
 					currentTransaction.Commit();
 			}
-			catch(InvalidEntityException ex)
+			catch(Exception ex)
 			{
 				if (transaction == null)
 					currentTransaction.Rollback();
@@ -266,7 +266,7 @@ namespace Debugging.DataAccess
 				if (transaction == null)
 					currentTransaction.Commit();
 			}
-			catch(InvalidEntityException ex)
+			catch(Exception ex)
 			{
 				if (transaction == null)
 					currentTransaction.Rollback();

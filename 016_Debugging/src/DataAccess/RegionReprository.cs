@@ -165,7 +165,7 @@ namespace Debugging.DataAccess
 				if (transaction == null)
 					my_transaction.Commit();
 			}
-			catch (InvalidEntityException e)
+			catch (Exception e)
 			{
 				if (transaction == null)
 					my_transaction.Rollback();
@@ -214,7 +214,7 @@ namespace Debugging.DataAccess
 				if (transaction == null)
 					my_transaction.Commit();
 			}
-			catch (InvalidEntityException e)
+			catch (Exception e)
 			{
 				if (transaction == null)
 					my_transaction.Rollback();

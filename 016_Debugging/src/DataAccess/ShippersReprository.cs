@@ -111,7 +111,7 @@ namespace Debugging.DataAccess
 				if(transaction == null)
 					trans.Commit();
 			}
-			catch (InvalidEntityException ex)
+			catch (Exception ex)
 			{
 				if(transaction == null)
 					trans.Rollback();
@@ -153,7 +153,7 @@ namespace Debugging.DataAccess
 				if(transaction == null)
 					trans.Commit();
 			}
-			catch (InvalidEntityException ex)
+			catch (Exception ex)
 			{
 				if(transaction == null)
 					trans.Rollback();

@@ -110,7 +110,7 @@ namespace Debugging.DataAccess
                 if (transaction == null)
                     tran.Commit();
             }
-            catch (InvalidEntityException ex)
+            catch (Exception ex)
             {
                 if (transaction == null)
                     tran.Rollback();
@@ -152,7 +152,7 @@ namespace Debugging.DataAccess
                 if (transaction == null)
                     tran.Commit();
             }
-            catch (InvalidEntityException ex)
+            catch (Exception ex)
             {
                 if (transaction == null)
                     tran.Rollback();

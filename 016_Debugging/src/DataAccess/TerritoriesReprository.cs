@@ -187,7 +187,7 @@ namespace Debugging.DataAccess
                     SaveTransaction.Commit();
             }
             // If violations exist 
-            catch (InvalidEntityException Ex)
+            catch (Exception Ex)
             {
                 // if no transaction existed before rollback transaction
                 if (transaction == null)
@@ -245,7 +245,7 @@ namespace Debugging.DataAccess
                     SaveTransaction.Commit();
             }
             // If violations exist 
-            catch (InvalidEntityException Ex)
+            catch (Exception Ex)
             {
                 // if no transaction existed before rollback transaction
                 if (transaction == null)
