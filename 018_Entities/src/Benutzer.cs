@@ -336,7 +336,7 @@ namespace Entities
 			if(this.Login!=null)sb.AppendFormat(
 				"<Login>{0}</Login>{1}",this.Login.ToString(),Environment.NewLine );
 			if(this.Password!=null)sb.AppendFormat(
-				"<Password>{0}</Password>{1}",this.Password.ToString(),Environment.NewLine );
+				"<Password>{0}</Password>{1}","********",Environment.NewLine );
 			return sb.ToString();
 		}
 

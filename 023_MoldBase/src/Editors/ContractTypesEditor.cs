@@ -14,7 +14,7 @@ namespace MoldBase.Editors
         protected override void FillValues()
         {
             Dictionary<string, string> kvpTypes = new Dictionary<string, string>();
-            foreach (string t in GetContractTypes(this.selectedElement)) kvpTypes.Add(t, t);
+            foreach (string t in GetContractTypes(this.selectedElement)) kvpTypes[t] = t;
             this.AddKeyValueItems(kvpTypes);
         }
 
