@@ -37,6 +37,7 @@ namespace MoldBase.EditorControls
             _membersGrd.CellValueChanged += _membersGrd_CellValueChanged;
             _membersGrd.EditingControlShowing += _membersGrd_EditingControlShowing;
             _membersGrd.DataError += _membersGrd_DataError;
+            _membersGrd.CellValidating += _membersGrd_CellValidating;
 
             PrepareTable();
         }
@@ -181,9 +182,20 @@ namespace MoldBase.EditorControls
         /// </summary>
         private void _membersGrd_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            // Typed type names absent from the combo list raise this error. Cancelling keeps the
-            // value instead of showing a message.
+            // Typed type names absent from the combo list raise this error. Cancelling shows no
+            // message; CellValidating adds such a name to the list, so the cell keeps it.
             e.Cancel = true;
+        }
+
+        private void _membersGrd_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            // A typed type name that is not in the list is added to it, so the combo cell can keep it.
+            if (e.ColumnIndex != TypeCol.Index || string.IsNullOrEmpty(e.FormattedValue as string) || TypeCol.Items.Contains(e.FormattedValue)) return;
+            // Mono's grid throws when the list changes while its editing box selects nothing, so the box
+            // selects the name first.
+            ComboBox combo = _membersGrd.EditingControl as ComboBox;
+            if (combo != null) combo.SelectedIndex = combo.Items.Add(e.FormattedValue);
+            TypeCol.Items.Add(e.FormattedValue);
         }
 
         private void deleteToolStripButton_Click(object sender, EventArgs e)

@@ -38,6 +38,7 @@ namespace MoldBase.EditorControls
       _parametersGrd.CellValueChanged += new DataGridViewCellEventHandler(RefreshModel);
       _parametersGrd.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(_parametersGrd_EditingControlShowing);
       _parametersGrd.DataError +=new DataGridViewDataErrorEventHandler(_parametersGrd_DataError);
+      _parametersGrd.CellValidating += new DataGridViewCellValidatingEventHandler(_parametersGrd_CellValidating);
 
       PrepareTable();
     }
@@ -285,6 +286,17 @@ namespace MoldBase.EditorControls
     void _parametersGrd_DataError(object sender, DataGridViewDataErrorEventArgs e)
     {
       e.Cancel = true;
+    }
+
+    void _parametersGrd_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+    {
+      // A typed type name that is not in the list is added to it, so the combo cell can keep it.
+      if (e.ColumnIndex != TypeCol.Index || string.IsNullOrEmpty(e.FormattedValue as string) || TypeCol.Items.Contains(e.FormattedValue)) return;
+      // Mono's grid throws when the list changes while its editing box selects nothing, so the box
+      // selects the name first.
+      ComboBox combo = _parametersGrd.EditingControl as ComboBox;
+      if (combo != null) combo.SelectedIndex = combo.Items.Add(e.FormattedValue);
+      TypeCol.Items.Add(e.FormattedValue);
     }
 
     private void deleteToolStripButton_Click(object sender, EventArgs e)
