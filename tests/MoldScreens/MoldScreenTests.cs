@@ -281,7 +281,13 @@ namespace Sculpture.Tests.MoldScreens
             grid.Rows[2].Cells["CommentCol"].Value = "Work phone";
             Assert.Equal("Phone string False True Work phone", Describe(customer.Members[2]));
 
-            grid.Rows[1].Cells["NameCol"].Value = "Company";
+            // A member renamed in its name cell keeps the mold properties the grid does not show.
+            grid.CurrentCell = grid.Rows[1].Cells["NameCol"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "Company";
+            grid.NotifyCurrentCellDirty(true);
+            grid.EndEdit();
+            Assert.Equal("40", MoldHelper.GetPropertyValue(customer.Members[1], "DBSize"));
             grid.Rows[2].Selected = true;
             Find<ToolStrip>(control).Single().Items["deleteToolStripButton"].PerformClick();
             Assert.Equal(new string[] { "CustomerID string True False ", "Company string True False " }, customer.Members.Select(Describe));

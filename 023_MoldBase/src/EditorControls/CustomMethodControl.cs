@@ -25,6 +25,7 @@ namespace MoldBase.EditorControls
             _parametersGrd.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(_parametersGrd_EditingControlShowing);
             _parametersGrd.DataError += new DataGridViewDataErrorEventHandler(_parametersGrd_DataError);
             _parametersGrd.CellValidating += new DataGridViewCellValidatingEventHandler(_parametersGrd_CellValidating);
+            _parametersGrd.CellBeginEdit += new DataGridViewCellCancelEventHandler(_parametersGrd_CellBeginEdit);
             PrepareTable();
         }        
 
@@ -32,6 +33,7 @@ namespace MoldBase.EditorControls
         bool _suspendGridEvents = false;
         CustomMethod _currentMethod = null;
         DataTable _typesDt = new DataTable();
+        string _renamedFrom = null;
         public string Title
         {
             get { return "Custom Method"; }
@@ -74,9 +76,9 @@ namespace MoldBase.EditorControls
         #endregion     
 
         /// <summary>
-        /// Rows are matched to parameters by name only. Renaming a row creates a new parameter, and
-        /// RemoveDeleted drops the old one. Two rows with the same name share one parameter, and
-        /// the later row's type and comment win.
+        /// Rows are matched to parameters by name only. A name edit first renames the parameter the
+        /// row held. Two rows with the same name share one parameter, and the later row's type and
+        /// comment win.
         /// </summary>
         private void RefreshModel(object sender, EventArgs e)
         {
@@ -86,6 +88,16 @@ namespace MoldBase.EditorControls
                 return;
             using (Transaction t = _currentMethod.Store.TransactionManager.BeginTransaction())
             {
+                // An edited name cell renames the parameter it held before the edit, so its data stays.
+                DataGridViewCellEventArgs cellArgs = e as DataGridViewCellEventArgs;
+                if (cellArgs != null && cellArgs.RowIndex >= 0 && cellArgs.ColumnIndex == NameCol.Index && _renamedFrom != null)
+                {
+                    Parameter renamed = GetParameter(_renamedFrom);
+                    string newName = Convert.ToString(_parametersGrd.Rows[cellArgs.RowIndex].Cells["NameCol"].Value);
+                    if (renamed != null && newName != string.Empty && GetParameter(newName) == null)
+                        renamed.Name = newName;
+                }
+                _renamedFrom = null;
                 foreach (DataGridViewRow row in _parametersGrd.Rows)
                 {
                     if (row.Cells["NameCol"].Value == null) continue;
@@ -135,6 +147,13 @@ namespace MoldBase.EditorControls
             ComboBox combo = _parametersGrd.EditingControl as ComboBox;
             if (combo != null) combo.SelectedIndex = combo.Items.Add(typeName);
             TypeCol.Items.Add(typeName);
+        }
+
+        void _parametersGrd_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            // Remembers the name an existing row held before its name cell is edited.
+            _renamedFrom = e.ColumnIndex == NameCol.Index && !_parametersGrd.Rows[e.RowIndex].IsNewRow
+                ? Convert.ToString(_parametersGrd.Rows[e.RowIndex].Cells["NameCol"].Value) : null;
         }
 
         private void _parametersGrd_DataError(object sender, DataGridViewDataErrorEventArgs e)

@@ -24,6 +24,7 @@ namespace MoldBase.EditorControls
             _membersGrd.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(_membersGrd_EditingControlShowing);
             _membersGrd.DataError += new DataGridViewDataErrorEventHandler(_membersGrd_DataError);
             _membersGrd.CellValidating += new DataGridViewCellValidatingEventHandler(_membersGrd_CellValidating);
+            _membersGrd.CellBeginEdit += new DataGridViewCellCancelEventHandler(_membersGrd_CellBeginEdit);
 
             // Runs only once, because adding the same column names again would throw.
             PrepareTable();
@@ -87,6 +88,17 @@ namespace MoldBase.EditorControls
             // as a single change.
             using (Transaction t = _currentDataContract.Store.TransactionManager.BeginTransaction())
             {
+                // An edited name cell renames the member it held before the edit, so its data stays.
+                DataGridViewCellEventArgs cellArgs = e as DataGridViewCellEventArgs;
+                if (cellArgs != null && cellArgs.RowIndex >= 0 && cellArgs.ColumnIndex == NameCol.Index && _renamedFrom != null)
+                {
+                    DataMember renamed = GetMember(_renamedFrom);
+                    string newName = Convert.ToString(_membersGrd.Rows[cellArgs.RowIndex].Cells["NameCol"].Value);
+                    if (renamed != null && newName != string.Empty && GetMember(newName) == null)
+                        renamed.Name = newName;
+                }
+                _renamedFrom = null;
+
                 foreach (DataGridViewRow row in _membersGrd.Rows)
                 {
                     // Rows without a name are skipped, so no member is created until a name is
@@ -95,9 +107,9 @@ namespace MoldBase.EditorControls
                     if (row.Cells["NameCol"].Value.ToString() == string.Empty)
                         continue;
 
-                    // Rows are matched to members by name. Renaming a row creates a new member,
-                    // and RemoveDeleted then drops the old one. Two rows with the same name share
-                    // one member, and the later row's Type and Comment win.
+                    // Rows are matched to members by name. A name edit has already renamed its
+                    // member above. Two rows with the same name share one member, and the later
+                    // row's Type and Comment win.
                     DataMember member = GetMember(row.Cells["NameCol"].Value.ToString());
                     if (member == null)
                     {
@@ -140,6 +152,15 @@ namespace MoldBase.EditorControls
             ComboBox combo = _membersGrd.EditingControl as ComboBox;
             if (combo != null) combo.SelectedIndex = combo.Items.Add(typed);
             TypeCol.Items.Add(typed);
+        }
+
+        private string _renamedFrom = null;
+
+        private void _membersGrd_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            // Remembers the name an existing row held before its name cell is edited.
+            _renamedFrom = e.ColumnIndex == NameCol.Index && !_membersGrd.Rows[e.RowIndex].IsNewRow
+                ? Convert.ToString(_membersGrd.Rows[e.RowIndex].Cells["NameCol"].Value) : null;
         }
 
         private void _membersGrd_DataError(object sender, DataGridViewDataErrorEventArgs e)

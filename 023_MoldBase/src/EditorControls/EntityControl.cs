@@ -20,6 +20,7 @@ namespace MoldBase.EditorControls
         Entity _currentEntity = null;
         Boolean _suspendGridEvents = false;
         DataTable _typesDt = new DataTable();
+        string _renamedFrom = null;
 
         #endregion Fields 
 
@@ -38,6 +39,7 @@ namespace MoldBase.EditorControls
             _membersGrd.EditingControlShowing += _membersGrd_EditingControlShowing;
             _membersGrd.DataError += _membersGrd_DataError;
             _membersGrd.CellValidating += _membersGrd_CellValidating;
+            _membersGrd.CellBeginEdit += _membersGrd_CellBeginEdit;
 
             PrepareTable();
         }
@@ -198,6 +200,13 @@ namespace MoldBase.EditorControls
             TypeCol.Items.Add(e.FormattedValue);
         }
 
+        private void _membersGrd_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            // Remembers the name an existing row held before its name cell is edited.
+            _renamedFrom = e.ColumnIndex == NameCol.Index && !_membersGrd.Rows[e.RowIndex].IsNewRow
+                ? Convert.ToString(_membersGrd.Rows[e.RowIndex].Cells["NameCol"].Value) : null;
+        }
+
         private void deleteToolStripButton_Click(object sender, EventArgs e)
         {
             if (_membersGrd.SelectedRows.Count > 0)
@@ -260,6 +269,17 @@ namespace MoldBase.EditorControls
             // rolled back.
             using (Transaction t = _currentEntity.Store.TransactionManager.BeginTransaction())
             {
+                // An edited name cell renames the member it held before the edit, so its data stays.
+                DataGridViewCellEventArgs cellArgs = e as DataGridViewCellEventArgs;
+                if (cellArgs != null && cellArgs.RowIndex >= 0 && cellArgs.ColumnIndex == NameCol.Index && _renamedFrom != null)
+                {
+                    Member renamed = GetMember(_renamedFrom);
+                    string newName = Convert.ToString(_membersGrd.Rows[cellArgs.RowIndex].Cells["NameCol"].Value);
+                    if (renamed != null && newName != string.Empty && GetMember(newName) == null)
+                        renamed.Name = newName;
+                }
+                _renamedFrom = null;
+
                 foreach (DataGridViewRow row in _membersGrd.Rows)
                 {
                     // Rows without a name are not written. Their members are removed by
@@ -267,9 +287,8 @@ namespace MoldBase.EditorControls
                     if (row.IsNewRow || row.Cells["NameCol"].Value == null) continue;
                     if (row.Cells["NameCol"].Value.ToString() == string.Empty) continue;
 
-                    // Rows are matched to members by name. Renaming a row creates a new member
-                    // with the new name. RemoveDeleted then drops the old one, because no row
-                    // carries its name. If two rows share a name, both write to the same member.
+                    // Rows are matched to members by name. A name edit has already renamed its
+                    // member above. If two rows share a name, both write to the same member.
                     Member member = GetMember(row.Cells["NameCol"].Value.ToString());
                     if (member == null)
                     {

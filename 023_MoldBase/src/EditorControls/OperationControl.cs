@@ -28,6 +28,7 @@ namespace MoldBase.EditorControls
     bool _suspendGridEvents = false;
     Operation _currentOperation = null;
     DataTable _typesDt = new DataTable();
+    string _renamedFrom = null;
 
     public OperationControl()
     {
@@ -39,6 +40,7 @@ namespace MoldBase.EditorControls
       _parametersGrd.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(_parametersGrd_EditingControlShowing);
       _parametersGrd.DataError +=new DataGridViewDataErrorEventHandler(_parametersGrd_DataError);
       _parametersGrd.CellValidating += new DataGridViewCellValidatingEventHandler(_parametersGrd_CellValidating);
+      _parametersGrd.CellBeginEdit += new DataGridViewCellCancelEventHandler(_parametersGrd_CellBeginEdit);
 
       PrepareTable();
     }
@@ -218,9 +220,8 @@ namespace MoldBase.EditorControls
 
     #region Events
     /// <summary>
-    /// Rows are matched to parameters by name only. Renaming a row creates a new parameter, and
-    /// RemoveDeleted then drops the one under the old name. If two rows share a name, both update
-    /// the same parameter and the later row wins.
+    /// Rows are matched to parameters by name only. A name edit first renames the parameter the
+    /// row held. If two rows share a name, both update the same parameter and the later row wins.
     /// </summary>
     private void RefreshModel(object sender, EventArgs e)
     {
@@ -236,6 +237,17 @@ namespace MoldBase.EditorControls
       // the whole pass back.
       using (Transaction t = _currentOperation.Store.TransactionManager.BeginTransaction())
       {
+        // An edited name cell renames the parameter it held before the edit, so its data stays.
+        DataGridViewCellEventArgs cellArgs = e as DataGridViewCellEventArgs;
+        if (cellArgs != null && cellArgs.RowIndex >= 0 && cellArgs.ColumnIndex == NameCol.Index && _renamedFrom != null)
+        {
+          DataMember renamed = GetParameter(_renamedFrom);
+          string newName = Convert.ToString(_parametersGrd.Rows[cellArgs.RowIndex].Cells["NameCol"].Value);
+          if (renamed != null && newName != string.Empty && GetParameter(newName) == null)
+            renamed.Name = newName;
+        }
+        _renamedFrom = null;
+
         DataMember param;
 
         foreach (DataGridViewRow row in _parametersGrd.Rows)
@@ -297,6 +309,13 @@ namespace MoldBase.EditorControls
       ComboBox combo = _parametersGrd.EditingControl as ComboBox;
       if (combo != null) combo.SelectedIndex = combo.Items.Add(e.FormattedValue);
       TypeCol.Items.Add(e.FormattedValue);
+    }
+
+    void _parametersGrd_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+    {
+      // Remembers the name an existing row held before its name cell is edited.
+      _renamedFrom = e.ColumnIndex == NameCol.Index && !_parametersGrd.Rows[e.RowIndex].IsNewRow
+        ? Convert.ToString(_parametersGrd.Rows[e.RowIndex].Cells["NameCol"].Value) : null;
     }
 
     private void deleteToolStripButton_Click(object sender, EventArgs e)
