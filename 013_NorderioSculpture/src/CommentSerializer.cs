@@ -133,7 +133,7 @@ namespace Norderio.Sculpture
 		/// <param name="reader">The reader from which to deserialize</param>
 		protected virtual void ReadPropertiesFromAttributes(SerializationContext serializationContext, ModelElement element, System.Xml.XmlReader reader)
 		{
-			Comment instanceOfComment = (object)element as Comment;
+			Comment instanceOfComment = element as Comment;
 			Debug.Assert(instanceOfComment != null, "Expecting an instance of Comment");
 
 			if (!serializationContext.Result.Failed)

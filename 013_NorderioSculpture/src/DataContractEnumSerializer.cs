@@ -206,7 +206,7 @@ namespace Norderio.Sculpture
 					// so that a derived class's own properties are read as well.
 					enumNamedValuesSerializer = serializationContext.Directory.GetSerializer(instance.GetDomainClass().Id);
 					Debug.Assert(enumNamedValuesSerializer != null, @"Cannot find serializer for " + instance.GetDomainClass().Name + "!");
-					enumNamedValuesSerializer.Read(serializationContext, (ModelElement) instance, reader);
+					enumNamedValuesSerializer.Read(serializationContext, instance, reader);
 				}
 				else
 				{
@@ -229,7 +229,7 @@ namespace Norderio.Sculpture
 						DomainRoleInfo.SetRolePlayer(relInstance, DataContractEnumHasEnumNamedValues.DataContractEnumDomainRoleId, element);
 						enumNamedValuesSerializer = serializationContext.Directory.GetSerializer(relInstance.GetDomainClass().Id);
 						Debug.Assert(enumNamedValuesSerializer != null, @"Cannot find serializer for " + relInstance.GetDomainClass().Name + "!");
-						enumNamedValuesSerializer.Read(serializationContext, (ModelElement) relInstance, reader);
+						enumNamedValuesSerializer.Read(serializationContext, relInstance, reader);
 					}
 					else
 					{
@@ -603,7 +603,7 @@ namespace Norderio.Sculpture
 					{
 						DomainClassXmlSerializer enumNamedValuesSerializer = serializationContext.Directory.GetSerializer(link.GetDomainClass().Id);
 						Debug.Assert(enumNamedValuesSerializer != null, @"Cannot find serializer for " + link.GetDomainClass().Name + "!");
-						enumNamedValuesSerializer.Write(serializationContext, (ModelElement) link, writer);
+						enumNamedValuesSerializer.Write(serializationContext, link, writer);
 					}
 					else
 					{

@@ -305,7 +305,7 @@ namespace Norderio.Sculpture
 			if (!reader.EOF
 				&& reader.NodeType == XmlNodeType.Element)
 			{
-				string tagName = (string)reader.LocalName;
+				string tagName = reader.LocalName;
 				// When derivedTypesOnly is true, a tag matching this class's own name is not
 				// created here. Only a derived class's tag can produce an instance, which lets a
 				// caller find derived links without creating a base link by mistake.

@@ -260,8 +260,8 @@ namespace Norderio.Sculpture
 
 						// Link long-formed elements and relationships
 						DomainRoleInfo.SetRolePlayer(relationship, FaultContractHasDataMembers.FaultContractDomainRoleId, element);
-						linkedElementSerializer = serializationContext.Directory.GetSerializer(((ModelElement)relationship).GetDomainClass().Id);
-						Debug.Assert(linkedElementSerializer != null, "Cannot find serializer for " + ((ModelElement)relationship).GetDomainClass().Name + "!");
+						linkedElementSerializer = serializationContext.Directory.GetSerializer(relationship.GetDomainClass().Id);
+						Debug.Assert(linkedElementSerializer != null, "Cannot find serializer for " + relationship.GetDomainClass().Name + "!");
 						linkedElementSerializer.Read(serializationContext, relationship, reader);
 					}
 					else

@@ -348,7 +348,7 @@ namespace Norderio.Sculpture
                     // the Comment one does.
                     serializer = serializationContext.Directory.GetSerializer(target.GetDomainClass().Id);
                     Debug.Assert( serializer != null, "Cannot find serializer for " + target.GetDomainClass().Name + "!" );
-                    serializer.Read(serializationContext, (ModelElement) target, reader);
+                    serializer.Read(serializationContext, target, reader);
                 }
                 else
                 {
@@ -371,7 +371,7 @@ namespace Norderio.Sculpture
 
                         serializer = serializationContext.Directory.GetSerializer(relInstance.GetDomainClass().Id);
                         Debug.Assert(serializer != null, "Cannot find serializer for " + relInstance.GetDomainClass().Name + "!");
-                        serializer.Read(serializationContext, (ModelElement) relInstance, reader);
+                        serializer.Read(serializationContext, relInstance, reader);
                     }
                     else
                     {
@@ -401,7 +401,7 @@ namespace Norderio.Sculpture
                     element.Entities.Add(target);
                     serializer = serializationContext.Directory.GetSerializer(target.GetDomainClass().Id);
                     Debug.Assert( serializer != null, "Cannot find serializer for " + target.GetDomainClass().Name + "!" );
-                    serializer.Read(serializationContext, (ModelElement) target, reader);
+                    serializer.Read(serializationContext, target, reader);
                 }
                 else
                 {
@@ -420,7 +420,7 @@ namespace Norderio.Sculpture
 
                         serializer = serializationContext.Directory.GetSerializer(relInstance.GetDomainClass().Id);
                         Debug.Assert(serializer != null, "Cannot find serializer for " + relInstance.GetDomainClass().Name + "!");
-                        serializer.Read(serializationContext, (ModelElement) relInstance, reader);
+                        serializer.Read(serializationContext, relInstance, reader);
                     }
                     else
                     {
@@ -447,7 +447,7 @@ namespace Norderio.Sculpture
                     element.ExternalTypes.Add(target);
                     serializer = serializationContext.Directory.GetSerializer(target.GetDomainClass().Id);
                     Debug.Assert( serializer != null, "Cannot find serializer for " + target.GetDomainClass().Name + "!" );
-                    serializer.Read(serializationContext, (ModelElement) target, reader);
+                    serializer.Read(serializationContext, target, reader);
                 }
                 else
                 {
@@ -466,7 +466,7 @@ namespace Norderio.Sculpture
 
                         serializer = serializationContext.Directory.GetSerializer(relInstance.GetDomainClass().Id);
                         Debug.Assert(serializer != null, "Cannot find serializer for " + relInstance.GetDomainClass().Name + "!");
-                        serializer.Read(serializationContext, (ModelElement) relInstance, reader);
+                        serializer.Read(serializationContext, relInstance, reader);
                     }
                     else
                     {
@@ -493,7 +493,7 @@ namespace Norderio.Sculpture
                     element.DataContracts.Add(target);
                     serializer = serializationContext.Directory.GetSerializer(target.GetDomainClass().Id);
                     Debug.Assert( serializer != null, "Cannot find serializer for " + target.GetDomainClass().Name + "!" );
-                    serializer.Read(serializationContext, (ModelElement) target, reader);
+                    serializer.Read(serializationContext, target, reader);
                 }
                 else
                 {
@@ -512,7 +512,7 @@ namespace Norderio.Sculpture
 
                         serializer = serializationContext.Directory.GetSerializer(relInstance.GetDomainClass().Id);
                         Debug.Assert(serializer != null, "Cannot find serializer for " + relInstance.GetDomainClass().Name + "!");
-                        serializer.Read(serializationContext, (ModelElement) relInstance, reader);
+                        serializer.Read(serializationContext, relInstance, reader);
                     }
                     else
                     {
@@ -540,7 +540,7 @@ namespace Norderio.Sculpture
                     element.DataContractEnum.Add(target);
                     serializer = serializationContext.Directory.GetSerializer(target.GetDomainClass().Id);
                     Debug.Assert( serializer != null, "Cannot find serializer for " + target.GetDomainClass().Name + "!" );
-                    serializer.Read(serializationContext, (ModelElement) target, reader);
+                    serializer.Read(serializationContext, target, reader);
                 }
                 else
                 {
@@ -559,7 +559,7 @@ namespace Norderio.Sculpture
 
                         serializer = serializationContext.Directory.GetSerializer(relInstance.GetDomainClass().Id);
                         Debug.Assert(serializer != null, "Cannot find serializer for " + relInstance.GetDomainClass().Name + "!");
-                        serializer.Read(serializationContext, (ModelElement) relInstance, reader);
+                        serializer.Read(serializationContext, relInstance, reader);
                     }
                     else
                     {
@@ -586,7 +586,7 @@ namespace Norderio.Sculpture
                     element.DataCollections.Add(target);
                     serializer = serializationContext.Directory.GetSerializer(target.GetDomainClass().Id);
                     Debug.Assert( serializer != null, "Cannot find serializer for " + target.GetDomainClass().Name + "!" );
-                    serializer.Read(serializationContext, (ModelElement) target, reader);
+                    serializer.Read(serializationContext, target, reader);
                 }
                 else
                 {
@@ -605,7 +605,7 @@ namespace Norderio.Sculpture
 
                         serializer = serializationContext.Directory.GetSerializer(relInstance.GetDomainClass().Id);
                         Debug.Assert(serializer != null, "Cannot find serializer for " + relInstance.GetDomainClass().Name + "!");
-                        serializer.Read(serializationContext, (ModelElement) relInstance, reader);
+                        serializer.Read(serializationContext, relInstance, reader);
                     }
                     else
                     {
@@ -632,7 +632,7 @@ namespace Norderio.Sculpture
                     element.FaultContracts.Add(target);
                     serializer = serializationContext.Directory.GetSerializer(target.GetDomainClass().Id);
                     Debug.Assert( serializer != null, "Cannot find serializer for " + target.GetDomainClass().Name + "!" );
-                    serializer.Read(serializationContext, (ModelElement) target, reader);
+                    serializer.Read(serializationContext, target, reader);
                 }
                 else
                 {
@@ -651,7 +651,7 @@ namespace Norderio.Sculpture
 
                         serializer = serializationContext.Directory.GetSerializer(relInstance.GetDomainClass().Id);
                         Debug.Assert(serializer != null, "Cannot find serializer for " + relInstance.GetDomainClass().Name + "!");
-                        serializer.Read(serializationContext, (ModelElement) relInstance, reader);
+                        serializer.Read(serializationContext, relInstance, reader);
                     }
                     else
                     {
@@ -678,7 +678,7 @@ namespace Norderio.Sculpture
                     element.Services.Add(target);
                     serializer = serializationContext.Directory.GetSerializer(target.GetDomainClass().Id);
                     Debug.Assert( serializer != null, "Cannot find serializer for " + target.GetDomainClass().Name + "!" );
-                    serializer.Read(serializationContext, (ModelElement) target, reader);
+                    serializer.Read(serializationContext, target, reader);
                 }
                 else
                 {
@@ -697,7 +697,7 @@ namespace Norderio.Sculpture
 
                         serializer = serializationContext.Directory.GetSerializer(relInstance.GetDomainClass().Id);
                         Debug.Assert(serializer != null, "Cannot find serializer for " + relInstance.GetDomainClass().Name + "!");
-                        serializer.Read(serializationContext, (ModelElement) relInstance, reader);
+                        serializer.Read(serializationContext, relInstance, reader);
                     }
                     else
                     {

@@ -6,7 +6,6 @@ using EnvDTE;
 using Microsoft.Practices.RecipeFramework.Library;
 using Microsoft.VisualStudio.Modeling;
 using WinFormMold.Helpers;
-using _DTE = EnvDTE._DTE;
 
 namespace WinFormMold
 {
@@ -19,7 +18,7 @@ namespace WinFormMold
       // The element must be an Entity; otherwise it is null and the Store access throws.
       var entity = element as Entity;
       var dte = entity.Store.GetService(typeof(DTE)) as EnvDTE.DTE;
-      var project = DteHelper.FindProjectByName((_DTE)dte, MoldHelper.GetPropertyValue(entity.SculptureModel, "UIProject"));
+      var project = DteHelper.FindProjectByName(dte, MoldHelper.GetPropertyValue(entity.SculptureModel, "UIProject"));
 
       // This check runs before OverwriteUI, so overwriting never forces forms for unmanaged
       // entities.

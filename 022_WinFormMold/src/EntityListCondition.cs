@@ -5,7 +5,6 @@ using EnvDTE;
 using Microsoft.Practices.RecipeFramework.Library;
 using Microsoft.VisualStudio.Modeling;
 using WinFormMold.Helpers;
-using _DTE = EnvDTE._DTE;
 
 namespace WinFormMold
 {
@@ -17,7 +16,7 @@ namespace WinFormMold
       // The element must be an Entity; otherwise it is null and the Store access throws.
       var entity = element as Entity;
       var dte = entity.Store.GetService(typeof(DTE)) as DTE;
-      var project = DteHelper.FindProjectByName((_DTE)dte, MoldHelper.GetPropertyValue(entity.SculptureModel, "UIProject"));
+      var project = DteHelper.FindProjectByName(dte, MoldHelper.GetPropertyValue(entity.SculptureModel, "UIProject"));
 
       // This check runs before OverwriteUI, so unmanaged entities never get a list.
       if (MoldHelper.GetPropertyValue(entity, "IsManagedEntity") == "False") return false;

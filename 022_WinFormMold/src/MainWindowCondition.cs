@@ -5,7 +5,6 @@ using EnvDTE;
 using Microsoft.Practices.RecipeFramework.Library;
 using Microsoft.VisualStudio.Modeling;
 using WinFormMold.Helpers;
-using _DTE = EnvDTE._DTE;
 
 namespace WinFormMold
 {
@@ -18,7 +17,7 @@ namespace WinFormMold
       // The element must be the SculptureModel itself; any other element makes this null.
       var sculptureModel = element as SculptureModel;
       var dte = sculptureModel.Store.GetService(typeof(DTE)) as EnvDTE.DTE;
-      var project = DteHelper.FindProjectByName((_DTE)dte, MoldHelper.GetPropertyValue(sculptureModel, "UIProject"));
+      var project = DteHelper.FindProjectByName(dte, MoldHelper.GetPropertyValue(sculptureModel, "UIProject"));
 
       // There is no managed-entity check here; only OverwriteUI and the file's presence decide.
       if (MoldHelper.GetPropertyValue(sculptureModel, "OverwriteUI") == "True") return true;
