@@ -17,8 +17,7 @@ namespace Dravivo.Sculpture.Reprository
         {
             // Throws NullReferenceException when ClassName is null or when no public instance
             // property matches PropertyName; the lookup is case-sensitive.
-            object ss = ClassName.GetType().GetProperty(PropertyName).GetValue(ClassName, null);
-            return GetWhereValue(ss);
+            return GetWhereValue(ClassName.GetType().GetProperty(PropertyName).GetValue(ClassName, null));
 
         }
 

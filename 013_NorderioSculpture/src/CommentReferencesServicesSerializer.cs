@@ -333,10 +333,9 @@ namespace Norderio.Sculpture
 		/// <returns>CommentReferencesServices instance, or null if failed to create.</returns>
 		protected override global::Microsoft.VisualStudio.Modeling.ModelElement CreateInstance(global::Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, global::System.Xml.XmlReader reader, global::Microsoft.VisualStudio.Modeling.Partition partition)
 		{
-			global::Microsoft.VisualStudio.Modeling.Partition localPartition = partition;
 			// Both roles start as placeholders because the players are not known yet; the target
 			// moniker is filled in while reading, and the source is set by the caller.
-			return new global::Norderio.Sculpture.CommentReferencesServices(localPartition, global::Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(CommentReferencesServices.CommentDomainRoleId), global::Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(CommentReferencesServices.ServiceDomainRoleId));
+			return new global::Norderio.Sculpture.CommentReferencesServices(partition, global::Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(CommentReferencesServices.CommentDomainRoleId), global::Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(CommentReferencesServices.ServiceDomainRoleId));
 		}
 
 		/// <summary>

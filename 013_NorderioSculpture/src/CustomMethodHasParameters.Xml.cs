@@ -327,13 +327,12 @@ namespace Norderio.Sculpture
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2000:DisposeObjectsBeforeLosingScope", Justification = @"This is by design; no alternative way to solve the vardump problem. Done as part of visual studio infrastructure")]
 		protected override Microsoft.VisualStudio.Modeling.ModelElement CreateInstance(Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, System.Xml.XmlReader reader, Microsoft.VisualStudio.Modeling.Partition partition)
 		{
-			Microsoft.VisualStudio.Modeling.Partition partition_ = partition;
 			// Both role players start as placeholders. The custom method role is filled by the
 			// enclosing reader, and the parameter role by ReadTargetRolePlayer.
 			Microsoft.VisualStudio.Modeling.RoleAssignment[] roleAssignments = new Microsoft.VisualStudio.Modeling.RoleAssignment[2] {
 			 Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(CustomMethodHasParameters.CustomMethodDomainRoleId),
 			 Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(CustomMethodHasParameters.ParameterDomainRoleId)};
-			return new CustomMethodHasParameters(partition_, roleAssignments);
+			return new CustomMethodHasParameters(partition, roleAssignments);
 		}
 
 		/// <summary>

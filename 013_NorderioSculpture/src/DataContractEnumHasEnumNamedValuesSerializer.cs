@@ -315,14 +315,13 @@ namespace Norderio.Sculpture
 		protected override ModelElement CreateInstance
 			(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			Partition targetPartition = partition;
 			// Both roles start as placeholders; the enum side is supplied by the caller that owns
 			// this link, and the named-value side is set in ReadTargetRolePlayer.
 			RoleAssignment[] roleAssignments = new RoleAssignment[2];
 			roleAssignments[0] = RoleAssignment.CreatePlaceholderRoleAssignment(DataContractEnumHasEnumNamedValues.DataContractEnumDomainRoleId);
 			roleAssignments[1] = RoleAssignment.CreatePlaceholderRoleAssignment(DataContractEnumHasEnumNamedValues.EnumNamedValueDomainRoleId);
 			// The new link is created in the partition passed in by the caller.
-			return new DataContractEnumHasEnumNamedValues(targetPartition, roleAssignments);
+			return new DataContractEnumHasEnumNamedValues(partition, roleAssignments);
 		}
 
 		private void ConstructDerivedClassesLookupTable

@@ -319,7 +319,6 @@ namespace Norderio.Sculpture
 		/// <returns>Instance of this class.</returns> 
 		protected override Microsoft.VisualStudio.Modeling.ModelElement CreateInstance(Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, System.Xml.XmlReader reader, Microsoft.VisualStudio.Modeling.Partition partition)
 		{
-			global::Microsoft.VisualStudio.Modeling.Partition elementPartition = partition;
 			// Both roles start as placeholders because the link is created before either role
 			// player is known. The DataMember role is filled in later by ReadTargetRolePlayer.
 			global::Microsoft.VisualStudio.Modeling.RoleAssignment[] roleAssignments = new global::Microsoft.VisualStudio.Modeling.RoleAssignment[]
@@ -330,7 +329,7 @@ namespace Norderio.Sculpture
 
 			// The id of the new element is not initialized at this point.
 			// It's necessary to pass the 'roleAssignments'.
-			return new DataContractHasDataMembers(elementPartition, roleAssignments);
+			return new DataContractHasDataMembers(partition, roleAssignments);
 		}
 
 		/// <summary>

@@ -315,14 +315,13 @@ namespace Norderio.Sculpture
 		/// <returns>Instance of the relationship or null in case of an error.</returns>
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, System.Xml.XmlReader reader, Partition partition)
 		{
-			Partition targetPartition = partition;
 			// Both roles get placeholders because neither role player is known yet. The data
 			// contract comes from the enclosing element, and the entity comes from the moniker set
 			// in ReadTargetRolePlayer.
 			RoleAssignment[] constructorParams = new RoleAssignment[2];
 			constructorParams[0] = RoleAssignment.CreatePlaceholderRoleAssignment(EntityDataContractTranslator.DataContractDomainRoleId);
 			constructorParams[1] = RoleAssignment.CreatePlaceholderRoleAssignment(EntityDataContractTranslator.EntityDomainRoleId);
-			return new EntityDataContractTranslator(targetPartition, constructorParams);
+			return new EntityDataContractTranslator(partition, constructorParams);
 		}
 		
 		/// <summary>

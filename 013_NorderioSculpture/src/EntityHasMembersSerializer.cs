@@ -306,13 +306,12 @@ namespace Norderio.Sculpture
         /// <returns>Model element instance created.</returns>
         protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
         {
-            Partition partitionForRelationship = partition;
             // Both roles start as placeholders. The member role is filled later by SetRolePlayer
             // in ReadTargetRolePlayer.
             RoleAssignment[] roleAssignments = new RoleAssignment[2];
             roleAssignments[0] = RoleAssignment.CreatePlaceholderRoleAssignment(EntityHasMembers.EntityDomainRoleId);
             roleAssignments[1] = RoleAssignment.CreatePlaceholderRoleAssignment(EntityHasMembers.AttributeDomainRoleId);
-            return new EntityHasMembers(partitionForRelationship, roleAssignments);
+            return new EntityHasMembers(partition, roleAssignments);
         }
         // This method is called only when this relationship doesn't implement IModelContainmentRelationship, and doesn't have a CustomSerializer. 
         // In that case, an XmlReader holder this relationship will be passed in to cause creation of each serializable relationship type,

@@ -351,7 +351,6 @@ namespace Norderio.Sculpture
 		/// <returns>The new relationship instance.</returns>
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			Partition partiton = partition;
 			// Both ends start as placeholders because the link is created before its role players
 			// are read. Read then sets the DataMember end from the child element; the
 			// FaultContract end is left for the caller.
@@ -359,7 +358,7 @@ namespace Norderio.Sculpture
 				RoleAssignment.CreatePlaceholderRoleAssignment(FaultContractHasDataMembers.FaultContractDomainRoleId) ,
 				RoleAssignment.CreatePlaceholderRoleAssignment(FaultContractHasDataMembers.DataMemberDomainRoleId) ,
 				};
-			FaultContractHasDataMembers obj = new FaultContractHasDataMembers( partiton, roleAssignments);
+			FaultContractHasDataMembers obj = new FaultContractHasDataMembers( partition, roleAssignments);
 			return obj;
 		}
 

@@ -318,7 +318,6 @@ namespace Norderio.Sculpture
 		/// <returns>ModelElement</returns>
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, System.Xml.XmlReader reader, DslModeling::Partition partition)
 		{
-			DslModeling::Partition p = partition;
 			// Both roles start as placeholders so the link can exist before its players are known.
 			// Read later sets the DefaultMethod role from the nested element, and the Entity side
 			// is left to the caller that owns the link.
@@ -326,7 +325,7 @@ namespace Norderio.Sculpture
 				RoleAssignment.CreatePlaceholderRoleAssignment(EntityHasDefaultMethods.EntityDomainRoleId),
 				RoleAssignment.CreatePlaceholderRoleAssignment(EntityHasDefaultMethods.DefaultMethodDomainRoleId)
 			};
-			return new EntityHasDefaultMethods(p, rolePlayerAssignments);
+			return new EntityHasDefaultMethods(partition, rolePlayerAssignments);
 		}
 		/// <summary>
 		/// Helper routine to construct a dictionary of all of the derived class serializers

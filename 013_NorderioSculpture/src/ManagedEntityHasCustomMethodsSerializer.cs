@@ -281,14 +281,13 @@ namespace Norderio.Sculpture
 		/// <returns>Created instance, or null if the instance should be discarded.</returns>
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			Partition partition1 = partition;
 			// Both roles start as placeholders so the link can exist before either end is known.
 			// The Method end is filled in by ReadTargetRolePlayer. The ManagedEntity end is not
 			// set anywhere in this class.
 			RoleAssignment[] roleAssignments = new RoleAssignment[]{
 				RoleAssignment.CreatePlaceholderRoleAssignment(ManagedEntityHasCustomMethods.ManagedEntityDomainRoleId),
 				RoleAssignment.CreatePlaceholderRoleAssignment(ManagedEntityHasCustomMethods.MethodDomainRoleId)};
-			return new ManagedEntityHasCustomMethods(partition1, roleAssignments);
+			return new ManagedEntityHasCustomMethods(partition, roleAssignments);
 		}
 
 		/// <summary>

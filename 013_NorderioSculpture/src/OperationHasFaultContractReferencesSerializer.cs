@@ -174,12 +174,11 @@ namespace Norderio.Sculpture
 		}
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			Partition partitionAssignment = partition;
 			RoleAssignment[] roleAssignments = new RoleAssignment[]{
 				RoleAssignment.CreatePlaceholderRoleAssignment(OperationHasFaultContractReferences.OperationDomainRoleId),
 				RoleAssignment.CreatePlaceholderRoleAssignment(OperationHasFaultContractReferences.FaultContractReferenceDomainRoleId)
 			};
-			return new OperationHasFaultContractReferences(partitionAssignment,roleAssignments);
+			return new OperationHasFaultContractReferences(partition,roleAssignments);
 		}
 		private void ConstructDerivedClassesLookupTable(SerializationContext serializationContext, DomainDataDirectory domainDataDirectory)
 		{

@@ -219,12 +219,11 @@ namespace Norderio.Sculpture
 		/// </summary>
 		protected override global::Microsoft.VisualStudio.Modeling.ModelElement CreateInstance(global::Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, global::System.Xml.XmlReader reader, global::Microsoft.VisualStudio.Modeling.Partition partition)
 		{
-			global::Microsoft.VisualStudio.Modeling.Partition partition0 = partition;
 			global::Microsoft.VisualStudio.Modeling.RoleAssignment[] roleAssignments = new global::Microsoft.VisualStudio.Modeling.RoleAssignment[] { 
 			global::Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(global::Norderio.Sculpture.RepositoryModelHasEntities.RepositoryModelDomainRoleId), 
 			global::Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(global::Norderio.Sculpture.RepositoryModelHasEntities.TypeDomainRoleId)
 			};
-			return new RepositoryModelHasEntities(partition0, roleAssignments);
+			return new RepositoryModelHasEntities(partition, roleAssignments);
 		}
 		/// <summary>
 		/// Create a lookup table for derived DomainClassInfo based on their XmlTagName.

@@ -484,11 +484,10 @@ namespace Norderio.Sculpture
 				// removed as well.
 				foreach (SculptureModelHasDataContractEnum link in SculptureModelHasDataContractEnum.GetLinks(this, element0))
 				{
-					ElementLink link0 = link;
 					// Both role ids are passed to Delete, which, as used in the Modeling SDK,
 					// keeps the delete from spreading to either the model or the element. Only the
 					// link goes, and the element stays in the store.
-					link0.Delete(new Guid[]
+					link.Delete(new Guid[]
 					{
 						SculptureModelHasDataContractEnum.SculptureModelDomainRoleId,
 						SculptureModelHasDataContractEnum.DataContractEnumDomainRoleId,
@@ -501,8 +500,7 @@ namespace Norderio.Sculpture
 			{
 				foreach (SculptureModelHasDataCollections link1 in SculptureModelHasDataCollections.GetLinks(this, element1))
 				{
-					ElementLink link0 = link1;
-					link0.Delete(new Guid[]
+					link1.Delete(new Guid[]
 					{
 						SculptureModelHasDataCollections.SculptureModelDomainRoleId,
 						SculptureModelHasDataCollections.DataCollectionDomainRoleId,
@@ -515,8 +513,7 @@ namespace Norderio.Sculpture
 			{
 				foreach (SculptureModelHasFaultContracts link2 in SculptureModelHasFaultContracts.GetLinks(this, element2))
 				{
-					ElementLink link0 = link2;
-					link0.Delete(new Guid[]
+					link2.Delete(new Guid[]
 					{
 						SculptureModelHasFaultContracts.SculptureModelDomainRoleId,
 						SculptureModelHasFaultContracts.FaultContractDomainRoleId,
@@ -529,8 +526,7 @@ namespace Norderio.Sculpture
 			{
 				foreach (SculptureModelHasServices link3 in SculptureModelHasServices.GetLinks(this, element3))
 				{
-					ElementLink link0 = link3;
-					link0.Delete(new Guid[]
+					link3.Delete(new Guid[]
 					{
 						SculptureModelHasServices.SculptureModelDomainRoleId,
 						SculptureModelHasServices.ServiceDomainRoleId,
@@ -543,8 +539,7 @@ namespace Norderio.Sculpture
 			{
 				foreach (SculptureModelHasDataContracts link4 in SculptureModelHasDataContracts.GetLinks(this, element4))
 				{
-					ElementLink link0 = link4;
-					link0.Delete(new Guid[]
+					link4.Delete(new Guid[]
 					{
 						SculptureModelHasDataContracts.SculptureModelDomainRoleId,
 						SculptureModelHasDataContracts.DataContractDomainRoleId,
@@ -557,8 +552,7 @@ namespace Norderio.Sculpture
 			{
 				foreach (SculptureModelHasEntities link5 in SculptureModelHasEntities.GetLinks(this, element5))
 				{
-					ElementLink link0 = link5;
-					link0.Delete(new Guid[]
+					link5.Delete(new Guid[]
 					{
 						SculptureModelHasEntities.SculptureModelDomainRoleId,
 						SculptureModelHasEntities.EntityDomainRoleId,
@@ -571,8 +565,7 @@ namespace Norderio.Sculpture
 			{
 				foreach (SculptureModelHasExternalTypes link6 in SculptureModelHasExternalTypes.GetLinks(this, element6))
 				{
-					ElementLink link0 = link6;
-					link0.Delete(new Guid[]
+					link6.Delete(new Guid[]
 					{
 						SculptureModelHasExternalTypes.SculptureModelDomainRoleId,
 						SculptureModelHasExternalTypes.ExternalTypeDomainRoleId,
@@ -585,8 +578,7 @@ namespace Norderio.Sculpture
 			{
 				foreach (SculptureModelHasComments link7 in SculptureModelHasComments.GetLinks(this, element7))
 				{
-					ElementLink link0 = link7;
-					link0.Delete(new Guid[]
+					link7.Delete(new Guid[]
 					{
 						SculptureModelHasComments.SculptureModelDomainRoleId,
 						SculptureModelHasComments.CommentDomainRoleId,

@@ -174,12 +174,11 @@ namespace Norderio.Sculpture
 		}
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			Partition partitionAssignment = partition;
 			RoleAssignment[] roleAssignments = new RoleAssignment[]{
 				RoleAssignment.CreatePlaceholderRoleAssignment(SculptureModelHasComments.SculptureModelDomainRoleId),
 				RoleAssignment.CreatePlaceholderRoleAssignment(SculptureModelHasComments.CommentDomainRoleId)
 			};
-			return new SculptureModelHasComments(partitionAssignment,roleAssignments);
+			return new SculptureModelHasComments(partition,roleAssignments);
 		}
 		private void ConstructDerivedClassesLookupTable(SerializationContext serializationContext, DomainDataDirectory domainDataDirectory)
 		{

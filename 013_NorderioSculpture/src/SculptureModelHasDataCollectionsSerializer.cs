@@ -327,7 +327,6 @@ namespace Norderio.Sculpture
 		/// <returns><see cref="Microsoft.VisualStudio.Modeling.ModelElement"/> if ModelClassSerializer can create an element; otherwise null.</returns>
 		protected override Microsoft.VisualStudio.Modeling.ModelElement CreateInstance(Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, System.Xml.XmlReader reader, Microsoft.VisualStudio.Modeling.Partition partition)
 		{
-			Microsoft.VisualStudio.Modeling.Partition partitionResult = partition;
 			// Both roles start as placeholders because the role players are not known when the
 			// element tag is first seen. The array must hold both roles.
 			Microsoft.VisualStudio.Modeling.RoleAssignment[] roleAssignmentsResult = // null is NOT allowed
@@ -338,7 +337,7 @@ namespace Norderio.Sculpture
 				};
 			// The link is created in the given partition. Its target is filled in later by
 			// ReadTargetRolePlayer.
-			return new global::Norderio.Sculpture.SculptureModelHasDataCollections(partitionResult, roleAssignmentsResult);
+			return new global::Norderio.Sculpture.SculptureModelHasDataCollections(partition, roleAssignmentsResult);
 		}
 		
 		#region DomainClass lookup table construction

@@ -174,12 +174,11 @@ namespace Norderio.Sculpture
 		}
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			Partition partitionAssignment = partition;
 			RoleAssignment[] roleAssignments = new RoleAssignment[]{
 				RoleAssignment.CreatePlaceholderRoleAssignment(SculptureModelHasDataContractEnum.SculptureModelDomainRoleId),
 				RoleAssignment.CreatePlaceholderRoleAssignment(SculptureModelHasDataContractEnum.DataContractEnumDomainRoleId)
 			};
-			return new SculptureModelHasDataContractEnum(partitionAssignment,roleAssignments);
+			return new SculptureModelHasDataContractEnum(partition,roleAssignments);
 		}
 		private void ConstructDerivedClassesLookupTable(SerializationContext serializationContext, DomainDataDirectory domainDataDirectory)
 		{

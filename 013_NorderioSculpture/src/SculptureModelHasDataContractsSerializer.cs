@@ -174,12 +174,11 @@ namespace Norderio.Sculpture
 		}
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			Partition partitionAssignment = partition;
 			RoleAssignment[] roleAssignments = new RoleAssignment[]{
 				RoleAssignment.CreatePlaceholderRoleAssignment(SculptureModelHasDataContracts.SculptureModelDomainRoleId),
 				RoleAssignment.CreatePlaceholderRoleAssignment(SculptureModelHasDataContracts.DataContractDomainRoleId)
 			};
-			return new SculptureModelHasDataContracts(partitionAssignment,roleAssignments);
+			return new SculptureModelHasDataContracts(partition,roleAssignments);
 		}
 		private void ConstructDerivedClassesLookupTable(SerializationContext serializationContext, DomainDataDirectory domainDataDirectory)
 		{

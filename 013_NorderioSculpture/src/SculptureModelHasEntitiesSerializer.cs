@@ -174,12 +174,11 @@ namespace Norderio.Sculpture
 		}
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			Partition partitionAssignment = partition;
 			RoleAssignment[] roleAssignments = new RoleAssignment[]{
 				RoleAssignment.CreatePlaceholderRoleAssignment(SculptureModelHasEntities.SculptureModelDomainRoleId),
 				RoleAssignment.CreatePlaceholderRoleAssignment(SculptureModelHasEntities.EntityDomainRoleId)
 			};
-			return new SculptureModelHasEntities(partitionAssignment,roleAssignments);
+			return new SculptureModelHasEntities(partition,roleAssignments);
 		}
 		private void ConstructDerivedClassesLookupTable(SerializationContext serializationContext, DomainDataDirectory domainDataDirectory)
 		{

@@ -174,12 +174,11 @@ namespace Norderio.Sculpture
 		}
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			Partition partitionAssignment = partition;
 			RoleAssignment[] roleAssignments = new RoleAssignment[]{
 				RoleAssignment.CreatePlaceholderRoleAssignment(SculptureModelHasExternalTypes.SculptureModelDomainRoleId),
 				RoleAssignment.CreatePlaceholderRoleAssignment(SculptureModelHasExternalTypes.ExternalTypeDomainRoleId)
 			};
-			return new SculptureModelHasExternalTypes(partitionAssignment,roleAssignments);
+			return new SculptureModelHasExternalTypes(partition,roleAssignments);
 		}
 		private void ConstructDerivedClassesLookupTable(SerializationContext serializationContext, DomainDataDirectory domainDataDirectory)
 		{

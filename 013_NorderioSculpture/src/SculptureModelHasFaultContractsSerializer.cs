@@ -288,7 +288,6 @@ namespace Norderio.Sculpture
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
 			// Placeholder role assignments - the real ones are made at deserialization
-			Partition partitionAssignment = partition;
 			// Both ends start as placeholders. The FaultContract end is set in
 			// ReadTargetRolePlayer, and the SculptureModel end is set by whatever reads the parent
 			// element.
@@ -296,7 +295,7 @@ namespace Norderio.Sculpture
 				RoleAssignment.CreatePlaceholderRoleAssignment(SculptureModelHasFaultContracts.SculptureModelDomainRoleId),
 				RoleAssignment.CreatePlaceholderRoleAssignment(SculptureModelHasFaultContracts.FaultContractDomainRoleId)
 			};
-			return new SculptureModelHasFaultContracts(partitionAssignment,roleAssignments);
+			return new SculptureModelHasFaultContracts(partition,roleAssignments);
 		}
 		/// <summary>
 		/// Construct a lookup table whose keys are the XmlTagName's of this domain class's

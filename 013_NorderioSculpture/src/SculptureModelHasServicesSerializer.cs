@@ -342,11 +342,9 @@ namespace Norderio.Sculpture
 		/// <returns>New instance of the <see cref="SculptureModelHasServices"/> class.</returns>
 		protected override global::Microsoft.VisualStudio.Modeling.ModelElement CreateInstance(global::Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, global::System.Xml.XmlReader reader, global::Microsoft.VisualStudio.Modeling.Partition partition)
 		{
-			// This is a local copy of the partition argument that the new link is created in.
-			global::Microsoft.VisualStudio.Modeling.Partition argPartition0 = partition;
 			// Both roles get placeholders, so the link can exist before either end is known. The
 			// service is set in ReadTargetRolePlayer. The model end is not set by this serializer.
-			return new global::Norderio.Sculpture.SculptureModelHasServices(argPartition0, new global::Microsoft.VisualStudio.Modeling.RoleAssignment[]{ global::Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(global::Norderio.Sculpture.SculptureModelHasServices.SculptureModelDomainRoleId), global::Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(global::Norderio.Sculpture.SculptureModelHasServices.ServiceDomainRoleId) });
+			return new global::Norderio.Sculpture.SculptureModelHasServices(partition, new global::Microsoft.VisualStudio.Modeling.RoleAssignment[]{ global::Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(global::Norderio.Sculpture.SculptureModelHasServices.SculptureModelDomainRoleId), global::Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(global::Norderio.Sculpture.SculptureModelHasServices.ServiceDomainRoleId) });
 		}
 
 		/// <summary>

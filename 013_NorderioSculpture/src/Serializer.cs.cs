@@ -255,11 +255,10 @@ namespace Norderio.Sculpture
 		/// <returns>None.</returns>
 		protected override Microsoft.VisualStudio.Modeling.ModelElement CreateInstance(Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, System.Xml.XmlReader reader, Microsoft.VisualStudio.Modeling.Partition partition)
 		{
-			Microsoft.VisualStudio.Modeling.Partition partitionToUse = partition;
 			// Both roles start as placeholders because the method and parameter are not known when
 			// the link tag is first seen. The parameter role is filled in later by
 			// ReadTargetRolePlayer.
-			return new MethodHasParameters(partitionToUse,
+			return new MethodHasParameters(partition,
 				Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(MethodHasParameters.MethodDomainRoleId),
 				Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(MethodHasParameters.ParameterDomainRoleId));
 		}
