@@ -138,10 +138,10 @@ namespace Norderio.Sculpture
 					if (target is CommentConnectableElement)
 					{
 						Comment commentSource = (Comment)source;
-						CommentConnectableElement targetTarget = (CommentConnectableElement)target;
+						CommentConnectableElement commentConnectableElementTarget = (CommentConnectableElement)target;
 						// Only reached after the duplicate check has passed, so each
 						// comment/target pair gets at most one link.
-						ElementLink link = new CommentLink(commentSource, targetTarget);
+						ElementLink link = new CommentLink(commentSource, commentConnectableElementTarget);
 						// A unique name is set only when the link class declares a name property.
 						if (DomainClassInfo.HasNameProperty(link))
 						{

@@ -133,11 +133,11 @@ namespace Norderio.Sculpture
 		{
 			base.ReadElements(serializationContext, element, reader);
 
-			CustomMethod totalElement = element as CustomMethod;
-			Debug.Assert(null != totalElement, "Expecting an instance of CustomMethod!");
+			CustomMethod instance = element as CustomMethod;
+			Debug.Assert(null != instance, "Expecting an instance of CustomMethod!");
 
 			if (!serializationContext.Result.Failed && !reader.EOF && XmlNodeType.Element == reader.NodeType)
-				ReadChildElements(serializationContext, totalElement, reader);
+				ReadChildElements(serializationContext, instance, reader);
 		}
 
 		/// <summary>
@@ -567,11 +567,11 @@ namespace Norderio.Sculpture
 		{
 			base.WriteElements(serializationContext, element, writer);
 
-			CustomMethod totalElement = element as CustomMethod;
-			Debug.Assert(null != totalElement, "Expecting an instance of CustomMethod!");
+			CustomMethod instance = element as CustomMethod;
+			Debug.Assert(null != instance, "Expecting an instance of CustomMethod!");
 
 			if (!serializationContext.Result.Failed)
-				WriteChildElements(serializationContext, totalElement, writer);
+				WriteChildElements(serializationContext, instance, writer);
 		}
 
 		private static void WriteChildElements(SerializationContext serializationContext, CustomMethod element, XmlWriter writer)
@@ -628,16 +628,16 @@ namespace Norderio.Sculpture
 			Debug.Assert(null != element);
 			if (null == element) throw new ArgumentNullException("element");
 
-			CustomMethod totalElement = element as CustomMethod;
-			Debug.Assert(null != totalElement, "Expecting an instance of CustomMethod!");
+			CustomMethod instance = element as CustomMethod;
+			Debug.Assert(null != instance, "Expecting an instance of CustomMethod!");
 
-			string nameNow = totalElement.Name;
+			string name = instance.Name;
 			string qualifierParent = null;
 			ModelElement parent;
 
 			// The qualified name is built from the owning entity; a method without an entity gets
 			// only its own name.
-			parent = totalElement.Entity;
+			parent = instance.Entity;
 
 			if (null != parent)
 			{
@@ -648,15 +648,15 @@ namespace Norderio.Sculpture
 
 			// With no parent qualifier the result is rooted, e.g. name "Save" gives "/Save".
 			if (string.IsNullOrEmpty(qualifierParent))
-				return string.Format(System.Globalization.CultureInfo.CurrentCulture, @"/{0}", nameNow);
+				return string.Format(System.Globalization.CultureInfo.CurrentCulture, @"/{0}", name);
 			else
 			{
 				// A parent name that is already fully qualified is not prefixed again, e.g.
 				// "/Order" gives "/Order/Save", while "Order" also gives "/Order/Save".
 				if (SimpleMonikerResolver.IsFullyQualified(qualifierParent))
-					return string.Format(System.Globalization.CultureInfo.CurrentCulture, @"{0}/{1}", qualifierParent, nameNow);
+					return string.Format(System.Globalization.CultureInfo.CurrentCulture, @"{0}/{1}", qualifierParent, name);
 				else
-					return string.Format(System.Globalization.CultureInfo.CurrentCulture, @"/{0}/{1}", qualifierParent, nameNow);
+					return string.Format(System.Globalization.CultureInfo.CurrentCulture, @"/{0}/{1}", qualifierParent, name);
 			}
 		}
 
@@ -673,12 +673,12 @@ namespace Norderio.Sculpture
 			Debug.Assert(null != element);
 			if (null == element) throw new ArgumentNullException("element");
 
-			CustomMethod totalElement = element as CustomMethod;
-			Debug.Assert(null != totalElement, "Expecting an instance of CustomMethod!");
+			CustomMethod instance = element as CustomMethod;
+			Debug.Assert(null != instance, "Expecting an instance of CustomMethod!");
 
 			// The qualifier is taken from the owning entity, so all methods of one entity share a
 			// qualifier; a method without an entity gets the empty string.
-			ModelElement parent = totalElement.Entity;
+			ModelElement parent = instance.Entity;
 			if (null != parent)
 			{
 				DomainClassXmlSerializer serializerParent = directory.GetSerializer(parent.GetDomainClass().Id);

@@ -144,10 +144,10 @@ namespace Norderio.Sculpture
 
 			// Data members are attached by adding them to DataMembers, which creates the embedding
 			// link. Anything else is handled by the base class.
-			DataMember icf = sourceElement as DataMember;
-			if (icf != null)
+			DataMember dataMember = sourceElement as DataMember;
+			if (dataMember != null)
 			{
-				this.DataMembers.Add(icf);
+				this.DataMembers.Add(dataMember);
 			}
 			else
 			{
@@ -164,12 +164,12 @@ namespace Norderio.Sculpture
 			if (sourceElement == null)
 				throw new ArgumentNullException("sourceElement");
 
-			DataMember icf = sourceElement as DataMember;
-			if (icf != null)
+			DataMember dataMember = sourceElement as DataMember;
+			if (dataMember != null)
 			{
 				// Only links between this contract and the given member are removed. If the member
 				// has no such link, nothing happens.
-				foreach (ElementLink current in Sculpture::FaultContractHasDataMembers.GetLinks(this, icf))
+				foreach (ElementLink current in Sculpture::FaultContractHasDataMembers.GetLinks(this, dataMember))
 				{
 					// The ids name roles whose delete must not propagate. Only the link is
 					// removed, and both the contract and the member stay in the store, ready to be

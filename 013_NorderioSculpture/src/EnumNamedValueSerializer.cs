@@ -439,13 +439,13 @@ namespace Norderio.Sculpture
 			if(element == null)
 				throw new System.ArgumentNullException("element");
 
-			EnumNamedValue cast = element as EnumNamedValue;
-			Debug.Assert(cast != null, "Expecting an instance of EnumNamedValue!");
-			string name = cast.Name;
+			EnumNamedValue instance = element as EnumNamedValue;
+			Debug.Assert(instance != null, "Expecting an instance of EnumNamedValue!");
+			string name = instance.Name;
 			string containerQualifier = null;
 			// A value not placed in an enumeration has no container qualifier and falls to the
 			// rooted "/name" form.
-			ModelElement container = cast.DataContractEnum;
+			ModelElement container = instance.DataContractEnum;
 			if (container != null)
 			{
 				// The containing enumeration's own serializer produces its qualified name, so the
@@ -479,9 +479,9 @@ namespace Norderio.Sculpture
 			if(element == null)
 				throw new System.ArgumentNullException("element");
 
-			EnumNamedValue cast = element as EnumNamedValue;
-			Debug.Assert(cast != null, "Expecting an instance of EnumNamedValue!");
-			ModelElement container = cast.DataContractEnum;
+			EnumNamedValue instance = element as EnumNamedValue;
+			Debug.Assert(instance != null, "Expecting an instance of EnumNamedValue!");
+			ModelElement container = instance.DataContractEnum;
 			if (container != null)
 			{
 				DomainClassXmlSerializer containerSerializer = directory.GetSerializer(container.GetDomainClass().Id);

@@ -307,22 +307,22 @@ namespace Norderio.Sculpture
 			{
 				return mapping;
 			}
-			System.Type derivlLevel = null;
+			System.Type closestType = null;
 			foreach (System.Type key in compartmentMappings.Keys)
 			{
 				if (key.IsAssignableFrom(melType))
 				{
 					// Replaces the current candidate only with a key that derives from it, so the
 					// closest ancestor is kept.
-					if ((derivlLevel == null) || derivlLevel.IsAssignableFrom(key))
+					if ((closestType == null) || closestType.IsAssignableFrom(key))
 					{
-						derivlLevel = key;
+						closestType = key;
 					}
 				}
 			}
-			if (derivlLevel != null)
+			if (closestType != null)
 			{
-				return compartmentMappings[derivlLevel];
+				return compartmentMappings[closestType];
 			}
 			// Types unrelated to ManagedEntity get an empty array, not null, so no compartments
 			// are filled.

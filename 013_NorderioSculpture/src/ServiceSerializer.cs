@@ -308,9 +308,9 @@ namespace Norderio.Sculpture
 				// Create Target Role only
 				DomainClassXmlSerializer relInstanceSerializer3 = serializationContext.Directory.GetSerializer(Entity.DomainClassId);
 				Debug.Assert(relInstanceSerializer3 != null, "Cannot find serializer for Entity!");
-				var nmk = relInstanceSerializer3.TryCreateMonikerInstance(
+				var moniker = relInstanceSerializer3.TryCreateMonikerInstance(
 					serializationContext, reader, element, EntityServiceDependency.DomainClassId, element.Partition);
-				if (nmk != null)
+				if (moniker != null)
 				{
 					// The short form is still accepted. The message records that the full form was
 					// expected, and the link is then built from the moniker.
@@ -323,7 +323,7 @@ namespace Norderio.Sculpture
 					// back into the file.
 					var roleAssignments = new RoleAssignment[] { new RoleAssignment(EntityServiceDependency.ServiceDomainRoleId, element), RoleAssignment.CreatePlaceholderRoleAssignment(EntityServiceDependency.EntityDomainRoleId) };
 					var propertyAssignments = new PropertyAssignment[] { };
-					DomainRoleInfo.SetRolePlayerMoniker(new EntityServiceDependency(partition, roleAssignments, propertyAssignments), EntityServiceDependency.EntityDomainRoleId, nmk);
+					DomainRoleInfo.SetRolePlayerMoniker(new EntityServiceDependency(partition, roleAssignments, propertyAssignments), EntityServiceDependency.EntityDomainRoleId, moniker);
 					SerializationUtilities.Skip(reader);
 					return;
 				}
@@ -478,7 +478,7 @@ namespace Norderio.Sculpture
 				throw new ArgumentNullException("partition");
 			#endregion
 
-			Moniker nmk = null;
+			Moniker moniker = null;
 			if (!serializationContext.Result.Failed &&
 				!reader.EOF &&
 				reader.NodeType == XmlNodeType.Element) // there are more elements to read
@@ -489,7 +489,7 @@ namespace Norderio.Sculpture
 				if (String.Compare(localName, this.MonikerTagName, StringComparison.CurrentCulture) == 0)
 				{
 					// Not abstract class, create instance
-					nmk = CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
+					moniker = CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
 				}
 				else
 				{
@@ -503,11 +503,11 @@ namespace Norderio.Sculpture
 					{
 						ServiceSerializer serializer = serializationContext.Directory.GetSerializer(domainClassInfo.Id) as ServiceSerializer;
 						Debug.Assert(serializer != null, "Cannot find serializer for " + domainClassInfo.Name + "!");
-						nmk = serializer.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
+						moniker = serializer.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
 					}
 				}
 			}
-			return nmk;
+			return moniker;
 		}
 
 		/// <summary>
@@ -537,20 +537,20 @@ namespace Norderio.Sculpture
 				// The reference is resolved through the relationship's serializer, which builds
 				// the moniker from the source role player and the name. The target is matched by
 				// name later, not here.
-				var nmk = relSerializer.MonikerizeReference(serializationContext, sourceRolePlayer, Service.DomainClassId, monikerName, partition.Store);
+				var moniker = relSerializer.MonikerizeReference(serializationContext, sourceRolePlayer, Service.DomainClassId, monikerName, partition.Store);
 				#region Set Location within the file for validation purposes
 				// The file position is recorded so that a reference which later fails to resolve
 				// can be reported at its line and column. Readers without line info leave those
 				// unset.
-				nmk.Location = serializationContext.Location;
+				moniker.Location = serializationContext.Location;
                 System.Xml.IXmlLineInfo lineInfo = reader as System.Xml.IXmlLineInfo;
 				if (lineInfo != null)
 				{
-					nmk.Line   = lineInfo.LineNumber;
-					nmk.Column = lineInfo.LinePosition;
+					moniker.Line   = lineInfo.LineNumber;
+					moniker.Column = lineInfo.LinePosition;
 				}
                 #endregion
-                return nmk;
+                return moniker;
 			}
 		}
 
