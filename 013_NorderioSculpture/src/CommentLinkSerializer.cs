@@ -337,13 +337,13 @@ namespace Norderio.Sculpture
 
 			this.WritePropertiesAsAttributes(serializationContext, element, writer);
 
-			CommentLink relTarget = element as CommentLink;
-			Debug.Assert(relTarget != null, "Expecting an instance of CommentLink!");
+			CommentLink relElement = element as CommentLink;
+			Debug.Assert(relElement != null, "Expecting an instance of CommentLink!");
 
-			ModelElement commentConnectableElement = relTarget.CommentConnectableElement;
+			ModelElement commentConnectableElement = relElement.CommentConnectableElement;
 			DomainClassXmlSerializer commentConnectableElementSerializer = serializationContext.Directory.GetSerializer(commentConnectableElement.GetDomainClass().Id);
 			Debug.Assert(commentConnectableElementSerializer != null, "Cannot find serializer for " + commentConnectableElement.GetDomainClass().Name + "!");
-			commentConnectableElementSerializer.WriteMoniker(serializationContext, commentConnectableElement, writer, relTarget.Comment, this);
+			commentConnectableElementSerializer.WriteMoniker(serializationContext, commentConnectableElement, writer, relElement.Comment, this);
 
 			if (!serializationContext.Result.Failed)
 			{
@@ -372,12 +372,12 @@ namespace Norderio.Sculpture
 			CommentLink  relElement = element as CommentLink;
 			Debug.Assert(relElement != null, "Expecting an instance of CommentLink!");
 
-			ModelElement targetMe = relElement.Comment;
-			if(targetMe != null)
+			ModelElement sourceRolePlayer = relElement.Comment;
+			if(sourceRolePlayer != null)
 			{
-				DomainClassXmlSerializer targetSerializer = directory.GetSerializer(targetMe.GetDomainClass().Id);
-				Debug.Assert(targetSerializer != null, "Cannot find serializer for " + targetMe.GetDomainClass().Name + "!");
-				return targetSerializer.CalculateQualifiedName(directory, targetMe);
+				DomainClassXmlSerializer sourceSerializer = directory.GetSerializer(sourceRolePlayer.GetDomainClass().Id);
+				Debug.Assert(sourceSerializer != null, "Cannot find serializer for " + sourceRolePlayer.GetDomainClass().Name + "!");
+				return sourceSerializer.CalculateQualifiedName(directory, sourceRolePlayer);
 			}
 
 			return string.Empty;
@@ -395,12 +395,12 @@ namespace Norderio.Sculpture
 			CommentLink  relElement = element as CommentLink;
 			Debug.Assert(relElement != null, "Expecting an instance of CommentLink!");
 
-			ModelElement targetMe = relElement.Comment;
-			if(targetMe != null)
+			ModelElement sourceRolePlayer = relElement.Comment;
+			if(sourceRolePlayer != null)
 			{
-				DomainClassXmlSerializer targetSerializer = directory.GetSerializer(targetMe.GetDomainClass().Id);
-				Debug.Assert(targetSerializer != null, "Cannot find serializer for " + targetMe.GetDomainClass().Name + "!");
-				return targetSerializer.GetMonikerQualifier(directory, targetMe);
+				DomainClassXmlSerializer sourceSerializer = directory.GetSerializer(sourceRolePlayer.GetDomainClass().Id);
+				Debug.Assert(sourceSerializer != null, "Cannot find serializer for " + sourceRolePlayer.GetDomainClass().Name + "!");
+				return sourceSerializer.GetMonikerQualifier(directory, sourceRolePlayer);
 			}
 
 			return string.Empty;

@@ -548,15 +548,15 @@ namespace Norderio.Sculpture
 			this.WritePropertiesAsAttributes(serializationContext, element, writer);
 
 			// Write the rolePlayers
-			EntityServiceDependency relTarget = element as EntityServiceDependency;
-			global::System.Diagnostics.Debug.Assert(relTarget != null, "Expecting an instance of EntityServiceDependency!");
+			EntityServiceDependency relElement = element as EntityServiceDependency;
+			global::System.Diagnostics.Debug.Assert(relElement != null, "Expecting an instance of EntityServiceDependency!");
 
 			// The Entity end is written as a moniker reference rather than inline, with the
 			// Service passed as the source so the reference can be made relative to it.
-			global::Microsoft.VisualStudio.Modeling.ModelElement entity = relTarget.Entity;
+			global::Microsoft.VisualStudio.Modeling.ModelElement entity = relElement.Entity;
 			global::Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer entitySerializer = serializationContext.Directory.GetSerializer(entity.GetDomainClass().Id);
 			global::System.Diagnostics.Debug.Assert(entitySerializer != null, "Cannot find serializer for " + entity.GetDomainClass().Name + "!");
-			entitySerializer.WriteMoniker(serializationContext, entity, writer, relTarget.Service, this);
+			entitySerializer.WriteMoniker(serializationContext, entity, writer, relElement.Service, this);
 
 			// Write the child elements
 			if (!serializationContext.Result.Failed)
@@ -640,12 +640,12 @@ namespace Norderio.Sculpture
 
 			// A link's qualified name and qualifier are those of its Service end; with no Service
 			// the link has an empty name.
-			global::Microsoft.VisualStudio.Modeling.ModelElement targetMe = relElement.Service;
-			if(targetMe != null)
+			global::Microsoft.VisualStudio.Modeling.ModelElement sourceRolePlayer = relElement.Service;
+			if(sourceRolePlayer != null)
 			{
-				global::Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer targetSerializer = directory.GetSerializer(targetMe.GetDomainClass().Id);
-				global::System.Diagnostics.Debug.Assert(targetSerializer != null, "Cannot find serializer for " + targetMe.GetDomainClass().Name + "!");
-				return targetSerializer.CalculateQualifiedName(directory, targetMe);
+				global::Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer sourceSerializer = directory.GetSerializer(sourceRolePlayer.GetDomainClass().Id);
+				global::System.Diagnostics.Debug.Assert(sourceSerializer != null, "Cannot find serializer for " + sourceRolePlayer.GetDomainClass().Name + "!");
+				return sourceSerializer.CalculateQualifiedName(directory, sourceRolePlayer);
 			}
 			
 			return string.Empty;
@@ -669,12 +669,12 @@ namespace Norderio.Sculpture
 			global::Norderio.Sculpture.EntityServiceDependency  relElement = element as global::Norderio.Sculpture.EntityServiceDependency;
 			global::System.Diagnostics.Debug.Assert(relElement != null, "Expecting an instance of EntityServiceDependency!");
 			
-			global::Microsoft.VisualStudio.Modeling.ModelElement targetMe = relElement.Service;
-			if(targetMe != null)
+			global::Microsoft.VisualStudio.Modeling.ModelElement sourceRolePlayer = relElement.Service;
+			if(sourceRolePlayer != null)
 			{
-				global::Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer targetSerializer = directory.GetSerializer(targetMe.GetDomainClass().Id);
-				global::System.Diagnostics.Debug.Assert(targetSerializer != null, "Cannot find serializer for " + targetMe.GetDomainClass().Name + "!");
-				return targetSerializer.GetMonikerQualifier(directory, targetMe);
+				global::Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer sourceSerializer = directory.GetSerializer(sourceRolePlayer.GetDomainClass().Id);
+				global::System.Diagnostics.Debug.Assert(sourceSerializer != null, "Cannot find serializer for " + sourceRolePlayer.GetDomainClass().Name + "!");
+				return sourceSerializer.GetMonikerQualifier(directory, sourceRolePlayer);
 			}
 			
 			return string.Empty;

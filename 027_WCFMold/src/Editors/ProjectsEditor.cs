@@ -14,8 +14,8 @@ namespace WCFMold.Editors
             // The field outlives each call, so clearing it stops projects from an earlier fill
             // being listed twice.
             values.Clear();
-            DTE dte2 = selectedElement.Store.GetService(typeof(DTE)) as DTE;
-            foreach (Project p in new DteHelperEx.ProjectIterator(dte2))
+            DTE dte = selectedElement.Store.GetService(typeof(DTE)) as DTE;
+            foreach (Project p in new DteHelperEx.ProjectIterator(dte))
             {
                 // Solution folders are enumerated as projects too, but they cannot be picked.
                 if (p.Object is EnvDTE80.SolutionFolder)
