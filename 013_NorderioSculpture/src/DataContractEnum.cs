@@ -137,13 +137,13 @@ namespace Norderio.Sculpture
             if (sourceElement == null)
                 throw new ArgumentNullException("sourceElement");
 
-            EnumNamedValue element1 = sourceElement as EnumNamedValue;
+            EnumNamedValue enumNamedValue = sourceElement as EnumNamedValue;
 
-            if (element1 != null)
+            if (enumNamedValue != null)
             {
                 // Adding to the collection creates the DataContractEnumHasEnumNamedValues link
                 // that owns the value.
-                EnumNamedValues.Add(element1);
+                EnumNamedValues.Add(enumNamedValue);
             }
             else
                 base.MergeRelate(sourceElement, elementGroup);
@@ -158,13 +158,13 @@ namespace Norderio.Sculpture
             if (sourceElement == null)
                 throw new ArgumentNullException("sourceElement");
 
-            EnumNamedValue element1 = sourceElement as EnumNamedValue;
+            EnumNamedValue enumNamedValue = sourceElement as EnumNamedValue;
 
-            if(element1 != null)
+            if(enumNamedValue != null)
             {
                 // There can be more than one link between this enum and the same value. All of
                 // them are removed.
-                foreach (ElementLink link in DataContractEnumHasEnumNamedValues.GetLinks(this, element1))
+                foreach (ElementLink link in DataContractEnumHasEnumNamedValues.GetLinks(this, enumNamedValue))
                 {
                     // Passing both role ids keeps the delete from spreading to either end, so the
                     // enum and the value both survive. Only the link goes.

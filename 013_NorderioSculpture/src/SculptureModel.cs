@@ -412,54 +412,54 @@ namespace Norderio.Sculpture
 			// The type tests run in a fixed order and stop at the first match. If one listed kind
 			// derived from another, it would be filed under whichever test comes first. This order
 			// must match MergeDisconnect.
-			DataContractEnum element0 = sourceElement as DataContractEnum;
-			if (element0 != null)
+			DataContractEnum dataContractEnum = sourceElement as DataContractEnum;
+			if (dataContractEnum != null)
 			{
 				// The property shares its name with the type, so "this." makes clear that the
 				// collection is meant here.
-				this.DataContractEnum.Add(element0);
+				this.DataContractEnum.Add(dataContractEnum);
 				return;
 			}
-			DataCollection element1 = sourceElement as DataCollection;
-			if (element1 != null)
+			DataCollection dataCollection = sourceElement as DataCollection;
+			if (dataCollection != null)
 			{
-				DataCollections.Add(element1);
+				DataCollections.Add(dataCollection);
 				return;
 			}
-			FaultContract element2 = sourceElement as FaultContract;
-			if (element2 != null)
+			FaultContract faultContract = sourceElement as FaultContract;
+			if (faultContract != null)
 			{
-				FaultContracts.Add(element2);
+				FaultContracts.Add(faultContract);
 				return;
 			}
-			Service element3 = sourceElement as Service;
-			if (element3 != null)
+			Service service = sourceElement as Service;
+			if (service != null)
 			{
-				Services.Add(element3);
+				Services.Add(service);
 				return;
 			}
-			DataContract element4 = sourceElement as DataContract;
-			if (element4 != null)
+			DataContract dataContract = sourceElement as DataContract;
+			if (dataContract != null)
 			{
-				DataContracts.Add(element4);
+				DataContracts.Add(dataContract);
 				return;
 			}
-			Entity element5 = sourceElement as Entity;
-			if (element5 != null)
+			Entity entity = sourceElement as Entity;
+			if (entity != null)
 			{
-				Entities.Add(element5);
+				Entities.Add(entity);
 				return;
 			}
-			ExternalType element6 = sourceElement as ExternalType;
-			if (element6 != null)
+			ExternalType externalType = sourceElement as ExternalType;
+			if (externalType != null)
 			{
-				ExternalTypes.Add(element6);
+				ExternalTypes.Add(externalType);
 				return;
 			}
-			Comment element7 = sourceElement as Comment;
-			if (element7 != null)
+			Comment comment = sourceElement as Comment;
+			if (comment != null)
 			{
-				Comments.Add(element7);
+				Comments.Add(comment);
 				return;
 			}
 			// Elements of kinds not listed above are related by the base class.
@@ -477,12 +477,12 @@ namespace Norderio.Sculpture
 
 			// The type-test order matches MergeRelate, so an element is removed from the same
 			// relationship it was added to.
-			DataContractEnum element0 = sourceElement as DataContractEnum;
-			if (element0 != null)
+			DataContractEnum dataContractEnum = sourceElement as DataContractEnum;
+			if (dataContractEnum != null)
 			{
 				// Every link between this model and the element is deleted, so duplicate links are
 				// removed as well.
-				foreach (SculptureModelHasDataContractEnum link in SculptureModelHasDataContractEnum.GetLinks(this, element0))
+				foreach (SculptureModelHasDataContractEnum link in SculptureModelHasDataContractEnum.GetLinks(this, dataContractEnum))
 				{
 					// Both role ids are passed to Delete, which, as used in the Modeling SDK,
 					// keeps the delete from spreading to either the model or the element. Only the
@@ -495,12 +495,12 @@ namespace Norderio.Sculpture
 				}
 				return;
 			}
-			DataCollection element1 = sourceElement as DataCollection;
-			if (element1 != null)
+			DataCollection dataCollection = sourceElement as DataCollection;
+			if (dataCollection != null)
 			{
-				foreach (SculptureModelHasDataCollections link1 in SculptureModelHasDataCollections.GetLinks(this, element1))
+				foreach (SculptureModelHasDataCollections link in SculptureModelHasDataCollections.GetLinks(this, dataCollection))
 				{
-					link1.Delete(new Guid[]
+					link.Delete(new Guid[]
 					{
 						SculptureModelHasDataCollections.SculptureModelDomainRoleId,
 						SculptureModelHasDataCollections.DataCollectionDomainRoleId,
@@ -508,12 +508,12 @@ namespace Norderio.Sculpture
 				}
 				return;
 			}
-			FaultContract element2 = sourceElement as FaultContract;
-			if (element2 != null)
+			FaultContract faultContract = sourceElement as FaultContract;
+			if (faultContract != null)
 			{
-				foreach (SculptureModelHasFaultContracts link2 in SculptureModelHasFaultContracts.GetLinks(this, element2))
+				foreach (SculptureModelHasFaultContracts link in SculptureModelHasFaultContracts.GetLinks(this, faultContract))
 				{
-					link2.Delete(new Guid[]
+					link.Delete(new Guid[]
 					{
 						SculptureModelHasFaultContracts.SculptureModelDomainRoleId,
 						SculptureModelHasFaultContracts.FaultContractDomainRoleId,
@@ -521,12 +521,12 @@ namespace Norderio.Sculpture
 				}
 				return;
 			}
-			Service element3 = sourceElement as Service;
-			if (element3 != null)
+			Service service = sourceElement as Service;
+			if (service != null)
 			{
-				foreach (SculptureModelHasServices link3 in SculptureModelHasServices.GetLinks(this, element3))
+				foreach (SculptureModelHasServices link in SculptureModelHasServices.GetLinks(this, service))
 				{
-					link3.Delete(new Guid[]
+					link.Delete(new Guid[]
 					{
 						SculptureModelHasServices.SculptureModelDomainRoleId,
 						SculptureModelHasServices.ServiceDomainRoleId,
@@ -534,12 +534,12 @@ namespace Norderio.Sculpture
 				}
 				return;
 			}
-			DataContract element4 = sourceElement as DataContract;
-			if (element4 != null)
+			DataContract dataContract = sourceElement as DataContract;
+			if (dataContract != null)
 			{
-				foreach (SculptureModelHasDataContracts link4 in SculptureModelHasDataContracts.GetLinks(this, element4))
+				foreach (SculptureModelHasDataContracts link in SculptureModelHasDataContracts.GetLinks(this, dataContract))
 				{
-					link4.Delete(new Guid[]
+					link.Delete(new Guid[]
 					{
 						SculptureModelHasDataContracts.SculptureModelDomainRoleId,
 						SculptureModelHasDataContracts.DataContractDomainRoleId,
@@ -547,12 +547,12 @@ namespace Norderio.Sculpture
 				}
 				return;
 			}
-			Entity element5 = sourceElement as Entity;
-			if (element5 != null)
+			Entity entity = sourceElement as Entity;
+			if (entity != null)
 			{
-				foreach (SculptureModelHasEntities link5 in SculptureModelHasEntities.GetLinks(this, element5))
+				foreach (SculptureModelHasEntities link in SculptureModelHasEntities.GetLinks(this, entity))
 				{
-					link5.Delete(new Guid[]
+					link.Delete(new Guid[]
 					{
 						SculptureModelHasEntities.SculptureModelDomainRoleId,
 						SculptureModelHasEntities.EntityDomainRoleId,
@@ -560,12 +560,12 @@ namespace Norderio.Sculpture
 				}
 				return;
 			}
-			ExternalType element6 = sourceElement as ExternalType;
-			if (element6 != null)
+			ExternalType externalType = sourceElement as ExternalType;
+			if (externalType != null)
 			{
-				foreach (SculptureModelHasExternalTypes link6 in SculptureModelHasExternalTypes.GetLinks(this, element6))
+				foreach (SculptureModelHasExternalTypes link in SculptureModelHasExternalTypes.GetLinks(this, externalType))
 				{
-					link6.Delete(new Guid[]
+					link.Delete(new Guid[]
 					{
 						SculptureModelHasExternalTypes.SculptureModelDomainRoleId,
 						SculptureModelHasExternalTypes.ExternalTypeDomainRoleId,
@@ -573,12 +573,12 @@ namespace Norderio.Sculpture
 				}
 				return;
 			}
-			Comment element7 = sourceElement as Comment;
-			if (element7 != null)
+			Comment comment = sourceElement as Comment;
+			if (comment != null)
 			{
-				foreach (SculptureModelHasComments link7 in SculptureModelHasComments.GetLinks(this, element7))
+				foreach (SculptureModelHasComments link in SculptureModelHasComments.GetLinks(this, comment))
 				{
-					link7.Delete(new Guid[]
+					link.Delete(new Guid[]
 					{
 						SculptureModelHasComments.SculptureModelDomainRoleId,
 						SculptureModelHasComments.CommentDomainRoleId,
