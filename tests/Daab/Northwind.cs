@@ -17,8 +17,8 @@ namespace Sculpture.Tests.Daab
     {
         private static readonly string[] Scripts = new string[]
         {
-            "016_Debugging/sql/northwind.sql",
-            "012_NorderioSculptureDAABRepository/sql/procedures.sql",
+            "Debugging/sql/northwind.sql",
+            "Norderio.Sculpture.DAAB.Repository/sql/procedures.sql",
             "examples/DaabRepository/procedures.sql"
         };
 

@@ -17,7 +17,7 @@ namespace Sculpture.Tests.Stacks
         public BenutzerStackTests(SqlServerFixture db)
         {
             db.RunScript("DROP TABLE IF EXISTS Benutzer, Benutzergruppe, Recht, BezBenutzerGruppe, BezBenutzerRecht, BezGruppeRecht;"
-                + Stack.Script("007_DataAccess/sql/SculptureModel.sql"));
+                + Stack.Script("DataAccess/sql/SculptureModel.sql"));
             Stack.UseDatabase(typeof(BenutzerRepository), db.ConnectionString);
         }
 

@@ -18,7 +18,7 @@ namespace Sculpture.Tests.Stacks
     {
         public ElmeRiaStackTests(SqlServerFixture db)
         {
-            db.RunScript("DROP TABLE IF EXISTS PassengerLog; DROP TABLE IF EXISTS Pilot;" + Stack.Script("002_ElmeRiaDataAccess/sql/ElmeRia.sql"));
+            db.RunScript("DROP TABLE IF EXISTS PassengerLog; DROP TABLE IF EXISTS Pilot;" + Stack.Script("ElmeRia.DataAccess/sql/ElmeRia.sql"));
             Stack.UseDatabase(typeof(PilotRepository), db.ConnectionString);
         }
 
