@@ -9,7 +9,7 @@ using Xunit;
 namespace Sculpture.Tests.Daab
 {
     /// <summary>
-    /// 016's Northwind repositories on the SQL Server stand-in, created as the sample does through
+    /// Debugging's Northwind repositories on the SQL Server stand-in, created as the sample does through
     /// SculptureRepository, with their names mapped by ORMMapper.xml.
     /// </summary>
     [Collection("SqlServer")]

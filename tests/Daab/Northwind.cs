@@ -11,7 +11,7 @@ namespace Sculpture.Tests.Daab
 {
     /// <summary>
     /// The Northwind database of the DAAB samples on the SQL Server stand-in: the schema and procedures that ship
-    /// with 016, 012 and the DaabRepository example, loaded once per fixture.
+    /// with Debugging, Norderio.Sculpture.DAAB.Repository and the DaabRepository example, loaded once per fixture.
     /// </summary>
     internal static class Northwind
     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace Sculpture.Tests.Daab
 {
     /// <summary>
-    /// 012's generic Repository&lt;T&gt; on the SQL Server stand-in, with the DaabRepository example's Categories
+    /// Norderio.Sculpture.DAAB.Repository's generic Repository&lt;T&gt; on the SQL Server stand-in, with the DaabRepository example's Categories
     /// and the mapping it embeds, by inline queries and by stored procedures.
     /// </summary>
     [Collection("SqlServer")]

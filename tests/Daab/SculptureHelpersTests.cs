@@ -7,7 +7,7 @@ using Xunit;
 namespace Sculpture.Tests.Daab
 {
     /// <summary>
-    /// 009's SQL literals and column-type mapping, which 012 builds its conditions and parameters from.
+    /// Dravivo.Sculpture.Reprository's SQL literals and column-type mapping, which Norderio.Sculpture.DAAB.Repository builds its conditions and parameters from.
     /// </summary>
     public class SculptureHelpersTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace Sculpture.Tests.DomainModel
 {
     /// <summary>
-    /// The Sculpture domain model (013 + 010) through its generated API, in a store loaded with SculptureDomainModel.
+    /// The Sculpture domain model (Norderio.Sculpture) through its generated API, in a store loaded with SculptureDomainModel.
     /// </summary>
     public class DomainModelTests
     {

@@ -6,11 +6,11 @@ using Xunit;
 namespace Sculpture.Tests.Entities
 {
     /// <summary>
-    /// The entity base classes of the generated sample libraries (008, 011, 018), used without a database.
+    /// The entity base classes of the generated sample libraries (Dravivo.Sculpture.Entities, Norderio.Sculpture.DAAB.Entities, Entities), used without a database.
     /// </summary>
     public class EntityTests
     {
-        #region 011 EntityFactory
+        #region Norderio.Sculpture.DAAB.Entities EntityFactory
 
         [Fact]
         public void EntityFactoryCreatesAnEntityByItsNameInAnyCase()
@@ -30,7 +30,7 @@ namespace Sculpture.Tests.Entities
 
         #endregion
 
-        #region 018 Benutzer
+        #region Entities Benutzer
 
         private static global::Entities.Benutzer NewBenutzer()
         {
@@ -80,7 +80,7 @@ namespace Sculpture.Tests.Entities
 
         #endregion
 
-        #region 008 Entity
+        #region Dravivo.Sculpture.Entities Entity
 
         private class Probe : Dravivo.Sculpture.Entities.Entity
         {

@@ -22,7 +22,7 @@ using static Sculpture.Tests.MoldScreens.MoldScreenTests;
 namespace Sculpture.Tests.Package
 {
     /// <summary>
-    /// The Sculpture package (014) started, sited and driven as Visual Studio does it, through the example host.
+    /// The Sculpture package (Norderio.Sculpture.DslPackage) started, sited and driven as Visual Studio does it, through the example host.
     /// </summary>
     public class PackageTests
     {

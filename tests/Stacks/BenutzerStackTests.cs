@@ -9,7 +9,7 @@ using Xunit;
 namespace Sculpture.Tests.Stacks
 {
     /// <summary>
-    /// The users and rights stack (018 entities, 007 LINQ to SQL repositories, 028 services) against the SQL Server stand-in.
+    /// The users and rights stack (Entities, DataAccess's LINQ to SQL repositories, WCFService's services) against the SQL Server stand-in.
     /// </summary>
     [Collection("SqlServer")]
     public class BenutzerStackTests
@@ -90,7 +90,7 @@ namespace Sculpture.Tests.Stacks
     }
 
     /// <summary>
-    /// The 028 translators between the 018 entities and the data contracts.
+    /// The WCFService translators between the entities of Entities and the data contracts.
     /// </summary>
     public class TranslatorTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace Sculpture.Tests.Stacks
 {
     /// <summary>
-    /// The ElmeRia stack (003 entities, 002 LINQ to SQL repositories, 004 services) against the SQL Server stand-in.
+    /// The ElmeRia stack (ElmeRia.Entities, ElmeRia.DataAccess's LINQ to SQL repositories, ElmeRia.Service's services) against the SQL Server stand-in.
     /// </summary>
     [Collection("SqlServer")]
     public class ElmeRiaStackTests
