@@ -11,14 +11,14 @@ namespace Sculpture.Tests.Daab
 {
     /// <summary>
     /// The Northwind database of the DAAB samples on the SQL Server stand-in: the schema and procedures that ship
-    /// with 016, 012 and the DaabRepository example, loaded once per fixture.
+    /// with Debugging, Norderio.Sculpture.DAAB.Repository and the DaabRepository example, loaded once per fixture.
     /// </summary>
     internal static class Northwind
     {
         private static readonly string[] Scripts = new string[]
         {
-            "016_Debugging/sql/northwind.sql",
-            "012_NorderioSculptureDAABRepository/sql/procedures.sql",
+            "Debugging/sql/northwind.sql",
+            "Norderio.Sculpture.DAAB.Repository/sql/procedures.sql",
             "examples/DaabRepository/procedures.sql"
         };
 

@@ -11,14 +11,14 @@ using Xunit;
 namespace Sculpture.Tests.Stacks
 {
     /// <summary>
-    /// The ElmeRia stack (003 entities, 002 LINQ to SQL repositories, 004 services) against the SQL Server stand-in.
+    /// The ElmeRia stack (ElmeRia.Entities, ElmeRia.DataAccess's LINQ to SQL repositories, ElmeRia.Service's services) against the SQL Server stand-in.
     /// </summary>
     [Collection("SqlServer")]
     public class ElmeRiaStackTests
     {
         public ElmeRiaStackTests(SqlServerFixture db)
         {
-            db.RunScript("DROP TABLE IF EXISTS PassengerLog; DROP TABLE IF EXISTS Pilot;" + Stack.Script("002_ElmeRiaDataAccess/sql/ElmeRia.sql"));
+            db.RunScript("DROP TABLE IF EXISTS PassengerLog; DROP TABLE IF EXISTS Pilot;" + Stack.Script("ElmeRia.DataAccess/sql/ElmeRia.sql"));
             Stack.UseDatabase(typeof(PilotRepository), db.ConnectionString);
         }
 
