@@ -24,7 +24,7 @@ namespace MoldBase.EditorControls
             _parametersGrd.CellValueChanged += new DataGridViewCellEventHandler(RefreshModel);
             _parametersGrd.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(_parametersGrd_EditingControlShowing);
             _parametersGrd.DataError += new DataGridViewDataErrorEventHandler(_parametersGrd_DataError);
-            _parametersGrd.CellValidating += new DataGridViewCellValidatingEventHandler(_parametersGrd_CellValidating);
+            GridHelper.KeepTypedTypes(_parametersGrd, TypeCol);
             _parametersGrd.CellBeginEdit += new DataGridViewCellCancelEventHandler(_parametersGrd_CellBeginEdit);
             PrepareTable();
         }        
@@ -89,14 +89,10 @@ namespace MoldBase.EditorControls
             using (Transaction t = _currentMethod.Store.TransactionManager.BeginTransaction())
             {
                 // An edited name cell renames the parameter it held before the edit, so its data stays.
-                DataGridViewCellEventArgs cellArgs = e as DataGridViewCellEventArgs;
-                if (cellArgs != null && cellArgs.RowIndex >= 0 && cellArgs.ColumnIndex == NameCol.Index && _renamedFrom != null)
-                {
-                    Parameter renamed = GetParameter(_renamedFrom);
-                    string newName = Convert.ToString(_parametersGrd.Rows[cellArgs.RowIndex].Cells["NameCol"].Value);
-                    if (renamed != null && newName != string.Empty && GetParameter(newName) == null)
-                        renamed.Name = newName;
-                }
+                string newName = GridHelper.EditedName(_parametersGrd, NameCol, e);
+                Parameter renamed = _renamedFrom == null ? null : GetParameter(_renamedFrom);
+                if (renamed != null && !string.IsNullOrEmpty(newName) && GetParameter(newName) == null)
+                    renamed.Name = newName;
                 _renamedFrom = null;
                 foreach (DataGridViewRow row in _parametersGrd.Rows)
                 {
@@ -131,29 +127,9 @@ namespace MoldBase.EditorControls
             }
         }
 
-        void _parametersGrd_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
-        {
-            // A typed type name that is not in the list is added to it, so the combo cell can keep it.
-            if (_parametersGrd.Columns[e.ColumnIndex] != TypeCol || e.FormattedValue == null) return;
-            string typeName = e.FormattedValue.ToString();
-            if (typeName == string.Empty) return;
-            foreach (DataRow row in _typesDt.Rows)
-                if (row["TypeName"].ToString() == typeName) return;
-            DataRow dr = _typesDt.NewRow();
-            dr["TypeName"] = typeName;
-            _typesDt.Rows.Add(dr);
-            // Mono's grid throws when the list changes while its editing box selects nothing, so the box
-            // selects the name first.
-            ComboBox combo = _parametersGrd.EditingControl as ComboBox;
-            if (combo != null) combo.SelectedIndex = combo.Items.Add(typeName);
-            TypeCol.Items.Add(typeName);
-        }
-
         void _parametersGrd_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            // Remembers the name an existing row held before its name cell is edited.
-            _renamedFrom = e.ColumnIndex == NameCol.Index && !_parametersGrd.Rows[e.RowIndex].IsNewRow
-                ? Convert.ToString(_parametersGrd.Rows[e.RowIndex].Cells["NameCol"].Value) : null;
+            _renamedFrom = GridHelper.NameBeforeEdit(_parametersGrd, NameCol, e);
         }
 
         private void _parametersGrd_DataError(object sender, DataGridViewDataErrorEventArgs e)

@@ -23,7 +23,7 @@ namespace MoldBase.EditorControls
             _membersGrd.CellValueChanged += new DataGridViewCellEventHandler(RefreshModel);
             _membersGrd.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(_membersGrd_EditingControlShowing);
             _membersGrd.DataError += new DataGridViewDataErrorEventHandler(_membersGrd_DataError);
-            _membersGrd.CellValidating += new DataGridViewCellValidatingEventHandler(_membersGrd_CellValidating);
+            GridHelper.KeepTypedTypes(_membersGrd, TypeCol);
             _membersGrd.CellBeginEdit += new DataGridViewCellCancelEventHandler(_membersGrd_CellBeginEdit);
 
             // Runs only once, because adding the same column names again would throw.
@@ -89,14 +89,10 @@ namespace MoldBase.EditorControls
             using (Transaction t = _currentDataContract.Store.TransactionManager.BeginTransaction())
             {
                 // An edited name cell renames the member it held before the edit, so its data stays.
-                DataGridViewCellEventArgs cellArgs = e as DataGridViewCellEventArgs;
-                if (cellArgs != null && cellArgs.RowIndex >= 0 && cellArgs.ColumnIndex == NameCol.Index && _renamedFrom != null)
-                {
-                    DataMember renamed = GetMember(_renamedFrom);
-                    string newName = Convert.ToString(_membersGrd.Rows[cellArgs.RowIndex].Cells["NameCol"].Value);
-                    if (renamed != null && newName != string.Empty && GetMember(newName) == null)
-                        renamed.Name = newName;
-                }
+                string newName = GridHelper.EditedName(_membersGrd, NameCol, e);
+                DataMember renamed = _renamedFrom == null ? null : GetMember(_renamedFrom);
+                if (renamed != null && !string.IsNullOrEmpty(newName) && GetMember(newName) == null)
+                    renamed.Name = newName;
                 _renamedFrom = null;
 
                 foreach (DataGridViewRow row in _membersGrd.Rows)
@@ -139,28 +135,11 @@ namespace MoldBase.EditorControls
             }
         }
 
-        private void _membersGrd_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
-        {
-            // A typed-in Type value is added to the combo list so the cell can accept it.
-            string typed = e.FormattedValue as string;
-            if (e.ColumnIndex != TypeCol.Index || string.IsNullOrEmpty(typed)) return;
-            foreach (DataRow r in _typesDt.Rows)
-                if (r["TypeName"].ToString() == typed) return;
-            _typesDt.Rows.Add(typed);
-            // Mono's grid throws when the list changes while its editing box selects nothing, so the box
-            // selects the name first.
-            ComboBox combo = _membersGrd.EditingControl as ComboBox;
-            if (combo != null) combo.SelectedIndex = combo.Items.Add(typed);
-            TypeCol.Items.Add(typed);
-        }
-
         private string _renamedFrom = null;
 
         private void _membersGrd_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            // Remembers the name an existing row held before its name cell is edited.
-            _renamedFrom = e.ColumnIndex == NameCol.Index && !_membersGrd.Rows[e.RowIndex].IsNewRow
-                ? Convert.ToString(_membersGrd.Rows[e.RowIndex].Cells["NameCol"].Value) : null;
+            _renamedFrom = GridHelper.NameBeforeEdit(_membersGrd, NameCol, e);
         }
 
         private void _membersGrd_DataError(object sender, DataGridViewDataErrorEventArgs e)

@@ -38,7 +38,7 @@ namespace MoldBase.EditorControls
             _membersGrd.CellValueChanged += _membersGrd_CellValueChanged;
             _membersGrd.EditingControlShowing += _membersGrd_EditingControlShowing;
             _membersGrd.DataError += _membersGrd_DataError;
-            _membersGrd.CellValidating += _membersGrd_CellValidating;
+            GridHelper.KeepTypedTypes(_membersGrd, TypeCol);
             _membersGrd.CellBeginEdit += _membersGrd_CellBeginEdit;
 
             PrepareTable();
@@ -185,26 +185,13 @@ namespace MoldBase.EditorControls
         private void _membersGrd_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
             // Typed type names absent from the combo list raise this error. Cancelling shows no
-            // message; CellValidating adds such a name to the list, so the cell keeps it.
+            // message; GridHelper.KeepTypedTypes adds such a name to the list, so the cell keeps it.
             e.Cancel = true;
-        }
-
-        private void _membersGrd_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
-        {
-            // A typed type name that is not in the list is added to it, so the combo cell can keep it.
-            if (e.ColumnIndex != TypeCol.Index || string.IsNullOrEmpty(e.FormattedValue as string) || TypeCol.Items.Contains(e.FormattedValue)) return;
-            // Mono's grid throws when the list changes while its editing box selects nothing, so the box
-            // selects the name first.
-            ComboBox combo = _membersGrd.EditingControl as ComboBox;
-            if (combo != null) combo.SelectedIndex = combo.Items.Add(e.FormattedValue);
-            TypeCol.Items.Add(e.FormattedValue);
         }
 
         private void _membersGrd_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            // Remembers the name an existing row held before its name cell is edited.
-            _renamedFrom = e.ColumnIndex == NameCol.Index && !_membersGrd.Rows[e.RowIndex].IsNewRow
-                ? Convert.ToString(_membersGrd.Rows[e.RowIndex].Cells["NameCol"].Value) : null;
+            _renamedFrom = GridHelper.NameBeforeEdit(_membersGrd, NameCol, e);
         }
 
         private void deleteToolStripButton_Click(object sender, EventArgs e)
@@ -270,14 +257,10 @@ namespace MoldBase.EditorControls
             using (Transaction t = _currentEntity.Store.TransactionManager.BeginTransaction())
             {
                 // An edited name cell renames the member it held before the edit, so its data stays.
-                DataGridViewCellEventArgs cellArgs = e as DataGridViewCellEventArgs;
-                if (cellArgs != null && cellArgs.RowIndex >= 0 && cellArgs.ColumnIndex == NameCol.Index && _renamedFrom != null)
-                {
-                    Member renamed = GetMember(_renamedFrom);
-                    string newName = Convert.ToString(_membersGrd.Rows[cellArgs.RowIndex].Cells["NameCol"].Value);
-                    if (renamed != null && newName != string.Empty && GetMember(newName) == null)
-                        renamed.Name = newName;
-                }
+                string newName = GridHelper.EditedName(_membersGrd, NameCol, e);
+                Member renamed = _renamedFrom == null ? null : GetMember(_renamedFrom);
+                if (renamed != null && !string.IsNullOrEmpty(newName) && GetMember(newName) == null)
+                    renamed.Name = newName;
                 _renamedFrom = null;
 
                 foreach (DataGridViewRow row in _membersGrd.Rows)

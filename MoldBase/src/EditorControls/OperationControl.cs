@@ -39,7 +39,7 @@ namespace MoldBase.EditorControls
       _parametersGrd.CellValueChanged += new DataGridViewCellEventHandler(RefreshModel);
       _parametersGrd.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(_parametersGrd_EditingControlShowing);
       _parametersGrd.DataError +=new DataGridViewDataErrorEventHandler(_parametersGrd_DataError);
-      _parametersGrd.CellValidating += new DataGridViewCellValidatingEventHandler(_parametersGrd_CellValidating);
+      GridHelper.KeepTypedTypes(_parametersGrd, TypeCol);
       _parametersGrd.CellBeginEdit += new DataGridViewCellCancelEventHandler(_parametersGrd_CellBeginEdit);
 
       PrepareTable();
@@ -238,14 +238,10 @@ namespace MoldBase.EditorControls
       using (Transaction t = _currentOperation.Store.TransactionManager.BeginTransaction())
       {
         // An edited name cell renames the parameter it held before the edit, so its data stays.
-        DataGridViewCellEventArgs cellArgs = e as DataGridViewCellEventArgs;
-        if (cellArgs != null && cellArgs.RowIndex >= 0 && cellArgs.ColumnIndex == NameCol.Index && _renamedFrom != null)
-        {
-          DataMember renamed = GetParameter(_renamedFrom);
-          string newName = Convert.ToString(_parametersGrd.Rows[cellArgs.RowIndex].Cells["NameCol"].Value);
-          if (renamed != null && newName != string.Empty && GetParameter(newName) == null)
-            renamed.Name = newName;
-        }
+        string newName = GridHelper.EditedName(_parametersGrd, NameCol, e);
+        DataMember renamed = _renamedFrom == null ? null : GetParameter(_renamedFrom);
+        if (renamed != null && !string.IsNullOrEmpty(newName) && GetParameter(newName) == null)
+          renamed.Name = newName;
         _renamedFrom = null;
 
         DataMember param;
@@ -300,22 +296,9 @@ namespace MoldBase.EditorControls
       e.Cancel = true;
     }
 
-    void _parametersGrd_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
-    {
-      // A typed type name that is not in the list is added to it, so the combo cell can keep it.
-      if (e.ColumnIndex != TypeCol.Index || string.IsNullOrEmpty(e.FormattedValue as string) || TypeCol.Items.Contains(e.FormattedValue)) return;
-      // Mono's grid throws when the list changes while its editing box selects nothing, so the box
-      // selects the name first.
-      ComboBox combo = _parametersGrd.EditingControl as ComboBox;
-      if (combo != null) combo.SelectedIndex = combo.Items.Add(e.FormattedValue);
-      TypeCol.Items.Add(e.FormattedValue);
-    }
-
     void _parametersGrd_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
     {
-      // Remembers the name an existing row held before its name cell is edited.
-      _renamedFrom = e.ColumnIndex == NameCol.Index && !_parametersGrd.Rows[e.RowIndex].IsNewRow
-        ? Convert.ToString(_parametersGrd.Rows[e.RowIndex].Cells["NameCol"].Value) : null;
+      _renamedFrom = GridHelper.NameBeforeEdit(_parametersGrd, NameCol, e);
     }
 
     private void deleteToolStripButton_Click(object sender, EventArgs e)
