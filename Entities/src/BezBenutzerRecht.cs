@@ -153,8 +153,8 @@ namespace Entities
         #endregion 
         #region Override Methods
         /// <summary>
-        /// The related sets share the same Recht and Benutzer instances with this record. Attaching
-        /// them to the copy points their BenutzerRecht at the copy.
+        /// The copy shares this record's related sets, so their Recht and Benutzer instances stay
+        /// in this record's sets and their BenutzerRecht keeps pointing at this record.
         /// </summary>
         public BezBenutzerRecht Copy()
         {
@@ -162,8 +162,8 @@ namespace Entities
             _oBezBenutzerRecht.idx = this.idx;
             _oBezBenutzerRecht.BenutzerId = this.BenutzerId;
             _oBezBenutzerRecht.RechtId = this.RechtId;
-            _oBezBenutzerRecht.Rechts = this.Rechts;
-            _oBezBenutzerRecht.Benutzers = this.Benutzers;
+            _oBezBenutzerRecht._Rechts = this._Rechts;
+            _oBezBenutzerRecht._Benutzers = this._Benutzers;
             return _oBezBenutzerRecht;
         }
 

@@ -160,9 +160,9 @@ namespace Entities
         #endregion 
         #region Override Methods
         /// <summary>
-        /// Key fields are copied through the setters. The related sets hold the same entity
-        /// instances, not copies. Assigning them runs the copy's attach callbacks, which point each
-        /// entity's BezGruppeRecht at the copy.
+        /// Key fields are copied through the setters. The copy shares this record's related sets,
+        /// which hold the same entity instances, not copies, and each entity's BezGruppeRecht keeps
+        /// pointing at this record.
         /// </summary>
         public BezGruppeRecht Copy()
         {
@@ -170,8 +170,8 @@ namespace Entities
             _oBezGruppeRecht.idx = this.idx;
             _oBezGruppeRecht.RechtId = this.RechtId;
             _oBezGruppeRecht.BenutzergruppeId = this.BenutzergruppeId;
-            _oBezGruppeRecht.Benutzergruppes = this.Benutzergruppes;
-            _oBezGruppeRecht.Rechts = this.Rechts;
+            _oBezGruppeRecht._Benutzergruppes = this._Benutzergruppes;
+            _oBezGruppeRecht._Rechts = this._Rechts;
             return _oBezGruppeRecht;
         }
 

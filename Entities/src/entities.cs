@@ -489,11 +489,10 @@ namespace Entities
 			_BezBenutzerGruppe.idx = this.idx;
 			_BezBenutzerGruppe.BenutzerId = this.BenutzerId;
 			_BezBenutzerGruppe.BenutzergruppeId = this.BenutzergruppeId;
-			// Assigning the sets to the copy runs attach for every member and points each member's
-			// BezBenutzerGruppe at the copy. Its setter then removes the member from this record's
-			// set, so the source record loses those members.
-			_BezBenutzerGruppe.Benutzers = this.Benutzers;
-			_BezBenutzerGruppe.Benutzergruppes = this.Benutzergruppes;
+			// The copy shares this record's sets rather than taking their members over, so the
+			// members stay in this record's sets and keep pointing at it.
+			_BezBenutzerGruppe._Benutzers = this._Benutzers;
+			_BezBenutzerGruppe._Benutzergruppes = this._Benutzergruppes;
 			return _BezBenutzerGruppe;
 		}
 		

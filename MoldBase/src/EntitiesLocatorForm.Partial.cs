@@ -124,11 +124,11 @@ namespace MoldBase
                                      MoldHelper.SetPropertyValue(dataMember, "Type", MoldHelper.GetPropertyValue(member, "Type"));
                                      MoldHelper.SetPropertyValue(dataMember, "IsNullable", MoldHelper.GetPropertyValue(member, "IsNullable"));
                                      MoldHelper.SetPropertyValue(dataMember, "Comment", MoldHelper.GetPropertyValue(member, "Comment"));
-
-                                     // Only newly created members are mapped, so rerunning for an
-                                     // existing contract maps none of its earlier members.
-                                     translatorRelations.Add(new Relation(entity.Name, member.Name, dataContract.Name, dataMember.Name));
                                  }
+
+                                 // Every checked member is mapped, also one that an earlier run
+                                 // already added to the contract.
+                                 translatorRelations.Add(new Relation(entity.Name, member.Name, dataContract.Name, dataMember.Name));
                              }
                          }
 

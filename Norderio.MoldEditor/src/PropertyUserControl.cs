@@ -348,12 +348,13 @@ namespace Norderio.MoldEditor
         private void AddPropertyBtn_Click(object sender, EventArgs e)
         {
             // The duplicate check uses the same Name and AppliedTo key as the rest of the control.
-            _selectedProperty = Mold.Properties.Find(delegate(DynamicProperty P)
+            // The property found is not selected, so edits made after the refusal stay out of it.
+            DynamicProperty existingProperty = Mold.Properties.Find(delegate(DynamicProperty P)
             {
                 return (P.Name == PropertyNameTxt.Text
                     && P.AppliedTo.ToString() == AppliedToCbx.Text);
             });
-            if (_selectedProperty == null)
+            if (existingProperty == null)
                 AddNewProperty();
             else
             {
@@ -437,7 +438,24 @@ namespace Norderio.MoldEditor
                 if (!Mold.Properties.Contains(_selectedProperty))
                     return;
                 // The parse ignores case.
-                _selectedProperty.AppliedTo = (ElementType)Enum.Parse(typeof(ElementType), AppliedToCbx.SelectedItem.ToString(), true);
+                ElementType appliedTo = (ElementType)Enum.Parse(typeof(ElementType), AppliedToCbx.SelectedItem.ToString(), true);
+                // As with a rename, the Name and AppliedTo key must stay unique: an element type that
+                // already has a property of this name is refused and the old one restored.
+                if (Mold.Properties.Exists(delegate(DynamicProperty P)
+                {
+                    return (P != _selectedProperty && P.Name == _selectedProperty.Name && P.AppliedTo == appliedTo);
+                }))
+                {
+                    MessageBox.Show("A Property With Name " + _selectedProperty.Name + " Already Exists For " + AppliedToCbx.Text + ", Please Choose Another Element Type",
+                        "Property Already Exists", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    _suspendChangedControls = true;
+                    AppliedToCbx.SelectedItem = _selectedProperty.AppliedTo.ToString();
+                    _suspendChangedControls = false;
+                    return;
+                }
+                _selectedProperty.AppliedTo = appliedTo;
+                // The row's cell follows, as the name's does, so the row still finds its property.
+                PropertiesGridView.SelectedRows[0].Cells[2].Value = AppliedToCbx.Text;
                 this.Changed(this, EventArgs.Empty);
             }
         }

@@ -29,9 +29,8 @@ namespace Norderio.Sculpture
 		{
 			// Create the list of validated, visited domain roles.
 			DomainRoles.Add(EntityHasMembers.AttributeDomainRoleId, true);
-			// This entry and the next, together with entity members above, are listed only in the
-			// delete closure. Deleting reaches comments, custom methods and entity members, while
-			// the copy closure never visits elements in these roles.
+			// Comments are listed only in the delete closure. Deleting reaches them, while the copy
+			// closure never visits elements in this role.
 			DomainRoles.Add(SculptureModelHasComments.CommentDomainRoleId, true);
 			DomainRoles.Add(EntityHasCustomMethods.CustomMethodDomainRoleId, true);
 			DomainRoles.Add(SculptureModelHasEntities.EntityDomainRoleId, true);
@@ -150,6 +149,8 @@ namespace Norderio.Sculpture
 		{
 			// Create the list of validated, visited domain roles.
 			DomainRoles.Add(SculptureModelHasEntities.EntityDomainRoleId, true);
+			DomainRoles.Add(EntityHasMembers.AttributeDomainRoleId, true);
+			DomainRoles.Add(EntityHasCustomMethods.CustomMethodDomainRoleId, true);
 			DomainRoles.Add(EntityHasDefaultMethods.DefaultMethodDomainRoleId, true);
 			DomainRoles.Add(CustomMethodHasParameters.ParameterDomainRoleId, true);
 			DomainRoles.Add(SculptureModelHasExternalTypes.ExternalTypeDomainRoleId, true);

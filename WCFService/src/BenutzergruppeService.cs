@@ -23,9 +23,9 @@ public abstract class BenutzergruppeServiceBase : IBenutzergruppeService
 	}
 	
 	//Get by ID
-	public virtual Benutzergruppe GetById()
+	public virtual Benutzergruppe GetById(System.Guid idx)
 	{
-		// Takes no id, matching the contract. It returns null.
+		// The base returns null; the subclass looks the id up.
 		return null;
 	}
 
@@ -66,6 +66,11 @@ public class BenutzergruppeService : BenutzergruppeServiceBase
 	public override Benutzergruppes GetAll()
 	{
 		return new Benutzergruppes(BenutzergruppeTranslator.ToDataContractList(benutzergruppeRepository.GetAll()));
+	}
+
+	public override Benutzergruppe GetById(System.Guid idx)
+	{
+		return BenutzergruppeTranslator.ToDataContract(benutzergruppeRepository.GetById(idx));
 	}
 
 	public override Benutzergruppes Find(string conditionstring)

@@ -19,10 +19,10 @@ namespace WCFService {
         Benutzergruppes GetAll();
 
         /// <summary>
-        /// Unlike the user and rights contracts, this GetById takes no id.
+        /// Like the user and rights contracts, this GetById takes the id.
         /// </summary>
         [OperationContract(Action="GetById", IsInitiating=true, IsOneWay=false, IsTerminating=false, ProtectionLevel= System.Net.Security.ProtectionLevel.None)]
-        Benutzergruppe GetById();
+        Benutzergruppe GetById(System.Guid idx);
 
         [OperationContract(Action="Find", IsInitiating=true, IsOneWay=false, IsTerminating=false, ProtectionLevel= System.Net.Security.ProtectionLevel.None)]
         Benutzergruppes Find(string conditionstring);

@@ -12,11 +12,10 @@ public interface IBenutzergruppeService
 	Benutzergruppes GetAll();
 		
 	/// <summary>
-	/// Takes no id parameter, unlike the Recht contract, so the implementation has no key to look
-	/// up.
+	/// Takes the id of the group to look up, as the Recht contract does.
 	/// </summary>
 	[System.ServiceModel.OperationContract]
-	Benutzergruppe GetById();
+	Benutzergruppe GetById(System.Guid idx);
 	
 	[System.ServiceModel.OperationContract]
 	Benutzergruppes Find(string conditionstring);

@@ -115,6 +115,31 @@ namespace Sculpture.Tests.DomainModel
         }
 
         [Fact]
+        public void CopyingAnEntityTakesItsMembersAndCustomMethods()
+        {
+            Store store = NewStore();
+            SculptureModel model = BuildModel(store);
+            Entity customer = model.Entities[0];
+            using (Transaction t = store.TransactionManager.BeginTransaction("Method"))
+            {
+                customer.CustomMethods.Add(new CustomMethod(store));
+                t.Commit();
+            }
+            IElementVisitorFilter copy = new SculptureCopyClosure();
+            DomainRoleInfo entityRole = store.DomainDataDirectory.FindDomainRole(EntityHasMembers.EntityDomainRoleId);
+            DomainRoleInfo methodsEntityRole = store.DomainDataDirectory.FindDomainRole(EntityHasCustomMethods.EntityDomainRoleId);
+            ElementLink[] links = EntityHasMembers.GetLinksToMembers(customer).Cast<ElementLink>().Concat(EntityHasCustomMethods.GetLinksToCustomMethods(customer)).ToArray();
+
+            Assert.Equal(3, links.Length);
+            foreach (ElementLink link in links)
+            {
+                DomainRoleInfo sourceRole = link is EntityHasMembers ? entityRole : methodsEntityRole;
+                Assert.Equal(VisitorFilterResult.Yes, copy.ShouldVisitRelationship(null, customer, sourceRole, sourceRole.DomainRelationship, link));
+                Assert.Equal(VisitorFilterResult.Yes, copy.ShouldVisitRolePlayer(null, customer, link, sourceRole.OppositeDomainRole, link.LinkedElements[1]));
+            }
+        }
+
+        [Fact]
         public void RenamingAnElementOrChangingItsMoldPropertiesReachesTheRegisteredMonitors()
         {
             Store store = NewStore();

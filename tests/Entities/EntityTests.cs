@@ -78,6 +78,28 @@ namespace Sculpture.Tests.Entities
             Assert.Equal("meier", b.Login);
         }
 
+        [Fact]
+        public void CopyingALinkRecordLeavesItsMembersWithIt()
+        {
+            global::Entities.Benutzer b = NewBenutzer();
+            global::Entities.BezBenutzerGruppe gruppe = global::Entities.BezBenutzerGruppe.CreateBezBenutzerGruppe(Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid());
+            gruppe.Benutzers.Add(b);
+            global::Entities.BezBenutzerRecht recht = global::Entities.BezBenutzerRecht.CreateBezBenutzerRecht(Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid());
+            recht.Benutzers.Add(b);
+            global::Entities.BezGruppeRecht gruppeRecht = global::Entities.BezGruppeRecht.CreateBezGruppeRecht(Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid());
+            global::Entities.Benutzergruppe g = global::Entities.Benutzergruppe.CreateBenutzergruppe(Guid.NewGuid(), "Admins");
+            gruppeRecht.Benutzergruppes.Add(g);
+
+            Assert.Single(gruppe.Copy().Benutzers);
+            Assert.Single(recht.Copy().Benutzers);
+            Assert.Single(gruppeRecht.Copy().Benutzergruppes);
+            Assert.Same(b, Assert.Single(gruppe.Benutzers));
+            Assert.Same(b, Assert.Single(recht.Benutzers));
+            Assert.Same(gruppe, b.BezBenutzerGruppe);
+            Assert.Same(recht, b.BenutzerRecht);
+            Assert.Same(gruppeRecht, Assert.Single(gruppeRecht.Benutzergruppes).BezGruppeRecht);
+        }
+
         #endregion
 
         #region Dravivo.Sculpture.Entities Entity

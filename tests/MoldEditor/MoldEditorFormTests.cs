@@ -113,6 +113,35 @@ namespace Sculpture.Tests.MoldEditor
             Assert.Equal(new string[] { "Property Already Exists" }, _messages.ToArray());
             Assert.Single(((PropertyUserControl)Find("PropertyUserControl")).Mold.Properties);
             Assert.False(_form.Text.EndsWith(" *"));
+
+            // Edits after the refusal stay with the new property and leave the saved one alone.
+            Set("PropertyUserControl", "CategoryTxt", "Other");
+            Assert.Equal("Mold", ((PropertyUserControl)Find("PropertyUserControl")).Mold.Properties.Single().Category);
+        }
+
+        [Fact]
+        public void ChangesTheElementTypeOfASavedPropertyAndRefusesOneThatHasItsName()
+        {
+            PropertyUserControl panel = (PropertyUserControl)Find("PropertyUserControl");
+            DataGridView grid = (DataGridView)Find("PropertyUserControl", "PropertiesGridView");
+            Click("PropertyUserControl", "NewBtn");
+            Set("PropertyUserControl", "PropertyNameTxt", "IsManagedEntity");
+            Set("PropertyUserControl", "AppliedToCbx", "Service");
+            Set("PropertyUserControl", "CategoryTxt", "Data");
+            Click("PropertyUserControl", "AddPropertyBtn");
+            Set("PropertyUserControl", "AppliedToCbx", "Entity");
+
+            Assert.Equal(new string[] { "Property Already Exists" }, _messages.ToArray());
+            Assert.Equal(new ElementType[] { ElementType.Entity, ElementType.Service }, panel.Mold.Properties.Select(p => p.AppliedTo).ToArray());
+
+            Set("PropertyUserControl", "AppliedToCbx", "DataContract");
+            DataGridViewRow other = grid.Rows.Cast<DataGridViewRow>().Single(r => !r.Selected);
+            grid.CurrentCell = other.Cells[0];
+            Application.DoEvents();
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r != other).Cells[0];
+            Application.DoEvents();
+            Assert.Equal("Data", Find("PropertyUserControl", "CategoryTxt").Text);
+            Assert.Equal(ElementType.DataContract, panel.Mold.Properties[1].AppliedTo);
         }
 
         [Fact]

@@ -392,15 +392,17 @@ namespace Sculpture.Tests.MoldScreens
         public void GeneratingDataContractsFromEntitiesAddsAContractWithMembersATranslatorAndACollection()
         {
             ToolBarCommand command = Command("Generate Data Contracts from Entities");
-            Drive(() => command.Click(command, new ModelElementEventArgs(Element("Customer"))), delegate(EntitiesLocatorForm form)
-            {
-                TreeNode product = Find<TreeView>(form).Single().Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Product");
-                foreach (TreeNode member in product.Nodes)
-                    member.Checked = true;
-                Find<CheckBox>(form, "_translatorChkbx").Checked = true;
-                Find<CheckBox>(form, "_dataCollectionChkbx").Checked = true;
-                Press(form, "Generatebtn");
-            });
+            // The first run makes the contract alone; the second, on the same members, maps them in its translator.
+            foreach (bool second in new bool[] { false, true })
+                Drive(() => command.Click(command, new ModelElementEventArgs(Element("Customer"))), delegate(EntitiesLocatorForm form)
+                {
+                    TreeNode product = Find<TreeView>(form).Single().Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Product");
+                    foreach (TreeNode member in product.Nodes)
+                        member.Checked = true;
+                    Find<CheckBox>(form, "_translatorChkbx").Checked = second;
+                    Find<CheckBox>(form, "_dataCollectionChkbx").Checked = second;
+                    Press(form, "Generatebtn");
+                });
 
             DataContract contract = model.DataContracts.Single(c => c.Name == "Product");
             Assert.Equal(new string[] { "ProductID int", "ProductName string" }, contract.DataMembers.Select(m => m.Name + " " + MoldHelper.GetPropertyValue(m, "Type")));

@@ -87,6 +87,24 @@ namespace Sculpture.Tests.Stacks
                 host.Close();
             }
         }
+
+        [Fact]
+        public void BenutzergruppeServiceFindsAGroupByItsIdOverAChannel()
+        {
+            ServiceHost host;
+            WCFService.IBenutzergruppeService service = Stack.Open<WCFService.IBenutzergruppeService>(typeof(WCFService.BenutzergruppeService), out host);
+            try
+            {
+                Guid admins = Guid.NewGuid();
+                service.Insert(new WCFService.Benutzergruppe(admins, "Admins"));
+                service.Insert(new WCFService.Benutzergruppe(Guid.NewGuid(), "Gäste"));
+                Assert.Equal("Admins", service.GetById(admins).Bezeichnung);
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
     }
 
     /// <summary>
